@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+public class HackDetect
+{   
+	/// <summary>
+	/// A name containing a dot is treated as a file path and its parent folder is created. Without
+	/// a dot, the name itself is created as a folder.
+	/// </summary>
+	public static void Save(string data, string name)
+    {
+        if (name.IndexOf('.')!=-1)
+        {
+            int slashIndex = name.LastIndexOf('/');
+            // A path without a slash, or one whose only slash is at index 0, creates no folder.
+            if (slashIndex > 0)
+            {
+                string dirName = name.Substring(0, slashIndex);
+                Directory.CreateDirectory(dirName);
+            }
+        } 
+        else
+        {
+            Directory.CreateDirectory(name);
+        }
+                
+		// CreateText overwrites any existing file.
+		StreamWriter writer = File.CreateText(name);		
+		writer.WriteLine(data);
+		writer.Close();		
+	}
+}

@@ -1,0 +1,286 @@
+/// <summary>
+/// Members after NONE take implicit sequential values, so adding or removing one renumbers all
+/// later members. Append new events at the end if the numbers are stored or sent anywhere.
+/// </summary>
+public enum InGameEvent {
+	NONE = 0,
+	FULLSCREEN_MODE_CHANGES, // UI
+	
+	GAME_INIT_COMPLETE, // Server Message
+	
+	BUILDING_SERVER_APPROVE,
+	BUILDING_UPGRADE_START,
+	BUILDING_UPGRADE_END,
+	BUILDING_UPGRADE_CANCEL,
+	BUILDING_UPGRADE_END_WITHOUT_COOLDOWN, 
+	RESOURCE_KEEPER_UPGRADE_END, 
+
+    #region Training
+    PLAYER_TRAINING_START,
+	PLAYER_TRAINING_END,
+	PLAYER_TRAINING_CANCEL,
+	PLAYER_TRAINING_END_WITHOUT_COOLDOWN,
+	PLAYER_HEALING_END,
+	PLAYER_INJURY_TYPE_CHANGE,
+    #endregion
+	
+	/// <summary>
+	/// Raised when a combination arrives in a viewer packet.
+	/// </summary>
+	PLAYER_GET_COMBINATION,	// From Viewer Packet Receive
+    
+    #region Transfer
+    /// <summary>
+    /// Raised from the UI before the server confirms; PLAYER_SOLD follows once it does.
+    /// </summary>
+    PLAYER_SELL_REQUESTED, // From UI
+	PLAYER_SOLD, // From Server Message
+	PLAYER_BOUGHT, // From Server Message
+    #endregion
+    
+    PLAYER_NUMBER_CHANGED, // From Server Message
+	PLAYER_STAMINA_CHANGED,
+	PLAYER_PERK_RECIVED, // From Server Message
+	PLAYER_SKILLS_SAVED, 
+	
+	MASTER_CLASS_TRAINING_START,
+	MASTER_CLASS_TRAINING_RESULT,
+	MASTER_CLASS_TRAINING_END,
+	MASTER_CLASS_TRAINING_TIME_END,
+	
+	MONEY_COUNT_CHANGE, 
+	XP_COUNT_CHANGE, 
+	BOOST_COUNT_CHANGE, 
+	VIP_RANK_CHANGE, // from server location
+	VIP_LEVEL_CHANGE, 
+	MANAGER_XP_COUNT_CHANGE, 
+	MANAGER_LEVEL_CHANGE, 
+	RATING_PVP_COUNT_CHANGE, 
+	FANS_COUNT_CHANGE,
+	
+	MONEY_COLLECTED,
+	XP_COLLECTED,
+	UNION_POINTS_COLLECTED,
+	
+	INSIDE_UPGRADE_START,
+	INSIDE_UPGRADE_END,
+	
+	FORM_CHANGED,
+    
+    #region Chat
+    CHAT_MESSAGE_RECIEVED,
+	
+	PING_RECIEVED,
+	PING_FAILED,
+    #endregion
+
+    #region Pvp
+    //PVP
+    PVP_MATCH_WAS_FOUND,
+	PVP_REQUEST_NEXT_TIME,
+	GENERATE_TIME,
+	PVP_MESSAGE_RECIEVED,
+	PVP_OPPONENT_TECH_WIN_LOST,
+	PVP_TECHINCAL_LOSE_INFO,
+	PVP_BOT_READY,
+	PVP_OPPONENT_READY,
+    #endregion
+    
+    #region Quests
+    QUEST_UPDATE,
+	QUESTS_RESET,
+	QUEST_CLAIM_REWARD,
+	QUEST_COMPLETE,
+	QUEST_PAID_BOUGHT, 
+	
+	ACHIEVEMENT_COMPLETE,
+    #endregion
+    
+    MATCH_IS_OVER,
+	TIME_IS_OVER,
+    
+    #region UI Events
+    SCREEN_CHANGE_TO_MAIN_SCREEN,
+	MAIN_GUI_OPEN,
+	
+	/// <summary>
+	/// UI events raised in response to server messages.
+	/// </summary>
+	UI_LEAGUE_UP_DIALOG, // UI from Server Message
+	UI_LEAGUE_DIALOG_UPDATE, // UI from Server Message
+	UI_LEAGUE_WAS_CHANGED, // UI from Server Message
+	UI_PVP_SEASON_REWARD_RECEIVED, // UI from Server Message
+	
+	//Alliance
+	UI_YOU_WAS_KICKED_FROM_ALLIANCE, // UI from Server Message
+	UI_YOUR_ALLIANCE_WAS_DISBANDED, // UI from Server Message
+    
+    	UI_ALLIANCE_ADS_UPDATE, // UI from Server Message
+	UI_ALLIANCE_UPDATED, // UI from Server Message
+    
+    	UI_ALLIANCE_MEBMERS_UPDATE, // UI from Server Message
+
+	UI_YOU_WERE_ACCEPTED_TO_ALLIANCE, // from Server Message
+	UI_YOU_WAITING_TO_APPROVE, // from Server Message
+	UI_YOU_LEAVE_ALLIANCE, // from Server Message
+	UI_ALLIANCE_ANTICIPANT_ADDED, // from Server Message
+	UI_ALLIANCE_ANTICIPANT_REMOVED, // from Server Message
+	UI_ALLIANCE_MEMBER_ADDED, // from Server Message
+	UI_ALLIANCE_MEMBER_REMOVED, // from Server Message
+    #endregion
+    
+	PROFILE_PLATFORM_AUTHENTICATED,
+    
+    #region Connection Management
+    /// <summary>
+    /// PvP league and season notifications received over the SmartFoxServer connection.
+    /// </summary>
+    SFS_PVP_LEAGUE_RESPONSE,
+	SFS_PVP_LEAGUE_CHANGE,
+	SFS_PVP_SEASON_END,
+	SFS_PVP_SEASON_START,
+	SFS_PVP_SEASON_ASSIGN,
+	SFS_PVP_SEASON_REWARD_RECEIVED,
+	
+	SFS_CONNECTION_ERROR,
+	SFS_CONNECTION_SUCCESS,
+    #endregion
+    
+    #region Server Messages
+    // From Server Messages
+	SFS_PROFILE_RECIEVED,
+	SFS_PROFILE_CHOSEN,
+	SFS_PROFILE_SETTED,
+	SFS_GET_RESOURCES,
+	SFS_BUILD_RESPONSE,
+	SFS_BUILD_FAILED,
+	SFS_TEAM_GENERATED,
+	SFS_TEAM_STAMINA_REFRESH,
+	SFS_QUEST_STAMINA_REFRESH,
+	
+	SFS_TRANSFER_GENERATED,
+	SFS_TRANSFER_BUY_SUCCESS,
+	
+	SFS_CHANGE_NAME_OK,
+	
+	TRANSFER_DIALOG_CLOSE, 
+	
+	SFS_LEAGUE_CHANGE,
+
+	SFS_UPDATE_LEAGUE_SEASON_INFO,
+	
+	SFS_BOOSTER_CHANGE,
+	SFS_BOOSTER_PAYMENT_CHANGE,
+	SFS_SUBSCRIPTION_BOUGHT, 
+	SFS_LOGIN_NOTIFICATION,
+	SFS_LOGIN_ERROR,
+	
+	SFS_BUY_APPROVE,
+	
+	SFS_USER_KICKED,
+	
+	SFS_BALANCER_RESPONSE,
+
+	SFS_BUY_CHAMPIONSHIP_MATCH,
+	SFS_PLAYER_SELL_CONFIRM,
+	SFS_BUY_SPECIALIST,
+	
+	//Alliance
+	SFS_ALLIANCE_WAS_CREATED,
+	SFS_LOCAL_ALLIANCE_INFO_WAS_RECIEVED,
+	SFS_MY_ALLIANCE_ROLE_UPDATED_EVENT,
+	SFS_ALLIANCE_INFO_WAS_RECIEVED,
+	SFS_ALLIANCE_LIST_WAS_RECIEVED,
+	SFS_ALLIANCE_INFO_RECIEVE_ERROR,
+	SFS_ALLIANCE_UPDATED_EVENT,
+	SFS_ALLIANCE_REMOVED_EVENT,
+	SFS_ALLIANCE_MEMBER_UPDATED_EVENT,
+	SFS_ALLIANCE_MEMBER_REMOVED_EVENT,
+	
+	
+	SFS_CHAMPIONSHIP_DIVISION_SCHEDULED,
+	SFS_CHAMPIONSHIP_TOUR_COMPLETED,
+	SFS_DISBAND_ALLIANCE,
+	
+	SFS_COMPLETE_PAYMENT,
+    #endregion
+
+    #region Tutorial
+    /// <summary>
+    /// The Tutorial region is opened twice in this enum; regions only group lines and do not change
+    /// any values.
+    /// </summary>
+    SFS_TUTORIAL_PROGRESS_UPDATE,
+	
+	SFS_PLAYERS_INJURIES_UPDATED,
+	UI_MAX_MEMBERS_LIMIT,
+	UI_PLAYER_ALREADY_IN_ALLIANCE,
+	
+	CDN_FILES_READY,
+	DIALOG_CLOSED,
+    #endregion
+    
+    REPLAYS_UPDATED,
+
+    #region Tutorial
+    TUTORIAL_HAND_HIDE,
+
+    TUTORIAL_STEP_DONE,
+    TUTORIAL_STEP_CANCEL,
+    TUTORIAL_SHIRT_RESTORED,
+
+    TUTORIAL_SUBSTITUTION_DONE,
+
+    TUTORIAL_SHOW_ARROW,
+    #endregion
+
+    WT_MEDAL_COUNT_CHANGE,
+    
+    TRANSFER_QUANTITY_RESET,
+	CHAMPIONSHIP_QUANTITY_RESET,
+	TEAM_STAMINA_QUANTITY_RESET,
+	HIDE_ENERGY_REGEN_PANEL,
+	
+	PROMO_OFFERS_UPDATED,
+	PROMO_OFFER_ACTIVATED,
+	PROMO_OFFER_EXPIRED,
+    
+    #region Pvp_new
+    /// <summary>
+    /// Pvp_new members are spread across several regions, so the values in this group are not
+    /// contiguous.
+    /// </summary>
+    STATE_CHANGED,
+    SFS_PVP_TOURNAMENTS_LIST_UPDATE,
+SFS_PVP_TOURNAMENTS_JOIN,
+SFS_PVP_TOURNAMENTS_LEAVE,
+TEAM_DATA_CHANGED,
+SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE,
+SFS_PVP_TOURNAMENTS_START,
+PVP_TOURNAMENTS_START_COUNTDOWN_UPDATE,
+PVP_TOURNAMENTS_OPEN_BUILDER,
+SFS_PVP_TOURNAMENTS_OPPONENT_RECEIVED,
+SFS_PVP_PREPARE_TEAM_EVENT,
+    #endregion
+    
+PVP_RATING_COUNT_CHANGE,
+	VIEWER_WAS_LOAD,
+	BOOSTER_EXCHANGE_SUCCESS,
+	UNION_POINTS_COUNT_CHANGE,
+	ALLIANCE_LEVEL_UPDATE_EVENT,
+    
+    #region Pvp_new
+    PVP_TOURNAMENTS_SECTION_OPEN,
+    #endregion
+    
+   HEAL_DIALOGS_CLOSED,
+   
+   #region Pvp_new
+   SFS_PVP_PLAYER_PROFILE_RECEIVED,
+   #endregion
+
+   /// <summary>
+   /// Last member; append any new event after it.
+   /// </summary>
+   CHAT_MESSAGE_UPDATE
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Layout of a news item.
+/// </summary>
+public enum NewsType
+{
+	TextCenter,
+	TextLeft,
+	Image
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// What an asset bundle is loaded for.
+/// </summary>
+public enum eBundleDependencyType {
+    Building, GameState
+}

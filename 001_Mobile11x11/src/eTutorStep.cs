@@ -1,0 +1,52 @@
+/// <summary>
+/// Steps count up from TEXT = 0 to STELLA_CLICK = 38, and NONE is set to 39 to mark the end.
+/// </summary>
+public enum eTutorStep
+{
+	TEXT = 0,
+	ACTION,
+	CONSTRUCT,
+	CONSTRUCT_BOOST,
+	CHOOSE_FORM,
+	CHOOSE_COLOR,
+	CHOOSE_FORM_SAVE,
+	CHOOSE_WT,
+	PLAY_WT,
+	BUILDER_SCHEME,
+	END_WT,
+	SCROLL,
+	TRAIN,
+	LEVEL,
+	TALENT,
+	SHOW_BUILD_OFFICE_QUEST,
+	CONSTRUCT_OFFICE,
+	CHOOSE_PVP,
+	BUILDER_PVP,
+	CHOOSE_CHAMPIONSHIP,
+	BUILDER_CHAMPIONSHIP,
+	CLAIM_REWARD,
+	MATCH_CENTER,
+	START_WT,
+	VIEWER,
+	VIEWER_CONTROLS,
+	CONSTRUCT_FIELD,
+	CONSTRUCT_SHOP,
+	TRAIN_BOOST,
+	SUBSTITUTION,
+	INIT_POSITION,
+	SKILLS,
+	SAVE_SKILLS,
+	SPECIALISTS_ICON_FOCUS,
+	TRANSFER_BOOSTERS,
+	TRANSFER_BOOSTERS_MESSAGE,
+	TRANSFER_ICON_FOCUS,
+	USER_FEEDBACK,
+	
+	STELLA_CLICK,
+	
+	/// <summary>
+	/// If a step is added before this line, it reaches 39 and collides with NONE; renumber NONE
+	/// when that happens.
+	/// </summary>
+	NONE = 39 // It's for end step
+}
