@@ -33,10 +33,10 @@ public sealed partial class SFSSerializer : TypeModel {
 					int value = source.ReadInt32();
 					switch(value)
 					{
-						case 49168: role = selrizo.Role.Econome; break;
-						case 16400: role = selrizo.Role.SubLeader; break;
-						case 16: role = selrizo.Role.Leader; break;
-						case 0: role = selrizo.Role.Star; break;
+						case 49168: role = selrizo.Role.ADMIN; break;
+						case 16400: role = selrizo.Role.TESTER; break;
+						case 16: role = selrizo.Role.USER_CAN_VIEW_LOGS; break;
+						case 0: role = selrizo.Role.USER; break;
 						default: source.ThrowEnumException(typeof(selrizo.Role), value); break;
 					}
 					instance.role = role; continue;
@@ -61,7 +61,7 @@ public sealed partial class SFSSerializer : TypeModel {
 		common.AuthType val = instance.auth_type;
 		// The header is written before the switch, so an unmapped AuthType throws after the header
 		// has reached the stream and leaves the output unusable.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (val)
 		{
 			case common.AuthType.Google_Login: ProtoWriter.WriteInt32((int)0, dest); break;
@@ -142,10 +142,10 @@ public sealed partial class SFSSerializer : TypeModel {
 			ThrowUnexpectedSubtype(typeof(selrizo.BoostersChange), instance.GetType());
 		}
 		long sub_val0 = instance.boosters;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val0, dest);
 		long sub_val1 = instance.delta;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val1, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -176,19 +176,19 @@ public sealed partial class SFSSerializer : TypeModel {
 	/// </summary>
 	private static void Write(selrizo.BuildErrorCode val, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (val)
 		{
-			case selrizo.BuildErrorCode.BUILD_NOT_FOUND: ProtoWriter.WriteInt32((int)11001, dest); break;
-			case selrizo.BuildErrorCode.NOT_ENOUGH_MONEY: ProtoWriter.WriteInt32((int)11002, dest); break;
-			case selrizo.BuildErrorCode.XP_LIMITED: ProtoWriter.WriteInt32((int)11003, dest); break;
-			case selrizo.BuildErrorCode.UNION_POINT_LIMITED: ProtoWriter.WriteInt32((int)11004, dest); break;
-			case selrizo.BuildErrorCode.BUILD_DOES_NOT_FIND: ProtoWriter.WriteInt32((int)11005, dest); break;
-			case selrizo.BuildErrorCode.NOT_ENOUGH_LEVEL: ProtoWriter.WriteInt32((int)11006, dest); break;
-			case selrizo.BuildErrorCode.ALREADY_HAD_BUILD_AT_POSITION: ProtoWriter.WriteInt32((int)11007, dest); break;
-			case selrizo.BuildErrorCode.IS_UPGRADING: ProtoWriter.WriteInt32((int)11008, dest); break;
-			case selrizo.BuildErrorCode.REQUIRED_BUILDING_ID_NOT_FOUND: ProtoWriter.WriteInt32((int)11009, dest); break;
-			case selrizo.BuildErrorCode.POSITION_INDEX_IS_INVALID: ProtoWriter.WriteInt32((int)11010, dest); break;
+			case selrizo.BuildErrorCode.UNKNOWN_BUILDING: ProtoWriter.WriteInt32((int)11001, dest); break;
+			case selrizo.BuildErrorCode.NOT_ENOUGH_BUILDERS: ProtoWriter.WriteInt32((int)11002, dest); break;
+			case selrizo.BuildErrorCode.BUILDING_NOT_IN_PROGRESS: ProtoWriter.WriteInt32((int)11003, dest); break;
+			case selrizo.BuildErrorCode.BUILDING_ALREADY_IN_PROGRESS: ProtoWriter.WriteInt32((int)11004, dest); break;
+			case selrizo.BuildErrorCode.NO_BULDERS_AT_ALL: ProtoWriter.WriteInt32((int)11005, dest); break;
+			case selrizo.BuildErrorCode.UNKNOWN_REQUEST_TYPE: ProtoWriter.WriteInt32((int)11006, dest); break;
+			case selrizo.BuildErrorCode.LOW_FANS_COUNT: ProtoWriter.WriteInt32((int)11007, dest); break;
+			case selrizo.BuildErrorCode.LOW_STADIUM_LEVEL: ProtoWriter.WriteInt32((int)11008, dest); break;
+			case selrizo.BuildErrorCode.MORE_THAN_ONE_RESOURCE: ProtoWriter.WriteInt32((int)11009, dest); break;
+			case selrizo.BuildErrorCode.NO_CONFIGURED_RESOURCES: ProtoWriter.WriteInt32((int)11010, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val); break;
 		}
 
@@ -203,16 +203,16 @@ public sealed partial class SFSSerializer : TypeModel {
 		int value = source.ReadInt32();
 		switch(value)
 		{
-			case 11001: return selrizo.BuildErrorCode.BUILD_NOT_FOUND;
-			case 11002: return selrizo.BuildErrorCode.NOT_ENOUGH_MONEY;
-			case 11003: return selrizo.BuildErrorCode.XP_LIMITED;
-			case 11004: return selrizo.BuildErrorCode.UNION_POINT_LIMITED;
-			case 11005: return selrizo.BuildErrorCode.BUILD_DOES_NOT_FIND;
-			case 11006: return selrizo.BuildErrorCode.NOT_ENOUGH_LEVEL;
-			case 11007: return selrizo.BuildErrorCode.ALREADY_HAD_BUILD_AT_POSITION;
-			case 11008: return selrizo.BuildErrorCode.IS_UPGRADING;
-			case 11009: return selrizo.BuildErrorCode.REQUIRED_BUILDING_ID_NOT_FOUND;
-			case 11010: return selrizo.BuildErrorCode.POSITION_INDEX_IS_INVALID;
+			case 11001: return selrizo.BuildErrorCode.UNKNOWN_BUILDING;
+			case 11002: return selrizo.BuildErrorCode.NOT_ENOUGH_BUILDERS;
+			case 11003: return selrizo.BuildErrorCode.BUILDING_NOT_IN_PROGRESS;
+			case 11004: return selrizo.BuildErrorCode.BUILDING_ALREADY_IN_PROGRESS;
+			case 11005: return selrizo.BuildErrorCode.NO_BULDERS_AT_ALL;
+			case 11006: return selrizo.BuildErrorCode.UNKNOWN_REQUEST_TYPE;
+			case 11007: return selrizo.BuildErrorCode.LOW_FANS_COUNT;
+			case 11008: return selrizo.BuildErrorCode.LOW_STADIUM_LEVEL;
+			case 11009: return selrizo.BuildErrorCode.MORE_THAN_ONE_RESOURCE;
+			case 11010: return selrizo.BuildErrorCode.NO_CONFIGURED_RESOURCES;
 			default: source.ThrowEnumException(typeof(selrizo.BuildErrorCode), value); return default(selrizo.BuildErrorCode);
 		}
 	}
@@ -223,30 +223,30 @@ public sealed partial class SFSSerializer : TypeModel {
 			ThrowUnexpectedSubtype(typeof(selrizo.Building), instance.GetType());
 		}
 		int sub_val0 = instance.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(sub_val0, dest);
 		int sub_val1 = instance.level;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(sub_val1, dest);
 		long sub_val2 = instance.available_money;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val2, dest);
 		long sub_val3 = instance.available_xp;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val3, dest);
 		long sub_val4 = instance.build_finish_time;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val4, dest);
 		// position_index and available_union_points are left out when zero, while fields 1 to 5
 		// are always written. A reader that finds fields 6 and 7 missing keeps whatever value they
 		// already had, not necessarily zero.
 		int sub_val5 = instance.position_index;
 		if (sub_val5 != default(int))
-		{ ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		{ ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(sub_val5, dest); }
 		long sub_val6 = instance.available_union_points;
 		if (sub_val6 != default(long))
-		{ ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		{ ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(sub_val6, dest); }
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -297,23 +297,23 @@ public sealed partial class SFSSerializer : TypeModel {
 			ThrowUnexpectedSubtype(typeof(selrizo.BuildRequest), instance.GetType());
 		}
 		int sub_val0 = instance.building_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(sub_val0, dest);
 		selrizo.BuildType val1 = instance.type;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		// BuildType has no wire value 0. An enum value outside BUILD, UPGRADE and MOVE, including
 		// an uninitialised one, throws here.
 		switch (val1)
 		{
-			case selrizo.BuildType.BUILD: ProtoWriter.WriteInt32((int)1, dest); break;
-			case selrizo.BuildType.UPGRADE: ProtoWriter.WriteInt32((int)2, dest); break;
-			case selrizo.BuildType.MOVE: ProtoWriter.WriteInt32((int)3, dest); break;
+			case selrizo.BuildType.Build: ProtoWriter.WriteInt32((int)1, dest); break;
+			case selrizo.BuildType.Boost: ProtoWriter.WriteInt32((int)2, dest); break;
+			case selrizo.BuildType.Cancel: ProtoWriter.WriteInt32((int)3, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val1); break;
 		}
 
 		int sub_val2 = instance.position_index;
 		if (sub_val2 != default(int))
-		{ ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		{ ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(sub_val2, dest); }
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -336,9 +336,9 @@ public sealed partial class SFSSerializer : TypeModel {
 					int value = source.ReadInt32();
 					switch(value)
 					{
-						case 1: _type = selrizo.BuildType.BUILD; break;
-						case 2: _type = selrizo.BuildType.UPGRADE; break;
-						case 3: _type = selrizo.BuildType.MOVE; break;
+						case 1: _type = selrizo.BuildType.Build; break;
+						case 2: _type = selrizo.BuildType.Boost; break;
+						case 3: _type = selrizo.BuildType.Cancel; break;
 						default: source.ThrowEnumException(typeof(selrizo.BuildType), value); break;
 					}
 					instance.type = _type; continue;
@@ -358,12 +358,12 @@ public sealed partial class SFSSerializer : TypeModel {
 	/// </summary>
 	private static void Write(selrizo.BuildType val, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (val)
 		{
-			case selrizo.BuildType.BUILD: ProtoWriter.WriteInt32((int)1, dest); break;
-			case selrizo.BuildType.UPGRADE: ProtoWriter.WriteInt32((int)2, dest); break;
-			case selrizo.BuildType.MOVE: ProtoWriter.WriteInt32((int)3, dest); break;
+			case selrizo.BuildType.Build: ProtoWriter.WriteInt32((int)1, dest); break;
+			case selrizo.BuildType.Boost: ProtoWriter.WriteInt32((int)2, dest); break;
+			case selrizo.BuildType.Cancel: ProtoWriter.WriteInt32((int)3, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val); break;
 		}
 
@@ -374,9 +374,9 @@ public sealed partial class SFSSerializer : TypeModel {
 		int value = source.ReadInt32();
 		switch(value)
 		{
-			case 1: return selrizo.BuildType.BUILD;
-			case 2: return selrizo.BuildType.UPGRADE;
-			case 3: return selrizo.BuildType.MOVE;
+			case 1: return selrizo.BuildType.Build;
+			case 2: return selrizo.BuildType.Boost;
+			case 3: return selrizo.BuildType.Cancel;
 			default: source.ThrowEnumException(typeof(selrizo.BuildType), value); return default(selrizo.BuildType);
 		}
 	}
@@ -387,18 +387,18 @@ public sealed partial class SFSSerializer : TypeModel {
 			ThrowUnexpectedSubtype(typeof(selrizo.Cards), instance.GetType());
 		}
 		selrizo.CardType val0 = instance.card;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		// Only the values 1 and 2 are valid for card. A Cards object whose card was never set
 		// throws on writing if that default maps to neither.
 		switch (val0)
 		{
-			case selrizo.CardType.CarteBlanche: ProtoWriter.WriteInt32((int)1, dest); break;
-			case selrizo.CardType.Broadsides: ProtoWriter.WriteInt32((int)2, dest); break;
+			case selrizo.CardType.YELLOW: ProtoWriter.WriteInt32((int)1, dest); break;
+			case selrizo.CardType.RED: ProtoWriter.WriteInt32((int)2, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val0); break;
 		}
 
 		int sub_val1 = instance.kicker_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(sub_val1, dest);
 		ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -416,8 +416,8 @@ public sealed partial class SFSSerializer : TypeModel {
 					int value = source.ReadInt32();
 					switch(value)
 					{
-						case 1: _card = selrizo.CardType.CarteBlanche; break;
-						case 2: _card = selrizo.CardType.Broadsides; break;
+						case 1: _card = selrizo.CardType.YELLOW; break;
+						case 2: _card = selrizo.CardType.RED; break;
 						default: source.ThrowEnumException(typeof(selrizo.CardType), value); break;
 					}
 					instance.card = _card; continue;
@@ -433,11 +433,11 @@ public sealed partial class SFSSerializer : TypeModel {
 	}
 	private static void Write(selrizo.CardType val, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (val)
 		{
-			case selrizo.CardType.CarteBlanche: ProtoWriter.WriteInt32((int)1, dest); break;
-			case selrizo.CardType.Broadsides: ProtoWriter.WriteInt32((int)2, dest); break;
+			case selrizo.CardType.YELLOW: ProtoWriter.WriteInt32((int)1, dest); break;
+			case selrizo.CardType.RED: ProtoWriter.WriteInt32((int)2, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val); break;
 		}
 
@@ -448,8 +448,8 @@ public sealed partial class SFSSerializer : TypeModel {
 		int value = source.ReadInt32();
 		switch(value)
 		{
-			case 1: return selrizo.CardType.CarteBlanche;
-			case 2: return selrizo.CardType.Broadsides;
+			case 1: return selrizo.CardType.YELLOW;
+			case 2: return selrizo.CardType.RED;
 			default: source.ThrowEnumException(typeof(selrizo.CardType), value); return default(selrizo.CardType);
 		}
 	}
@@ -460,7 +460,7 @@ public sealed partial class SFSSerializer : TypeModel {
 			ThrowUnexpectedSubtype(typeof(selrizo.ChampionInfo), instance.GetType());
 		}
 		long sub_val0 = instance.alliance_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(sub_val0, dest);
 		// A null title is left out. On reading, a title is assigned only when one is present.
 		string sub_val1 = instance.title;
@@ -478,20 +478,20 @@ public sealed partial class SFSSerializer : TypeModel {
 		// Language wire numbers are sparse, from 10 to 42 with gaps. Only these eleven are
 		// accepted in both directions, and anything else throws.
 		selrizo.Language val3 = instance.language;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		switch (val3)
 		{
-			case selrizo.Language.Russian: ProtoWriter.WriteInt32((int)10, dest); break;
-			case selrizo.Language.Greek: ProtoWriter.WriteInt32((int)14, dest); break;
-			case selrizo.Language.Hungarian: ProtoWriter.WriteInt32((int)15, dest); break;
-			case selrizo.Language.Romanian: ProtoWriter.WriteInt32((int)21, dest); break;
-			case selrizo.Language.Slovene: ProtoWriter.WriteInt32((int)28, dest); break;
-			case selrizo.Language.Swedish: ProtoWriter.WriteInt32((int)30, dest); break;
-			case selrizo.Language.Ukrainian: ProtoWriter.WriteInt32((int)34, dest); break;
-			case selrizo.Language.vnm: ProtoWriter.WriteInt32((int)37, dest); break;
-			case selrizo.Language.Taiwanese: ProtoWriter.WriteInt32((int)40, dest); break;
-			case selrizo.Language.Arabic: ProtoWriter.WriteInt32((int)41, dest); break;
-			case selrizo.Language.Thai: ProtoWriter.WriteInt32((int)42, dest); break;
+			case selrizo.Language.ENGLISH: ProtoWriter.WriteInt32((int)10, dest); break;
+			case selrizo.Language.FRENCH: ProtoWriter.WriteInt32((int)14, dest); break;
+			case selrizo.Language.GERMAN: ProtoWriter.WriteInt32((int)15, dest); break;
+			case selrizo.Language.ITALIAN: ProtoWriter.WriteInt32((int)21, dest); break;
+			case selrizo.Language.PORTUGUESE: ProtoWriter.WriteInt32((int)28, dest); break;
+			case selrizo.Language.RUSSIAN: ProtoWriter.WriteInt32((int)30, dest); break;
+			case selrizo.Language.SPANISH: ProtoWriter.WriteInt32((int)34, dest); break;
+			case selrizo.Language.TURKISH: ProtoWriter.WriteInt32((int)37, dest); break;
+			case selrizo.Language.CHINESESIMPLIFIED: ProtoWriter.WriteInt32((int)40, dest); break;
+			case selrizo.Language.CHINESETRADITIONAL: ProtoWriter.WriteInt32((int)41, dest); break;
+			case selrizo.Language.L_UNKNOWN: ProtoWriter.WriteInt32((int)42, dest); break;
 			default: ProtoWriter.ThrowEnumException(dest, val3); break;
 		}
 
@@ -530,17 +530,17 @@ public sealed partial class SFSSerializer : TypeModel {
 					int value = source.ReadInt32();
 					switch(value)
 					{
-						case 10: _language = selrizo.Language.Russian; break;
-						case 14: _language = selrizo.Language.Greek; break;
-						case 15: _language = selrizo.Language.Hungarian; break;
-						case 21: _language = selrizo.Language.Romanian; break;
-						case 28: _language = selrizo.Language.Slovene; break;
-						case 30: _language = selrizo.Language.Swedish; break;
-						case 34: _language = selrizo.Language.Ukrainian; break;
-						case 37: _language = selrizo.Language.vnm; break;
-						case 40: _language = selrizo.Language.Taiwanese; break;
-						case 41: _language = selrizo.Language.Arabic; break;
-						case 42: _language = selrizo.Language.Thai; break;
+						case 10: _language = selrizo.Language.ENGLISH; break;
+						case 14: _language = selrizo.Language.FRENCH; break;
+						case 15: _language = selrizo.Language.GERMAN; break;
+						case 21: _language = selrizo.Language.ITALIAN; break;
+						case 28: _language = selrizo.Language.PORTUGUESE; break;
+						case 30: _language = selrizo.Language.RUSSIAN; break;
+						case 34: _language = selrizo.Language.SPANISH; break;
+						case 37: _language = selrizo.Language.TURKISH; break;
+						case 40: _language = selrizo.Language.CHINESESIMPLIFIED; break;
+						case 41: _language = selrizo.Language.CHINESETRADITIONAL; break;
+						case 42: _language = selrizo.Language.L_UNKNOWN; break;
 						default: source.ThrowEnumException(typeof(selrizo.Language), value); break;
 					}
 					instance.language = _language; continue;

@@ -44,17 +44,17 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
         // and are not the enum's own numbers, so each member must be listed here and in the
         // reader.
         switch (val3) {
-            case selrizo.Language.English: ProtoBuf.ProtoWriter.WriteInt32(10, b); break;
-            case selrizo.Language.German: ProtoBuf.ProtoWriter.WriteInt32(14, b); break;
-            case selrizo.Language.Russian: ProtoBuf.ProtoWriter.WriteInt32(15, b); break;
-            case selrizo.Language.Chinese: ProtoBuf.ProtoWriter.WriteInt32(21, b); break;
-            case selrizo.Language.Armenian: ProtoBuf.ProtoWriter.WriteInt32(28, b); break;
-            case selrizo.Language.Filipino: ProtoBuf.ProtoWriter.WriteInt32(30, b); break;
-            case selrizo.Language.Greek: ProtoBuf.ProtoWriter.WriteInt32(34, b); break;
-            case selrizo.Language.Arabic: ProtoBuf.ProtoWriter.WriteInt32(37, b); break;
-            case selrizo.Language.Azerbaijani: ProtoBuf.ProtoWriter.WriteInt32(40, b); break;
-            case selrizo.Language.Persian: ProtoBuf.ProtoWriter.WriteInt32(41, b); break;
-            case selrizo.Language.Korean: ProtoBuf.ProtoWriter.WriteInt32(42, b); break;
+            case selrizo.Language.ENGLISH: ProtoBuf.ProtoWriter.WriteInt32(10, b); break;
+            case selrizo.Language.FRENCH: ProtoBuf.ProtoWriter.WriteInt32(14, b); break;
+            case selrizo.Language.GERMAN: ProtoBuf.ProtoWriter.WriteInt32(15, b); break;
+            case selrizo.Language.ITALIAN: ProtoBuf.ProtoWriter.WriteInt32(21, b); break;
+            case selrizo.Language.PORTUGUESE: ProtoBuf.ProtoWriter.WriteInt32(28, b); break;
+            case selrizo.Language.RUSSIAN: ProtoBuf.ProtoWriter.WriteInt32(30, b); break;
+            case selrizo.Language.SPANISH: ProtoBuf.ProtoWriter.WriteInt32(34, b); break;
+            case selrizo.Language.TURKISH: ProtoBuf.ProtoWriter.WriteInt32(37, b); break;
+            case selrizo.Language.CHINESESIMPLIFIED: ProtoBuf.ProtoWriter.WriteInt32(40, b); break;
+            case selrizo.Language.CHINESETRADITIONAL: ProtoBuf.ProtoWriter.WriteInt32(41, b); break;
+            case selrizo.Language.L_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(42, b); break;
             // A Language value with no wire code throws instead of writing a guessed number. Only
             // part of the message has been written at that point.
             default: ProtoBuf.ProtoWriter.ThrowEnumException(b, val3); break;
@@ -106,17 +106,17 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
                 // This switch must stay the exact inverse of the writer's table. An unknown code
                 // throws, so the whole message is rejected instead of keeping a partial language.
                 switch (num2) {
-                    case 10: value = selrizo.Language.English; break;
-                    case 14: value = selrizo.Language.German; break;
-                    case 15: value = selrizo.Language.Russian; break;
-                    case 21: value = selrizo.Language.Chinese; break;
-                    case 28: value = selrizo.Language.Armenian; break;
-                    case 30: value = selrizo.Language.Filipino; break;
-                    case 34: value = selrizo.Language.Greek; break;
-                    case 37: value = selrizo.Language.Arabic; break;
-                    case 40: value = selrizo.Language.Azerbaijani; break;
-                    case 41: value = selrizo.Language.Persian; break;
-                    case 42: value = selrizo.Language.Korean; break;
+                    case 10: value = selrizo.Language.ENGLISH; break;
+                    case 14: value = selrizo.Language.FRENCH; break;
+                    case 15: value = selrizo.Language.GERMAN; break;
+                    case 21: value = selrizo.Language.ITALIAN; break;
+                    case 28: value = selrizo.Language.PORTUGUESE; break;
+                    case 30: value = selrizo.Language.RUSSIAN; break;
+                    case 34: value = selrizo.Language.SPANISH; break;
+                    case 37: value = selrizo.Language.TURKISH; break;
+                    case 40: value = selrizo.Language.CHINESESIMPLIFIED; break;
+                    case 41: value = selrizo.Language.CHINESETRADITIONAL; break;
+                    case 42: value = selrizo.Language.L_UNKNOWN; break;
                     default: b.ThrowEnumException(typeof(selrizo.Language), num2); break;
                 }
                 selrizo.Language val5 = value;
@@ -144,16 +144,16 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         ProtoBuf.ProtoWriter.WriteInt64(val, b);
         selrizo.ReplyToJoin val2 = a.reply;
-        // A reply of Yes writes no field 2 at all, so the message carries only player_id. A reader
+        // A reply of REJECTED, the default, writes no field 2 at all, so the message carries only player_id. A reader
         // then leaves reply at whatever the target object already held.
-        if (val2 == selrizo.ReplyToJoin.Yes) {
+        if (val2 == selrizo.ReplyToJoin.REJECTED) {
         } else {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
             switch (val2) {
-                case selrizo.ReplyToJoin.No: ProtoBuf.ProtoWriter.WriteInt32(1, b); break;
-                // This case is only reached if the check above is changed. It keeps the Yes code
+                case selrizo.ReplyToJoin.APPROVED: ProtoBuf.ProtoWriter.WriteInt32(1, b); break;
+                // This case is only reached if the check above is changed. It keeps the REJECTED code
                 // at 2 so the writer and reader tables stay in step.
-                case selrizo.ReplyToJoin.Yes: ProtoBuf.ProtoWriter.WriteInt32(2, b); break;
+                case selrizo.ReplyToJoin.REJECTED: ProtoBuf.ProtoWriter.WriteInt32(2, b); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(b, val2); break;
             }
         }
@@ -176,8 +176,8 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
                 // Codes 1 and 2 are the only accepted replies. Any other value, including 0,
                 // throws.
                 switch (num2) {
-                    case 1: value = selrizo.ReplyToJoin.No; break;
-                    case 2: value = selrizo.ReplyToJoin.Yes; break;
+                    case 1: value = selrizo.ReplyToJoin.APPROVED; break;
+                    case 2: value = selrizo.ReplyToJoin.REJECTED; break;
                     default: b.ThrowEnumException(typeof(selrizo.ReplyToJoin), num2); break;
                 }
                 selrizo.ReplyToJoin val2 = value;
@@ -218,51 +218,51 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
                     // one side only makes every message holding that position fail to decode on
                     // the other side.
                     switch (val2) {
-                        case selrizo.Position.SA: ProtoBuf.ProtoWriter.WriteInt32(0, b); break;
-                        case selrizo.Position.SOE: ProtoBuf.ProtoWriter.WriteInt32(1, b); break;
-                        case selrizo.Position.SUE: ProtoBuf.ProtoWriter.WriteInt32(2, b); break;
-                        case selrizo.Position.SDU: ProtoBuf.ProtoWriter.WriteInt32(4, b); break;
-                        case selrizo.Position.SU: ProtoBuf.ProtoWriter.WriteInt32(8, b); break;
-                        case selrizo.Position.SD: ProtoBuf.ProtoWriter.WriteInt32(16, b); break;
-                        case selrizo.Position.LB: ProtoBuf.ProtoWriter.WriteInt32(32, b); break;
-                        case selrizo.Position.LB2: ProtoBuf.ProtoWriter.WriteInt32(64, b); break;
-                        case selrizo.Position.LU: ProtoBuf.ProtoWriter.WriteInt32(128, b); break;
-                        case selrizo.Position.LD: ProtoBuf.ProtoWriter.WriteInt32(256, b); break;
-                        case selrizo.Position.LL: ProtoBuf.ProtoWriter.WriteInt32(512, b); break;
-                        case selrizo.Position.RB: ProtoBuf.ProtoWriter.WriteInt32(1024, b); break;
-                        case selrizo.Position.RB2: ProtoBuf.ProtoWriter.WriteInt32(2048, b); break;
-                        case selrizo.Position.RU: ProtoBuf.ProtoWriter.WriteInt32(4096, b); break;
-                        case selrizo.Position.RD: ProtoBuf.ProtoWriter.WriteInt32(8192, b); break;
-                        case selrizo.Position.RR: ProtoBuf.ProtoWriter.WriteInt32(16384, b); break;
-                        case selrizo.Position.TB: ProtoBuf.ProtoWriter.WriteInt32(32768, b); break;
+                        case selrizo.Position.UNDEFINED_POSITION: ProtoBuf.ProtoWriter.WriteInt32(0, b); break;
+                        case selrizo.Position.GK: ProtoBuf.ProtoWriter.WriteInt32(1, b); break;
+                        case selrizo.Position.LD: ProtoBuf.ProtoWriter.WriteInt32(2, b); break;
+                        case selrizo.Position.CD: ProtoBuf.ProtoWriter.WriteInt32(4, b); break;
+                        case selrizo.Position.RD: ProtoBuf.ProtoWriter.WriteInt32(8, b); break;
+                        case selrizo.Position.LWD: ProtoBuf.ProtoWriter.WriteInt32(16, b); break;
+                        case selrizo.Position.DM: ProtoBuf.ProtoWriter.WriteInt32(32, b); break;
+                        case selrizo.Position.RWD: ProtoBuf.ProtoWriter.WriteInt32(64, b); break;
+                        case selrizo.Position.LM: ProtoBuf.ProtoWriter.WriteInt32(128, b); break;
+                        case selrizo.Position.CM: ProtoBuf.ProtoWriter.WriteInt32(256, b); break;
+                        case selrizo.Position.RM: ProtoBuf.ProtoWriter.WriteInt32(512, b); break;
+                        case selrizo.Position.LW: ProtoBuf.ProtoWriter.WriteInt32(1024, b); break;
+                        case selrizo.Position.AM: ProtoBuf.ProtoWriter.WriteInt32(2048, b); break;
+                        case selrizo.Position.RW: ProtoBuf.ProtoWriter.WriteInt32(4096, b); break;
+                        case selrizo.Position.LF: ProtoBuf.ProtoWriter.WriteInt32(8192, b); break;
+                        case selrizo.Position.CF: ProtoBuf.ProtoWriter.WriteInt32(16384, b); break;
+                        case selrizo.Position.RF: ProtoBuf.ProtoWriter.WriteInt32(32768, b); break;
                         // These larger codes still fit in an Int32 varint. A value from 2162692 to
                         // 3358720 takes 4 bytes on the wire, against 1 to 3 bytes for the codes up
                         // to 32768.
-                        case selrizo.Position.StubSA: ProtoBuf.ProtoWriter.WriteInt32(2162692, b); break;
-                        case selrizo.Position.StubSD: ProtoBuf.ProtoWriter.WriteInt32(2162720, b); break;
-                        case selrizo.Position.StubSU: ProtoBuf.ProtoWriter.WriteInt32(2162944, b); break;
-                        case selrizo.Position.StubLL: ProtoBuf.ProtoWriter.WriteInt32(2164736, b); break;
-                        case selrizo.Position.StubRR: ProtoBuf.ProtoWriter.WriteInt32(2179072, b); break;
-                        case selrizo.Position.StubBL: ProtoBuf.ProtoWriter.WriteInt32(2228228, b); break;
-                        case selrizo.Position.StubBA: ProtoBuf.ProtoWriter.WriteInt32(2228256, b); break;
-                        case selrizo.Position.StubBU: ProtoBuf.ProtoWriter.WriteInt32(2228480, b); break;
-                        case selrizo.Position.StubBR: ProtoBuf.ProtoWriter.WriteInt32(2230272, b); break;
-                        case selrizo.Position.StubTA: ProtoBuf.ProtoWriter.WriteInt32(2244608, b); break;
-                        case selrizo.Position.TaskPool: ProtoBuf.ProtoWriter.WriteInt32(3211268, b); break;
-                        case selrizo.Position.RelicA: ProtoBuf.ProtoWriter.WriteInt32(3211296, b); break;
-                        case selrizo.Position.RelicB: ProtoBuf.ProtoWriter.WriteInt32(3211520, b); break;
-                        case selrizo.Position.RelicC: ProtoBuf.ProtoWriter.WriteInt32(3213312, b); break;
-                        case selrizo.Position.RelicD: ProtoBuf.ProtoWriter.WriteInt32(3227648, b); break;
-                        case selrizo.Position.TStubRelicL: ProtoBuf.ProtoWriter.WriteInt32(3276804, b); break;
-                        case selrizo.Position.TStubRelicA: ProtoBuf.ProtoWriter.WriteInt32(3276832, b); break;
-                        case selrizo.Position.TStubRelicU: ProtoBuf.ProtoWriter.WriteInt32(3277056, b); break;
-                        case selrizo.Position.TStubRelicR: ProtoBuf.ProtoWriter.WriteInt32(3278848, b); break;
-                        case selrizo.Position.TStubRelicT: ProtoBuf.ProtoWriter.WriteInt32(3293184, b); break;
-                        case selrizo.Position.SStubRelicL: ProtoBuf.ProtoWriter.WriteInt32(3342340, b); break;
-                        case selrizo.Position.SStubRelicA: ProtoBuf.ProtoWriter.WriteInt32(3342368, b); break;
-                        case selrizo.Position.SStubRelicU: ProtoBuf.ProtoWriter.WriteInt32(3342592, b); break;
-                        case selrizo.Position.SStubRelicR: ProtoBuf.ProtoWriter.WriteInt32(3344384, b); break;
-                        case selrizo.Position.SStubRelicT: ProtoBuf.ProtoWriter.WriteInt32(3358720, b); break;
+                        case selrizo.Position.CD_1_2: ProtoBuf.ProtoWriter.WriteInt32(2162692, b); break;
+                        case selrizo.Position.DM_1_2: ProtoBuf.ProtoWriter.WriteInt32(2162720, b); break;
+                        case selrizo.Position.CM_1_2: ProtoBuf.ProtoWriter.WriteInt32(2162944, b); break;
+                        case selrizo.Position.AM_1_2: ProtoBuf.ProtoWriter.WriteInt32(2164736, b); break;
+                        case selrizo.Position.CF_1_2: ProtoBuf.ProtoWriter.WriteInt32(2179072, b); break;
+                        case selrizo.Position.CD_2_2: ProtoBuf.ProtoWriter.WriteInt32(2228228, b); break;
+                        case selrizo.Position.DM_2_2: ProtoBuf.ProtoWriter.WriteInt32(2228256, b); break;
+                        case selrizo.Position.CM_2_2: ProtoBuf.ProtoWriter.WriteInt32(2228480, b); break;
+                        case selrizo.Position.AM_2_2: ProtoBuf.ProtoWriter.WriteInt32(2230272, b); break;
+                        case selrizo.Position.CF_2_2: ProtoBuf.ProtoWriter.WriteInt32(2244608, b); break;
+                        case selrizo.Position.CD_1_3: ProtoBuf.ProtoWriter.WriteInt32(3211268, b); break;
+                        case selrizo.Position.DM_1_3: ProtoBuf.ProtoWriter.WriteInt32(3211296, b); break;
+                        case selrizo.Position.CM_1_3: ProtoBuf.ProtoWriter.WriteInt32(3211520, b); break;
+                        case selrizo.Position.AM_1_3: ProtoBuf.ProtoWriter.WriteInt32(3213312, b); break;
+                        case selrizo.Position.CF_1_3: ProtoBuf.ProtoWriter.WriteInt32(3227648, b); break;
+                        case selrizo.Position.CD_2_3: ProtoBuf.ProtoWriter.WriteInt32(3276804, b); break;
+                        case selrizo.Position.DM_2_3: ProtoBuf.ProtoWriter.WriteInt32(3276832, b); break;
+                        case selrizo.Position.CM_2_3: ProtoBuf.ProtoWriter.WriteInt32(3277056, b); break;
+                        case selrizo.Position.AM_2_3: ProtoBuf.ProtoWriter.WriteInt32(3278848, b); break;
+                        case selrizo.Position.CF_2_3: ProtoBuf.ProtoWriter.WriteInt32(3293184, b); break;
+                        case selrizo.Position.CD_3_3: ProtoBuf.ProtoWriter.WriteInt32(3342340, b); break;
+                        case selrizo.Position.DM_3_3: ProtoBuf.ProtoWriter.WriteInt32(3342368, b); break;
+                        case selrizo.Position.CM_3_3: ProtoBuf.ProtoWriter.WriteInt32(3342592, b); break;
+                        case selrizo.Position.AM_3_3: ProtoBuf.ProtoWriter.WriteInt32(3344384, b); break;
+                        case selrizo.Position.CF_3_3: ProtoBuf.ProtoWriter.WriteInt32(3358720, b); break;
                         default: ProtoBuf.ProtoWriter.ThrowEnumException(b, val2); break;
                     }
                 }
@@ -301,48 +301,48 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
                         System.Collections.Generic.List<selrizo.Position> values2 = values;
                         int num2 = b.ReadInt32();
                         switch (num2) {
-                            case 0: value = selrizo.Position.SA; break;
-                            case 1: value = selrizo.Position.SOE; break;
-                            case 2: value = selrizo.Position.SUE; break;
-                            case 4: value = selrizo.Position.SDU; break;
-                            case 8: value = selrizo.Position.SU; break;
-                            case 16: value = selrizo.Position.SD; break;
-                            case 32: value = selrizo.Position.LB; break;
-                            case 64: value = selrizo.Position.LB2; break;
-                            case 128: value = selrizo.Position.LU; break;
-                            case 256: value = selrizo.Position.LD; break;
-                            case 512: value = selrizo.Position.LL; break;
-                            case 1024: value = selrizo.Position.RB; break;
-                            case 2048: value = selrizo.Position.RB2; break;
-                            case 4096: value = selrizo.Position.RU; break;
-                            case 8192: value = selrizo.Position.RD; break;
-                            case 16384: value = selrizo.Position.RR; break;
-                            case 32768: value = selrizo.Position.TB; break;
-                            case 2162692: value = selrizo.Position.StubSA; break;
-                            case 2162720: value = selrizo.Position.StubSD; break;
-                            case 2162944: value = selrizo.Position.StubSU; break;
-                            case 2164736: value = selrizo.Position.StubLL; break;
-                            case 2179072: value = selrizo.Position.StubRR; break;
-                            case 2228228: value = selrizo.Position.StubBL; break;
-                            case 2228256: value = selrizo.Position.StubBA; break;
-                            case 2228480: value = selrizo.Position.StubBU; break;
-                            case 2230272: value = selrizo.Position.StubBR; break;
-                            case 2244608: value = selrizo.Position.StubTA; break;
-                            case 3211268: value = selrizo.Position.TaskPool; break;
-                            case 3211296: value = selrizo.Position.RelicA; break;
-                            case 3211520: value = selrizo.Position.RelicB; break;
-                            case 3213312: value = selrizo.Position.RelicC; break;
-                            case 3227648: value = selrizo.Position.RelicD; break;
-                            case 3276804: value = selrizo.Position.TStubRelicL; break;
-                            case 3276832: value = selrizo.Position.TStubRelicA; break;
-                            case 3277056: value = selrizo.Position.TStubRelicU; break;
-                            case 3278848: value = selrizo.Position.TStubRelicR; break;
-                            case 3293184: value = selrizo.Position.TStubRelicT; break;
-                            case 3342340: value = selrizo.Position.SStubRelicL; break;
-                            case 3342368: value = selrizo.Position.SStubRelicA; break;
-                            case 3342592: value = selrizo.Position.SStubRelicU; break;
-                            case 3344384: value = selrizo.Position.SStubRelicR; break;
-                            case 3358720: value = selrizo.Position.SStubRelicT; break;
+                            case 0: value = selrizo.Position.UNDEFINED_POSITION; break;
+                            case 1: value = selrizo.Position.GK; break;
+                            case 2: value = selrizo.Position.LD; break;
+                            case 4: value = selrizo.Position.CD; break;
+                            case 8: value = selrizo.Position.RD; break;
+                            case 16: value = selrizo.Position.LWD; break;
+                            case 32: value = selrizo.Position.DM; break;
+                            case 64: value = selrizo.Position.RWD; break;
+                            case 128: value = selrizo.Position.LM; break;
+                            case 256: value = selrizo.Position.CM; break;
+                            case 512: value = selrizo.Position.RM; break;
+                            case 1024: value = selrizo.Position.LW; break;
+                            case 2048: value = selrizo.Position.AM; break;
+                            case 4096: value = selrizo.Position.RW; break;
+                            case 8192: value = selrizo.Position.LF; break;
+                            case 16384: value = selrizo.Position.CF; break;
+                            case 32768: value = selrizo.Position.RF; break;
+                            case 2162692: value = selrizo.Position.CD_1_2; break;
+                            case 2162720: value = selrizo.Position.DM_1_2; break;
+                            case 2162944: value = selrizo.Position.CM_1_2; break;
+                            case 2164736: value = selrizo.Position.AM_1_2; break;
+                            case 2179072: value = selrizo.Position.CF_1_2; break;
+                            case 2228228: value = selrizo.Position.CD_2_2; break;
+                            case 2228256: value = selrizo.Position.DM_2_2; break;
+                            case 2228480: value = selrizo.Position.CM_2_2; break;
+                            case 2230272: value = selrizo.Position.AM_2_2; break;
+                            case 2244608: value = selrizo.Position.CF_2_2; break;
+                            case 3211268: value = selrizo.Position.CD_1_3; break;
+                            case 3211296: value = selrizo.Position.DM_1_3; break;
+                            case 3211520: value = selrizo.Position.CM_1_3; break;
+                            case 3213312: value = selrizo.Position.AM_1_3; break;
+                            case 3227648: value = selrizo.Position.CF_1_3; break;
+                            case 3276804: value = selrizo.Position.CD_2_3; break;
+                            case 3276832: value = selrizo.Position.DM_2_3; break;
+                            case 3277056: value = selrizo.Position.CM_2_3; break;
+                            case 3278848: value = selrizo.Position.AM_2_3; break;
+                            case 3293184: value = selrizo.Position.CF_2_3; break;
+                            case 3342340: value = selrizo.Position.CD_3_3; break;
+                            case 3342368: value = selrizo.Position.DM_3_3; break;
+                            case 3342592: value = selrizo.Position.CM_3_3; break;
+                            case 3344384: value = selrizo.Position.AM_3_3; break;
+                            case 3358720: value = selrizo.Position.CF_3_3; break;
                             default: b.ThrowEnumException(typeof(selrizo.Position), num2); break;
                         }
                         // Each decoded code is appended in wire order, so the list keeps the
@@ -359,48 +359,48 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
                         System.Collections.Generic.List<selrizo.Position> values2 = values;
                         int num2 = b.ReadInt32();
                         switch (num2) {
-                            case 0: value = selrizo.Position.SA; break;
-                            case 1: value = selrizo.Position.SOE; break;
-                            case 2: value = selrizo.Position.SUE; break;
-                            case 4: value = selrizo.Position.SDU; break;
-                            case 8: value = selrizo.Position.SU; break;
-                            case 16: value = selrizo.Position.SD; break;
-                            case 32: value = selrizo.Position.LB; break;
-                            case 64: value = selrizo.Position.LB2; break;
-                            case 128: value = selrizo.Position.LU; break;
-                            case 256: value = selrizo.Position.LD; break;
-                            case 512: value = selrizo.Position.LL; break;
-                            case 1024: value = selrizo.Position.RB; break;
-                            case 2048: value = selrizo.Position.RB2; break;
-                            case 4096: value = selrizo.Position.RU; break;
-                            case 8192: value = selrizo.Position.RD; break;
-                            case 16384: value = selrizo.Position.RR; break;
-                            case 32768: value = selrizo.Position.TB; break;
-                            case 2162692: value = selrizo.Position.StubSA; break;
-                            case 2162720: value = selrizo.Position.StubSD; break;
-                            case 2162944: value = selrizo.Position.StubSU; break;
-                            case 2164736: value = selrizo.Position.StubLL; break;
-                            case 2179072: value = selrizo.Position.StubRR; break;
-                            case 2228228: value = selrizo.Position.StubBL; break;
-                            case 2228256: value = selrizo.Position.StubBA; break;
-                            case 2228480: value = selrizo.Position.StubBU; break;
-                            case 2230272: value = selrizo.Position.StubBR; break;
-                            case 2244608: value = selrizo.Position.StubTA; break;
-                            case 3211268: value = selrizo.Position.TaskPool; break;
-                            case 3211296: value = selrizo.Position.RelicA; break;
-                            case 3211520: value = selrizo.Position.RelicB; break;
-                            case 3213312: value = selrizo.Position.RelicC; break;
-                            case 3227648: value = selrizo.Position.RelicD; break;
-                            case 3276804: value = selrizo.Position.TStubRelicL; break;
-                            case 3276832: value = selrizo.Position.TStubRelicA; break;
-                            case 3277056: value = selrizo.Position.TStubRelicU; break;
-                            case 3278848: value = selrizo.Position.TStubRelicR; break;
-                            case 3293184: value = selrizo.Position.TStubRelicT; break;
-                            case 3342340: value = selrizo.Position.SStubRelicL; break;
-                            case 3342368: value = selrizo.Position.SStubRelicA; break;
-                            case 3342592: value = selrizo.Position.SStubRelicU; break;
-                            case 3344384: value = selrizo.Position.SStubRelicR; break;
-                            case 3358720: value = selrizo.Position.SStubRelicT; break;
+                            case 0: value = selrizo.Position.UNDEFINED_POSITION; break;
+                            case 1: value = selrizo.Position.GK; break;
+                            case 2: value = selrizo.Position.LD; break;
+                            case 4: value = selrizo.Position.CD; break;
+                            case 8: value = selrizo.Position.RD; break;
+                            case 16: value = selrizo.Position.LWD; break;
+                            case 32: value = selrizo.Position.DM; break;
+                            case 64: value = selrizo.Position.RWD; break;
+                            case 128: value = selrizo.Position.LM; break;
+                            case 256: value = selrizo.Position.CM; break;
+                            case 512: value = selrizo.Position.RM; break;
+                            case 1024: value = selrizo.Position.LW; break;
+                            case 2048: value = selrizo.Position.AM; break;
+                            case 4096: value = selrizo.Position.RW; break;
+                            case 8192: value = selrizo.Position.LF; break;
+                            case 16384: value = selrizo.Position.CF; break;
+                            case 32768: value = selrizo.Position.RF; break;
+                            case 2162692: value = selrizo.Position.CD_1_2; break;
+                            case 2162720: value = selrizo.Position.DM_1_2; break;
+                            case 2162944: value = selrizo.Position.CM_1_2; break;
+                            case 2164736: value = selrizo.Position.AM_1_2; break;
+                            case 2179072: value = selrizo.Position.CF_1_2; break;
+                            case 2228228: value = selrizo.Position.CD_2_2; break;
+                            case 2228256: value = selrizo.Position.DM_2_2; break;
+                            case 2228480: value = selrizo.Position.CM_2_2; break;
+                            case 2230272: value = selrizo.Position.AM_2_2; break;
+                            case 2244608: value = selrizo.Position.CF_2_2; break;
+                            case 3211268: value = selrizo.Position.CD_1_3; break;
+                            case 3211296: value = selrizo.Position.DM_1_3; break;
+                            case 3211520: value = selrizo.Position.CM_1_3; break;
+                            case 3213312: value = selrizo.Position.AM_1_3; break;
+                            case 3227648: value = selrizo.Position.CF_1_3; break;
+                            case 3276804: value = selrizo.Position.CD_2_3; break;
+                            case 3276832: value = selrizo.Position.DM_2_3; break;
+                            case 3277056: value = selrizo.Position.CM_2_3; break;
+                            case 3278848: value = selrizo.Position.AM_2_3; break;
+                            case 3293184: value = selrizo.Position.CF_2_3; break;
+                            case 3342340: value = selrizo.Position.CD_3_3; break;
+                            case 3342368: value = selrizo.Position.DM_3_3; break;
+                            case 3342592: value = selrizo.Position.CM_3_3; break;
+                            case 3344384: value = selrizo.Position.AM_3_3; break;
+                            case 3358720: value = selrizo.Position.CF_3_3; break;
                             default: b.ThrowEnumException(typeof(selrizo.Position), num2); break;
                         }
                         values2.Add(value);
@@ -432,10 +432,10 @@ public sealed partial class SFSSerializer : ProtoBuf.Meta.TypeModel {
         // Role codes are fixed wire values, not the enum's own numbers. Creator 49168 and Official
         // 16400 each take 3 bytes as varints, Manager 16 takes 1 byte.
         switch (val2) {
-            case selrizo.Role.Creator: ProtoBuf.ProtoWriter.WriteInt32(49168, b); break;
-            case selrizo.Role.Official: ProtoBuf.ProtoWriter.WriteInt32(16400, b); break;
-            case selrizo.Role.Manager: ProtoBuf.ProtoWriter.WriteInt32(16, b); break;
-            case selrizo.Role.Beginner: ProtoBuf.ProtoWriter.WriteInt32(0, b); break;
+            case selrizo.Role.ADMIN: ProtoBuf.ProtoWriter.WriteInt32(49168, b); break;
+            case selrizo.Role.TESTER: ProtoBuf.ProtoWriter.WriteInt32(16400, b); break;
+            case selrizo.Role.USER_CAN_VIEW_LOGS: ProtoBuf.ProtoWriter.WriteInt32(16, b); break;
+            case selrizo.Role.USER: ProtoBuf.ProtoWriter.WriteInt32(0, b); break;
             // A Role without a code throws. Anything written before this point, such as player_id,
             // is already in the stream.
             default: ProtoBuf.ProtoWriter.ThrowEnumException(b, val2); break;

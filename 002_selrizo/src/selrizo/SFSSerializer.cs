@@ -1,4 +1,3 @@
-namespace selrizo {
     using ProtoBuf;
     using ProtoBuf.Meta;
     using System;
@@ -16,17 +15,17 @@ namespace selrizo {
                 ProtoWriter b) {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             switch (a) {
-                case selrizo.Language.en:
-                case selrizo.Language.ja:
-                case selrizo.Language.ko:
-                case selrizo.Language.pt:
-                case selrizo.Language.vi:
-                case selrizo.Language.zh_cn:
-                case selrizo.Language.zh_tw:
-                case selrizo.Language.es:
-                case selrizo.Language.ru:
-                case selrizo.Language.de:
-                case selrizo.Language.fr:
+                case selrizo.Language.ENGLISH:
+                case selrizo.Language.FRENCH:
+                case selrizo.Language.GERMAN:
+                case selrizo.Language.ITALIAN:
+                case selrizo.Language.PORTUGUESE:
+                case selrizo.Language.RUSSIAN:
+                case selrizo.Language.SPANISH:
+                case selrizo.Language.TURKISH:
+                case selrizo.Language.CHINESESIMPLIFIED:
+                case selrizo.Language.CHINESETRADITIONAL:
+                case selrizo.Language.L_UNKNOWN:
                     // The enum's own numeric value is written, so the reader's case labels must
                     // stay equal to these underlying values or a round trip will change or reject
                     // the language.
@@ -50,37 +49,37 @@ namespace selrizo {
             int num = b.ReadInt32();
             switch (num) {
                 case 10:
-                    result = selrizo.Language.en;
+                    result = selrizo.Language.ENGLISH;
                     break;
                 case 14:
-                    result = selrizo.Language.ja;
+                    result = selrizo.Language.FRENCH;
                     break;
                 case 15:
-                    result = selrizo.Language.ko;
+                    result = selrizo.Language.GERMAN;
                     break;
                 case 21:
-                    result = selrizo.Language.pt;
+                    result = selrizo.Language.ITALIAN;
                     break;
                 case 28:
-                    result = selrizo.Language.vi;
+                    result = selrizo.Language.PORTUGUESE;
                     break;
                 case 30:
-                    result = selrizo.Language.zh_cn;
+                    result = selrizo.Language.RUSSIAN;
                     break;
                 case 34:
-                    result = selrizo.Language.zh_tw;
+                    result = selrizo.Language.SPANISH;
                     break;
                 case 37:
-                    result = selrizo.Language.es;
+                    result = selrizo.Language.TURKISH;
                     break;
                 case 40:
-                    result = selrizo.Language.ru;
+                    result = selrizo.Language.CHINESESIMPLIFIED;
                     break;
                 case 41:
-                    result = selrizo.Language.de;
+                    result = selrizo.Language.CHINESETRADITIONAL;
                     break;
                 case 42:
-                    result = selrizo.Language.fr;
+                    result = selrizo.Language.L_UNKNOWN;
                     break;
                 default:
                     b.ThrowEnumException(typeof(selrizo.Language), num);
@@ -197,10 +196,10 @@ namespace selrizo {
             // Season status is always written, including none, and values outside the four
             // declared members throw instead of producing an invalid wire value.
             switch (season_status) {
-                case selrizo.SeasonStatus.none:
-                case selrizo.SeasonStatus.preparatory:
-                case selrizo.SeasonStatus.world_battle:
-                case selrizo.SeasonStatus.post_world_battle:
+                case selrizo.SeasonStatus.PREPARATORY_SEASON_STAGE:
+                case selrizo.SeasonStatus.PLAYABLE_SEASON_STAGE:
+                case selrizo.SeasonStatus.CALCULATING_RESULTS:
+                case selrizo.SeasonStatus.READY_FOR_REWARD:
                     ProtoWriter.WriteInt32((int)season_status, b);
                     break;
                 default:
@@ -210,10 +209,10 @@ namespace selrizo {
             selrizo.SeasonStatus global_map_status = a.global_map_status;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             switch (global_map_status) {
-                case selrizo.SeasonStatus.none:
-                case selrizo.SeasonStatus.preparatory:
-                case selrizo.SeasonStatus.world_battle:
-                case selrizo.SeasonStatus.post_world_battle:
+                case selrizo.SeasonStatus.PREPARATORY_SEASON_STAGE:
+                case selrizo.SeasonStatus.PLAYABLE_SEASON_STAGE:
+                case selrizo.SeasonStatus.CALCULATING_RESULTS:
+                case selrizo.SeasonStatus.READY_FOR_REWARD:
                     ProtoWriter.WriteInt32((int)global_map_status, b);
                     break;
                 default:
@@ -311,16 +310,16 @@ namespace selrizo {
                     // values must match these labels for what the writer emits to be read back.
                     switch (num2) {
                         case 1:
-                            season_status = selrizo.SeasonStatus.none;
+                            season_status = selrizo.SeasonStatus.PREPARATORY_SEASON_STAGE;
                             break;
                         case 2:
-                            season_status = selrizo.SeasonStatus.preparatory;
+                            season_status = selrizo.SeasonStatus.PLAYABLE_SEASON_STAGE;
                             break;
                         case 3:
-                            season_status = selrizo.SeasonStatus.world_battle;
+                            season_status = selrizo.SeasonStatus.CALCULATING_RESULTS;
                             break;
                         case 4:
-                            season_status = selrizo.SeasonStatus.post_world_battle;
+                            season_status = selrizo.SeasonStatus.READY_FOR_REWARD;
                             break;
                         default:
                             b.ThrowEnumException(typeof(selrizo.SeasonStatus), num2);
@@ -337,16 +336,16 @@ namespace selrizo {
                     int num2 = b.ReadInt32();
                     switch (num2) {
                         case 1:
-                            global_map_status = selrizo.SeasonStatus.none;
+                            global_map_status = selrizo.SeasonStatus.PREPARATORY_SEASON_STAGE;
                             break;
                         case 2:
-                            global_map_status = selrizo.SeasonStatus.preparatory;
+                            global_map_status = selrizo.SeasonStatus.PLAYABLE_SEASON_STAGE;
                             break;
                         case 3:
-                            global_map_status = selrizo.SeasonStatus.world_battle;
+                            global_map_status = selrizo.SeasonStatus.CALCULATING_RESULTS;
                             break;
                         case 4:
-                            global_map_status = selrizo.SeasonStatus.post_world_battle;
+                            global_map_status = selrizo.SeasonStatus.READY_FOR_REWARD;
                             break;
                         default:
                             b.ThrowEnumException(typeof(selrizo.SeasonStatus), num2);
@@ -499,9 +498,9 @@ namespace selrizo {
             // The type is always written, even none, and only the three declared members are
             // accepted.
             switch (masterClassType) {
-                case selrizo.MasterClassType.none:
-                case selrizo.MasterClassType.trained:
-                case selrizo.MasterClassType.complete:
+                case selrizo.MasterClassType.PERK_TRAINING:
+                case selrizo.MasterClassType.POSITION_TRAINING:
+                case selrizo.MasterClassType.TALENT_TRAINING:
                     ProtoWriter.WriteInt32((int)masterClassType, b);
                     break;
                 default:
@@ -535,13 +534,13 @@ namespace selrizo {
                     // keep these numbers.
                     switch (num2) {
                         case 0:
-                            masterClassType = selrizo.MasterClassType.none;
+                            masterClassType = selrizo.MasterClassType.PERK_TRAINING;
                             break;
                         case 1:
-                            masterClassType = selrizo.MasterClassType.trained;
+                            masterClassType = selrizo.MasterClassType.POSITION_TRAINING;
                             break;
                         case 2:
-                            masterClassType = selrizo.MasterClassType.complete;
+                            masterClassType = selrizo.MasterClassType.TALENT_TRAINING;
                             break;
                         default:
                             b.ThrowEnumException(typeof(selrizo.MasterClassType), num2);
@@ -576,51 +575,51 @@ namespace selrizo {
             selrizo.Position combination = a.combination;
             // None is the default and is omitted, so the none case in the switch below is never
             // reached; values that are not declared members still throw.
-            if ((combination != selrizo.Position.none)) {
+            if ((combination != selrizo.Position.UNDEFINED_POSITION)) {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                 switch (combination) {
-                    case selrizo.Position.none:
-                    case selrizo.Position.fs:
-                    case selrizo.Position.d:
-                    case selrizo.Position.m:
-                    case selrizo.Position.l:
-                    case selrizo.Position.c:
-                    case selrizo.Position.gk:
-                    case selrizo.Position.ss:
-                    case selrizo.Position.lw:
-                    case selrizo.Position.rw:
-                    case selrizo.Position.rb:
-                    case selrizo.Position.cf:
-                    case selrizo.Position.st:
-                    case selrizo.Position.czf:
-                    case selrizo.Position.cm:
-                    case selrizo.Position.dm:
-                    case selrizo.Position.flaw:
-                    case selrizo.Position.fsf:
-                    case selrizo.Position.fslaw:
-                    case selrizo.Position.flwm:
-                    case selrizo.Position.flmcf:
-                    case selrizo.Position.fmcfst:
-                    case selrizo.Position.frw:
-                    case selrizo.Position.frb:
-                    case selrizo.Position.fcfrw:
-                    case selrizo.Position.frwcm:
-                    case selrizo.Position.flmrw:
-                    case selrizo.Position.flctw:
-                    case selrizo.Position.flcst:
-                    case selrizo.Position.fswst:
-                    case selrizo.Position.fctfst:
-                    case selrizo.Position.fstlrw:
-                    case selrizo.Position.flcstrw:
-                    case selrizo.Position.flcstrb:
-                    case selrizo.Position.fstlctrw:
-                    case selrizo.Position.cfrwcmdm:
-                    case selrizo.Position.flrwst:
-                    case selrizo.Position.flctsst:
-                    case selrizo.Position.fswstlrw:
-                    case selrizo.Position.cfstctcmrw:
-                    case selrizo.Position.srwlmrbdm:
-                    case selrizo.Position.flcstlrwrb:
+                    case selrizo.Position.UNDEFINED_POSITION:
+                    case selrizo.Position.GK:
+                    case selrizo.Position.LD:
+                    case selrizo.Position.CD:
+                    case selrizo.Position.RD:
+                    case selrizo.Position.LWD:
+                    case selrizo.Position.DM:
+                    case selrizo.Position.RWD:
+                    case selrizo.Position.LM:
+                    case selrizo.Position.CM:
+                    case selrizo.Position.RM:
+                    case selrizo.Position.LW:
+                    case selrizo.Position.AM:
+                    case selrizo.Position.RW:
+                    case selrizo.Position.LF:
+                    case selrizo.Position.CF:
+                    case selrizo.Position.RF:
+                    case selrizo.Position.CD_1_2:
+                    case selrizo.Position.DM_1_2:
+                    case selrizo.Position.CM_1_2:
+                    case selrizo.Position.AM_1_2:
+                    case selrizo.Position.CF_1_2:
+                    case selrizo.Position.CD_2_2:
+                    case selrizo.Position.DM_2_2:
+                    case selrizo.Position.CM_2_2:
+                    case selrizo.Position.AM_2_2:
+                    case selrizo.Position.CF_2_2:
+                    case selrizo.Position.CD_1_3:
+                    case selrizo.Position.DM_1_3:
+                    case selrizo.Position.CM_1_3:
+                    case selrizo.Position.AM_1_3:
+                    case selrizo.Position.CF_1_3:
+                    case selrizo.Position.CD_2_3:
+                    case selrizo.Position.DM_2_3:
+                    case selrizo.Position.CM_2_3:
+                    case selrizo.Position.AM_2_3:
+                    case selrizo.Position.CF_2_3:
+                    case selrizo.Position.CD_3_3:
+                    case selrizo.Position.DM_3_3:
+                    case selrizo.Position.CM_3_3:
+                    case selrizo.Position.AM_3_3:
+                    case selrizo.Position.CF_3_3:
                         // The enum's underlying value is written directly, so any reader of field
                         // 2 must map the same numbers back to these members.
                         ProtoWriter.WriteInt32((int)combination, b);
@@ -643,4 +642,3 @@ namespace selrizo {
             ProtoWriter.AppendExtensionData(a, b);
         }
     }
-}
