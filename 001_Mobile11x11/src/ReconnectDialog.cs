@@ -2,7 +2,6 @@ using ExtentionBehaviour;
 using Selravex.UI;
 using Viewer;
 using Viewer.GameEvents;
-using P31;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Debug = UnityEngine.Debug;

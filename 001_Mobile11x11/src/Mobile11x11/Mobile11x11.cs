@@ -6,13 +6,7 @@ using System.Linq;
 using System.Xml;
 using Tapjoy;
 using UnityEngine;
-using Leviathan;
-using Leviathan.Model;
-using Leviathan.Framework;
-using Leviathan.SFS;
 using UnityEngine.SocialPlatforms;
-using P31.ObjectPool;
-using P31.Geometry;
 using selrizo;
 using Mobile11x11;
 namespace Mobile11x11
