@@ -138,7 +138,7 @@ public class InternalSettings : Singleton<InternalSettings> {
       }
   }
 
-  void Init()
+  public void Init()
   {
     StringReader tr = new StringReader(GlobalLoad.Get<TextAsset>(FileName, string.Empty).text);
     string xmlTxt = tr.ReadToEnd();

@@ -1,4 +1,4 @@
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Mobile11x11;
 using Selravex.UI;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Selravex;
 using Selravex.UI;
 using Mobile11x11;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Selravex.UI;
 
 /// <summary>

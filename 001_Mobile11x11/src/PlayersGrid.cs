@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Selravex;
 using Selravex.UI;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Mobile11x11;
 using selrizo;
 

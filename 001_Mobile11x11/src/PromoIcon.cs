@@ -1,6 +1,6 @@
 using UnityEngine;
 using Selravex.UI;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Mobile11x11;
 using Selravex.Utils;
 

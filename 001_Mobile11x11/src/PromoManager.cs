@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Mobile11x11;
 using selrizo;
 using Selravex.Yaml;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using Selravex.UI;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Mobile11x11;
 using Selravex.Utils;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using selrizo;
 using selrizo.pvp;
 using Mobile11x11.Chests;

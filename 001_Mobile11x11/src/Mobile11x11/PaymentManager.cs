@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 
 using Mobile11x11;
 using selrizo;

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+namespace Selravex
+{
+	public static class SelravexUtils
+	{
+		/// <summary>
+		/// A new child of parent made from the view at prefabPath: an object named after it that
+		/// carries the view's component TM, with the parts that component refers to.
+		/// </summary>
+		public static TM AddChild<TM>(GameObject parent, string prefabPath) where TM : Component
+		{
+			string name = System.IO.Path.GetFileNameWithoutExtension(prefabPath);
+			GameObject go = NGUITools.AddChild(parent);
+			go.name = string.IsNullOrEmpty(name) ? typeof(TM).Name : name;
+			return go.AddComponent<TM>();
+		}
+
+		public static void AdjustDepth(GameObject go, int depth)
+		{
+			AdjustDepth(go, depth, false);
+		}
+
+		/// <summary>
+		/// Raises the depth of every widget under go by depth, inactive ones too when
+		/// includeInactive is set.
+		/// </summary>
+		public static void AdjustDepth(GameObject go, int depth, bool includeInactive)
+		{
+			foreach (UIWidget widget in go.GetComponentsInChildren<UIWidget>(includeInactive))
+			{
+				widget.depth += depth;
+			}
+		}
+
+		/// <summary>
+		/// Puts go's widgets above every other widget of its panel's tree.
+		/// </summary>
+		public static void BringForward(GameObject go)
+		{
+			AdjustDepth(go, NGUITools.CalculateNextDepth(go.transform.root.gameObject), true);
+		}
+
+		/// <summary>
+		/// A colour from its 0xRRGGBB value.
+		/// </summary>
+		public static Color IntToColor(int value)
+		{
+			return new Color(((value >> 16) & 0xFF) / 255f, ((value >> 8) & 0xFF) / 255f, (value & 0xFF) / 255f, 1f);
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// A plain class with one lazily made instance; Delete drops it, and the next Instance makes a
+/// new one.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+	protected static T _instance = null;
+
+	public static T Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = new T();
+			}
+			return _instance;
+		}
+	}
+
+	public static void Delete()
+	{
+		_instance = null;
+	}
+
+	public void print(string message)
+	{
+		Debug.Log(message);
+	}
+}

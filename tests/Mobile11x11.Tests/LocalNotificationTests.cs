@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityAndroidNotifications;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // J24: what GameApp does with the local notifications when the app goes to the background.
+    public class LocalNotificationTests
+    {
+        private sealed class Reminder : INotifiableInterface
+        {
+            public void SetNotifications()
+            {
+                LocalNotificationController.Instance.SetNotification("League", "The season ends", 3600);
+                LocalNotificationController.Instance.SetNotification("League", "The season ends", 60);
+                LocalNotificationController.Instance.SetNotification("Training", "Training is done", 600);
+            }
+        }
+
+        [Fact]
+        public void PausingSendsEachMessageOnceAtItsEarliestTime()
+        {
+            LocalNotificationController.Delete();
+            LocalNotificationController.Instance.Init();
+            LocalNotificationController.Instance.Register(new Reminder());
+
+            LocalNotificationController.Instance.SetNotifications();
+            LocalNotificationController.Instance.FireNotifications();
+            LocalNotificationController.Instance.SavePreferences();
+
+            List<LocalNotification.Scheduled> sent = LocalNotification.Pending.Values.OrderBy(n => n.Delay).ToList();
+            Assert.Equal(new long[] { 60, 600 }, sent.Select(n => n.Delay));
+            Assert.Equal("The season ends", sent[0].Message);
+
+            LocalNotificationController.Instance.FireNotifications();
+            Assert.Equal(2, LocalNotification.Pending.Count);
+
+            LocalNotificationController.Instance.CancelAllNotifications();
+            Assert.Empty(LocalNotification.Pending);
+        }
+    }
+}
