@@ -91,6 +91,7 @@ namespace UnityEngine
 
         public static Object Load(string path, Type type)
         {
+            if (type == typeof(GameObject)) return Prefab(path);
             if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D { name = Path.GetFileName(path) };
             if (type == typeof(AudioClip)) return new AudioClip { name = Path.GetFileName(path) };
             if (type == typeof(Font)) return new Font { name = Path.GetFileName(path) };
@@ -103,6 +104,39 @@ namespace UnityEngine
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+
+        private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+        private static GameObject prefabHolder;
+
+        // The prefab stand-in: a prefab named like a component type is an object carrying that
+        // component (with the parts it refers to), kept under an inactive holder so that it never
+        // wakes; Instantiate makes live copies of it.
+        private static GameObject Prefab(string path)
+        {
+            GameObject prefab;
+            if (prefabs.TryGetValue(path, out prefab) && prefab != null) return prefab;
+            string name = Path.GetFileName(path);
+            Type component = AppDomain.CurrentDomain.GetAssemblies().SelectMany(TypesOf)
+                .FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+            if (component == null) return null;
+            if (prefabHolder == null)
+            {
+                prefabHolder = new GameObject("Prefabs");
+                prefabHolder.SetActive(false);
+                prefabHolder._keepOnLoad = true;
+            }
+            prefab = new GameObject(name);
+            prefab.transform.SetParent(prefabHolder.transform, false);
+            prefab.AddComponent(component);
+            prefabs[path] = prefab;
+            return prefab;
+        }
+
+        private static IEnumerable<Type> TypesOf(System.Reflection.Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
+        }
     }
 
     // Kept in a file under Application.persistentDataPath.

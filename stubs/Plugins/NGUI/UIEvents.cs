@@ -250,3 +250,59 @@ public class UIDragScrollView : MonoBehaviour
 {
     public UIScrollView scrollView { get; set; }
 }
+
+public class UIInput : MonoBehaviour
+{
+    public delegate char OnValidate(string text, int charIndex, char addedChar);
+
+    public static UIInput current;
+
+    public int characterLimit;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public OnValidate onValidate;
+    private string mValue = string.Empty;
+
+    public bool isSelected { get; set; }
+    public int cursorPosition { get; set; }
+    public int selectionStart { get; set; }
+    public int selectionEnd { get; set; }
+
+    /// <summary>The text typed in; a change, within the character limit and past onValidate, calls onChange.</summary>
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            string text = value ?? string.Empty;
+            if (onValidate != null)
+            {
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                for (int i = 0; i < text.Length; i++)
+                {
+                    char c = onValidate(sb.ToString(), sb.Length, text[i]);
+                    if (c != 0) sb.Append(c);
+                }
+                text = sb.ToString();
+            }
+            if (characterLimit > 0 && text.Length > characterLimit) text = text.Substring(0, characterLimit);
+            if (text == mValue) return;
+            mValue = text;
+            cursorPosition = selectionStart = selectionEnd = text.Length;
+            UILabel label = GetComponentInChildren<UILabel>();
+            if (label != null) label.text = text;
+            current = this;
+            try { EventDelegate.Execute(onChange); }
+            finally { current = null; }
+        }
+    }
+
+    public void RemoveFocus() { isSelected = false; }
+
+    public void Submit()
+    {
+        current = this;
+        try { EventDelegate.Execute(onSubmit); }
+        finally { current = null; }
+    }
+}

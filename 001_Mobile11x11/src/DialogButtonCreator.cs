@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks where a content's button goes: CreateButton puts a new dialog button there, width wide
+/// when a width is set.
+/// </summary>
+public class DialogButtonCreator : MonoBehaviour
+{
+	public int width;
+
+	public DialogButton CreateButton()
+	{
+		DialogButton button = DialogButton.Create();
+		button.transform.SetParent(transform, false);
+		if (width > 0)
+		{
+			button.Width = width;
+		}
+		return button;
+	}
+}

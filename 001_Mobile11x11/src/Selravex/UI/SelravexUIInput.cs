@@ -1,0 +1,6 @@
+namespace Selravex.UI
+{
+	public class SelravexUIInput : UIInput
+	{
+	}
+}
