@@ -1,6 +1,5 @@
 using UnityEngine;
 using Selravex.UI;
-using Extensions;
 /// <summary>
 /// Role picker for one member; the three pins act as radio buttons for member, admin and moderator.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Extensions;
 using Mobile11x11;
 /// <summary>
 /// Dialog wrapping the role picker with a single Save button.

@@ -12,8 +12,17 @@ public class Module11x11 : SelravexUIModule
 		public const double ONE_MILLION = 1000000;
 	}
 
+	/// <summary>The module's elements by name.</summary>
+	public class ElementMap : Dictionary<string, Transform>
+	{
+		public T Get<T>(string name)
+		{
+			return this[name].GetComponent<T>();
+		}
+	}
+
 	public bool fullscreenModule;
-	public Dictionary<string, Transform> Elements = new Dictionary<string, Transform>();
+	public ElementMap Elements = new ElementMap();
 
 	protected virtual void Awake()
 	{

@@ -8,7 +8,7 @@ namespace Selravex
 		/// A new child of parent made from the view at prefabPath: an object named after it that
 		/// carries the view's component TM, with the parts that component refers to.
 		/// </summary>
-		public static TM AddChild<TM>(GameObject parent, string prefabPath) where TM : Component
+		public static TM AddChild<TM>(this GameObject parent, string prefabPath) where TM : Component
 		{
 			string name = System.IO.Path.GetFileNameWithoutExtension(prefabPath);
 			GameObject go = NGUITools.AddChild(parent);

@@ -119,6 +119,8 @@ public class UICamera : MonoBehaviour
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (go == null || !go.activeInHierarchy) return;
+        Collider collider = go.GetComponent<Collider>();
+        if (collider != null && !collider.enabled) return;
         hoveredObject = go;
         if (funcName == "OnClick" && onClick != null) onClick(go);
         if (funcName == "OnPress" && onPress != null) onPress(go, (bool)obj);
