@@ -144,7 +144,8 @@ public class UIScrollView : MonoBehaviour
     public void MoveAbsolute(Vector3 absolute) { MoveRelative(transform.InverseTransformPoint(absolute) - transform.InverseTransformPoint(Vector3.zero)); }
 }
 
-public class SpringPanel : MonoBehaviour
+// A spring reaches its target on its next update, then calls onFinished.
+public abstract class SpringMotion : MonoBehaviour
 {
     public delegate void OnFinished();
 
@@ -152,9 +153,9 @@ public class SpringPanel : MonoBehaviour
     public float strength = 10f;
     public OnFinished onFinished;
 
-    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
+    protected static T Begin<T>(GameObject go, Vector3 pos, float strength) where T : SpringMotion
     {
-        SpringPanel sp = go.GetComponent<SpringPanel>() ?? go.AddComponent<SpringPanel>();
+        T sp = go.GetComponent<T>() ?? go.AddComponent<T>();
         sp.target = pos;
         sp.strength = strength;
         sp.onFinished = null;
@@ -162,41 +163,37 @@ public class SpringPanel : MonoBehaviour
         return sp;
     }
 
+    protected abstract void MoveToTarget();
+
     private void Update()
     {
-        UIScrollView scroll = GetComponent<UIScrollView>();
-        Vector3 delta = target - transform.localPosition;
-        if (scroll != null) scroll.MoveRelative(delta);
-        else transform.localPosition = target;
+        MoveToTarget();
         enabled = false;
         if (onFinished != null) onFinished();
     }
 }
 
-public class SpringPosition : MonoBehaviour
+public class SpringPanel : SpringMotion
 {
-    public delegate void OnFinished();
+    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength) { return Begin<SpringPanel>(go, pos, strength); }
 
-    public Vector3 target = Vector3.zero;
-    public float strength = 10f;
-    public bool worldSpace;
-    public OnFinished onFinished;
-
-    public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
+    protected override void MoveToTarget()
     {
-        SpringPosition sp = go.GetComponent<SpringPosition>() ?? go.AddComponent<SpringPosition>();
-        sp.target = pos;
-        sp.strength = strength;
-        sp.onFinished = null;
-        sp.enabled = true;
-        return sp;
+        UIScrollView scroll = GetComponent<UIScrollView>();
+        if (scroll != null) scroll.MoveRelative(target - transform.localPosition);
+        else transform.localPosition = target;
     }
+}
 
-    private void Update()
+public class SpringPosition : SpringMotion
+{
+    public bool worldSpace;
+
+    public static SpringPosition Begin(GameObject go, Vector3 pos, float strength) { return Begin<SpringPosition>(go, pos, strength); }
+
+    protected override void MoveToTarget()
     {
         if (worldSpace) transform.position = target; else transform.localPosition = target;
-        enabled = false;
-        if (onFinished != null) onFinished();
     }
 }
 
