@@ -21,7 +21,7 @@ public static class GlobalLoad
 		string extension = Path.GetExtension(path);
 		string resource = extension.Length > 0 ? path.Substring(0, path.Length - extension.Length) : path;
 		TM asset = Resources.Load<TM>(resource);
-		if (asset == null)
+		if (asset == null && typeof(TM) != typeof(GameObject))
 		{
 			Debug.LogWarning("GlobalLoad: no asset at " + path);
 		}

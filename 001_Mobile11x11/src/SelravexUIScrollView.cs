@@ -4,6 +4,9 @@
 public class SelravexUIScrollView : UIScrollView
 {
 	public bool ForceResetPosition;
+	/// <summary>The space kept free above and below the content.</summary>
+	public int Top;
+	public int Bottom;
 
 	private void LateUpdate()
 	{

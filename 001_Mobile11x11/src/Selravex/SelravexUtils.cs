@@ -5,15 +5,19 @@ namespace Selravex
 	public static class SelravexUtils
 	{
 		/// <summary>
-		/// A new child of parent made from the view at prefabPath: an object named after it that
-		/// carries the view's component TM, with the parts that component refers to.
+		/// A new child of parent made from the view at prefabPath, and its TM. A view that names no
+		/// component of its own is an object named after it carrying a new TM.
 		/// </summary>
 		public static TM AddChild<TM>(this GameObject parent, string prefabPath) where TM : Component
 		{
-			string name = System.IO.Path.GetFileNameWithoutExtension(prefabPath);
-			GameObject go = NGUITools.AddChild(parent);
-			go.name = string.IsNullOrEmpty(name) ? typeof(TM).Name : name;
-			return go.AddComponent<TM>();
+			GameObject prefab = GlobalLoad.Get<GameObject>(prefabPath);
+			GameObject go = prefab != null ? NGUITools.AddChild(parent, prefab) : NGUITools.AddChild(parent);
+			if (prefab == null)
+			{
+				go.name = System.IO.Path.GetFileNameWithoutExtension(prefabPath);
+			}
+			TM component = go.GetComponent<TM>();
+			return component != null ? component : go.AddComponent<TM>();
 		}
 
 		public static void AdjustDepth(GameObject go, int depth)
