@@ -56,7 +56,7 @@ public class MainDialog : BaseDialog
 	}
 
 	/// <summary>Joins the frame's close and info buttons to the dialog.</summary>
-	public void CreateDialog()
+	protected virtual void CreateDialog()
 	{
 		EventDelegate.Set(dlgScript.CloseBtn.onClick, GoBack);
 		EventDelegate.Set(dlgScript.InfoBtn.onClick, ShowInfo);
@@ -66,9 +66,16 @@ public class MainDialog : BaseDialog
 
 	public TM AddContent<TM>(string path) where TM : Component
 	{
-		TM content = SelravexUtils.AddChild<TM>(dlgScript.ContentPanel.gameObject, path);
-		_content = content.gameObject;
-		return content;
+		GameObject content = AddContent(path);
+		TM component = content.GetComponent<TM>();
+		return component != null ? component : content.AddComponent<TM>();
+	}
+
+	/// <summary>The view at path becomes the dialog's content.</summary>
+	protected virtual GameObject AddContent(string path)
+	{
+		_content = dlgScript.ContentPanel.gameObject.AddChild<Transform>(path).gameObject;
+		return _content;
 	}
 
 	public void SetContentPad(int left, int right, int top, int bottom)
@@ -121,6 +128,22 @@ public class MainDialog : BaseDialog
 		int height = Mathf.CeilToInt(content.size.y) + _padTop + _padBottom + dlgScript.Title.height + buttons;
 		dlgScript.Bg.width = Mathf.CeilToInt(content.size.x) + _padLeft + _padRight;
 		dlgScript.Bg.height = Mathf.Max(MinHeight, height);
+	}
+
+	protected virtual void OnEnable()
+	{
+		UICamera.onScreenResize += OnScreenResize;
+	}
+
+	protected virtual void OnDisable()
+	{
+		UICamera.onScreenResize -= OnScreenResize;
+	}
+
+	/// <summary>The dialog takes its size again for the new screen.</summary>
+	protected virtual void OnScreenResize()
+	{
+		UpdateSize();
 	}
 
 	protected virtual void Start()

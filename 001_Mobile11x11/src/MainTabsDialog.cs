@@ -10,6 +10,7 @@ public class MainTabsDialog : MainDialog
 {
 	public List<TabButton> tabButtons = new List<TabButton>();
 	public List<GameObject> tabContents = new List<GameObject>();
+	public int DefaultTabIndex;
 
 	private readonly List<string> _tabTitles = new List<string>();
 	private int _selectedTab = -1;
@@ -57,7 +58,7 @@ public class MainTabsDialog : MainDialog
 	{
 		if (_selectedTab < 0 && tabContents.Count > 0)
 		{
-			SelectTab(0);
+			SelectTab(DefaultTabIndex);
 		}
 		base.Start();
 	}

@@ -1,0 +1,7 @@
+using Selravex.UI;
+using UnityEngine;
+
+public class HeaderHintContent : MonoBehaviour
+{
+	public SelravexUILabel Label;
+}
