@@ -13,7 +13,7 @@ public class BaseDialog : SelravexUIDialog
 	public bool CloseOnBack = true;
 
 	private bool _silentClose;
-	private object _closeData;
+	private GameObject _closedBy;
 
 	/// <summary>The module the dialog is mounted as.</summary>
 	public SelravexUIModule Module
@@ -34,10 +34,10 @@ public class BaseDialog : SelravexUIDialog
 		DestroyDialog(null);
 	}
 
-	/// <summary>Closes the dialog at the end of the frame; data goes with DIALOG_CLOSED.</summary>
-	public void DestroyDialog(object data)
+	/// <summary>Closes the dialog at the end of the frame; go, what closed it, goes with DIALOG_CLOSED.</summary>
+	public virtual void DestroyDialog(GameObject go = null)
 	{
-		_closeData = data;
+		_closedBy = go;
 		Destroy(gameObject);
 	}
 
@@ -71,7 +71,7 @@ public class BaseDialog : SelravexUIDialog
 	{
 		if (!_silentClose)
 		{
-			EventManager.Instance.callEvent(InGameEvent.DIALOG_CLOSED, _closeData);
+			EventManager.Instance.callEvent(InGameEvent.DIALOG_CLOSED, _closedBy);
 		}
 	}
 }

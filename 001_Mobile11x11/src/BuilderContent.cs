@@ -4,7 +4,7 @@ using Selravex.Utils;
 using UnityEngine;
 using Selravex.UI;
 using selrizo;
-using selrizo.pvp;
+using selrizo;
 using Mobile11x11;
 using Mobile11x11.SFSObjects;
 

@@ -1,7 +1,7 @@
 using Selravex.UI;
 using UnityEngine;
 using selrizo;
-using selrizo.pvp;
+using selrizo;
 using Mobile11x11;
 
 public class LeagueFinishContent : MonoBehaviour

@@ -1,7 +1,7 @@
 using selrizo;
 using Selravex.UI;
 using UnityEngine;
-using selrizo.pvp;
+using selrizo;
 
 public class LeagueFinishDialog : MainDialog
 {

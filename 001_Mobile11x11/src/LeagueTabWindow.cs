@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using selrizo.pvp;
+using selrizo;
 
 /// <summary>
 /// Holds no behaviour of its own.

@@ -110,12 +110,12 @@ public class MainDialog : BaseDialog
 		dlgScript.CloseBtn.gameObject.SetActive(show);
 	}
 
-	public void ShowContentPreloader()
+	public virtual void ShowContentPreloader()
 	{
 		dlgScript.ContentPreloader.SetActive(true);
 	}
 
-	public void HideContentPreloader()
+	public virtual void HideContentPreloader()
 	{
 		dlgScript.ContentPreloader.SetActive(false);
 	}

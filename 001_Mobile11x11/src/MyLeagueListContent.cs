@@ -4,7 +4,7 @@ using UnityEngine;
 using Selravex.UI;
 using Mobile11x11;
 using System.Collections.Generic;
-using selrizo.pvp;
+using selrizo;
 
 public class MyLeagueListContent : MonoBehaviour
 {

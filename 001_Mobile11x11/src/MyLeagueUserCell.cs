@@ -1,5 +1,5 @@
 using UnityEngine;
-using selrizo.pvp;
+using selrizo;
 
 
 /// <summary>

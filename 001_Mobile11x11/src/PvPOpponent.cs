@@ -1,5 +1,5 @@
 using selrizo;
-using selrizo.pvp;
+using selrizo;
 using Mobile11x11;
 using Selravex;
 using Selravex.Utils;

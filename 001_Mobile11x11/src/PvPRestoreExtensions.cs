@@ -1,5 +1,5 @@
 using Library11x11;
-using selrizo.pvp;
+using selrizo;
 using UnityEngine;
 
 public static class PvPRestoreExtensions

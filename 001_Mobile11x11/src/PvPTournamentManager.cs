@@ -322,7 +322,7 @@ public class PVPTournamentManager {
 		SFSllxll.Instance.SendPvPTournamenSchedule();
 	}
 
-	public void UpdateTournamentListData(selrizo.pvp.WaitingPvPTournaments data)
+	public void UpdateTournamentListData(selrizo.WaitingPvPTournaments data)
 	{
 		foreach(var item in data.tournaments)
 		{
@@ -343,7 +343,7 @@ public class PVPTournamentManager {
 		EventManager.Instance.callEvent(InGameEvent.SFS_PVP_TOURNAMENTS_LIST_UPDATE, null);
 	}
 
-	public void UpdateTournamentScheduleData(selrizo.pvp.PvPTournamentSchedule data)
+	public void UpdateTournamentScheduleData(selrizo.PvPTournamentSchedule data)
 	{
 		Debug.Log ("<color=cyan>Update Tournament Schedule</color>");
 
@@ -450,7 +450,7 @@ public class PVPTournamentManager {
         SFSllxll.Instance.GetPvPTournamentState();
 	}
 	
-	public void OnTournamentStart(selrizo.pvp.PvPTournamentSchedule data)
+	public void OnTournamentStart(selrizo.PvPTournamentSchedule data)
 	{
 		Debug.Log ("<color=cyan>Tournament Start</color>");
 		scheduleInfo = new PVPTournamentScheduleInfo (data);
@@ -466,7 +466,7 @@ public class PVPTournamentManager {
 		EventManager.Instance.callEvent(InGameEvent.SFS_PVP_TOURNAMENTS_START, tournamentData);
 	}
 	
-	public void OnGetPvPTournamentUserState(selrizo.pvp.PvPTournamentSchedule state)
+	public void OnGetPvPTournamentUserState(selrizo.PvPTournamentSchedule state)
 	{
 		if (state == null) 
 		{
@@ -587,7 +587,7 @@ public class PVPTournamentManager {
 		}
 	}
 	
-	public void OnPvPMatchEvent(selrizo.pvp.PvPTimeOrder data, bool startTime = true)
+	public void OnPvPMatchEvent(selrizo.PvPTimeOrder data, bool startTime = true)
 	{
 		if (data != null)
 		{

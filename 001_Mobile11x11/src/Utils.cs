@@ -1,6 +1,6 @@
 using Library11x11;
 using selrizo;
-using selrizo.pvp;
+using selrizo;
 using Mobile11x11;
 using Selravex;
 using Selravex.UI;
@@ -18,7 +18,7 @@ using Object = UnityEngine.Object;
 using Position = Library11x11.Position;
 using Skill = Library11x11.Skill;
 using Stage = selrizo.Stage;
-using Team = selrizo.pvp.Team;
+using Team = selrizo.Team;
 
 public static class Utils
 {

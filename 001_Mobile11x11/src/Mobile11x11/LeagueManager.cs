@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using static ExtentionBehaviour;
 using selrizo;
-using selrizo.pvp;
+using selrizo;
 using Mobile11x11.Chests;
 using Selravex;
 using Selravex.Yaml;
