@@ -183,7 +183,17 @@ public class UIEventTrigger : MonoBehaviour
     }
 }
 
-public class UIWidgetContainer : MonoBehaviour { }
+public class UIWidgetContainer : MonoBehaviour
+{
+    // The children to lay out, in order; inactive ones only when they are not hidden.
+    protected List<Transform> ChildList(bool hideInactive)
+    {
+        List<Transform> list = new List<Transform>();
+        foreach (Transform t in transform)
+            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
+        return list;
+    }
+}
 
 public class UIButtonColor : UIWidgetContainer
 {

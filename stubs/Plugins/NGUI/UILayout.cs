@@ -24,9 +24,7 @@ public class UIGrid : UIWidgetContainer
 
     public List<Transform> GetChildList()
     {
-        List<Transform> list = new List<Transform>();
-        foreach (Transform t in transform)
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
+        List<Transform> list = ChildList(hideInactive);
         if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
         return list;
     }
@@ -68,13 +66,7 @@ public class UITable : UIWidgetContainer
 
     public bool repositionNow { get { return false; } set { if (value) Reposition(); } }
 
-    public List<Transform> GetChildList()
-    {
-        List<Transform> list = new List<Transform>();
-        foreach (Transform t in transform)
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-        return list;
-    }
+    public List<Transform> GetChildList() { return ChildList(hideInactive); }
 
     // Each child's cell is as large as its widgets; rows are as high as their highest cell.
     public virtual void Reposition()
