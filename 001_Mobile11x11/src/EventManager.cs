@@ -1,24 +1,15 @@
 using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// The game's event bus: listeners by InGameEvent, called in the order they were added.
 /// </summary>
 public class EventManager : Singleton<EventManager>
 {
-	private readonly Dictionary<InGameEvent, List<Action<ExtentionBehaviour.CallEventArgs>>> _listeners = new Dictionary<InGameEvent, List<Action<ExtentionBehaviour.CallEventArgs>>>();
+	private readonly EventListeners<InGameEvent> _listeners = new EventListeners<InGameEvent>();
 
 	public void addEventListener(InGameEvent gameEvent, Action<ExtentionBehaviour.CallEventArgs> listener)
 	{
-		List<Action<ExtentionBehaviour.CallEventArgs>> list;
-		if (!_listeners.TryGetValue(gameEvent, out list))
-		{
-			_listeners[gameEvent] = list = new List<Action<ExtentionBehaviour.CallEventArgs>>();
-		}
-		if (!list.Contains(listener))
-		{
-			list.Add(listener);
-		}
+		_listeners.Add(gameEvent, listener);
 	}
 
 	public void addEventListener(InGameEvent[] gameEvents, Action<ExtentionBehaviour.CallEventArgs> listener)
@@ -31,11 +22,7 @@ public class EventManager : Singleton<EventManager>
 
 	public void removeEventListener(InGameEvent gameEvent, Action<ExtentionBehaviour.CallEventArgs> listener)
 	{
-		List<Action<ExtentionBehaviour.CallEventArgs>> list;
-		if (_listeners.TryGetValue(gameEvent, out list))
-		{
-			list.Remove(listener);
-		}
+		_listeners.Remove(gameEvent, listener);
 	}
 
 	public void callEvent(InGameEvent gameEvent)
@@ -45,15 +32,6 @@ public class EventManager : Singleton<EventManager>
 
 	public void callEvent(InGameEvent gameEvent, object content)
 	{
-		List<Action<ExtentionBehaviour.CallEventArgs>> list;
-		if (!_listeners.TryGetValue(gameEvent, out list))
-		{
-			return;
-		}
-		ExtentionBehaviour.CallEventArgs args = new ExtentionBehaviour.CallEventArgs((int)gameEvent, content);
-		foreach (Action<ExtentionBehaviour.CallEventArgs> listener in list.ToArray())
-		{
-			listener(args);
-		}
+		_listeners.Call(gameEvent, (int)gameEvent, content);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -24,42 +23,21 @@ public class ExtentionBehaviour : MonoBehaviour
 	/// <summary>The event of a counting timer: its tick.</summary>
 	public static readonly int EventCounter = TIMER_TICK;
 
-	private readonly Dictionary<int, List<Action<CallEventArgs>>> _listeners = new Dictionary<int, List<Action<CallEventArgs>>>();
+	private readonly EventListeners<int> _listeners = new EventListeners<int>();
 
 	public void addEventListener(int eventId, Action<CallEventArgs> listener)
 	{
-		List<Action<CallEventArgs>> list;
-		if (!_listeners.TryGetValue(eventId, out list))
-		{
-			_listeners[eventId] = list = new List<Action<CallEventArgs>>();
-		}
-		if (!list.Contains(listener))
-		{
-			list.Add(listener);
-		}
+		_listeners.Add(eventId, listener);
 	}
 
 	public void removeEventListener(int eventId, Action<CallEventArgs> listener)
 	{
-		List<Action<CallEventArgs>> list;
-		if (_listeners.TryGetValue(eventId, out list))
-		{
-			list.Remove(listener);
-		}
+		_listeners.Remove(eventId, listener);
 	}
 
 	public void callEvent(int eventId, object content = null)
 	{
-		List<Action<CallEventArgs>> list;
-		if (!_listeners.TryGetValue(eventId, out list))
-		{
-			return;
-		}
-		CallEventArgs args = new CallEventArgs(eventId, content);
-		foreach (Action<CallEventArgs> listener in list.ToArray())
-		{
-			listener(args);
-		}
+		_listeners.Call(eventId, eventId, content);
 	}
 
 	protected virtual void OnDestroy()

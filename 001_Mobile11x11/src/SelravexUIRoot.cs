@@ -100,7 +100,7 @@ public class SelravexUIRoot : MonoBehaviour
 			BaseDialog dialog = view as BaseDialog;
 			if (dialog != null)
 			{
-				dialog.DialogPanelDepth = ++_lastDialogDepth;
+				dialog.DialogPanelDepth = NextDialogDepth();
 			}
 			go.SetActive(true);
 			return go.GetComponent<TM>();
