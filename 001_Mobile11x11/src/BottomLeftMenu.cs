@@ -1,5 +1,4 @@
 using UnityEngine;
-using Selravex.UI.Dialog;
 using Selravex.UI;
 using Mobile11x11;
 

@@ -6,7 +6,6 @@ using Selravex.UI;
 using selrizo;
 using selrizo;
 using Mobile11x11;
-using Mobile11x11.SFSObjects;
 
 /// <summary>
 /// Сontroller of builder content screens

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using selrizo;
+using Building = Mobile11x11.Building;
 using Mobile11x11;
 using Selravex.UI;
 using Selravex;
@@ -188,7 +189,7 @@ public class ChatLayout : ExtentionBehaviour
 		AllianceManager am = Globals.Instance.State.Alliance;
 		switch(ev.type)
 		{
-		case ChatMessageType.AD:
+		case ChatMessageType.ALLIANCE_ADS:
 			if(am.Local.IsInited == false || am.Local.WaitingForApprove == true)
 			{
 				var cad = SelravexUtils.AddChild<ChatAdsRow>(_messagesTable.gameObject, GlobalVars.ChatAdsRowPath);
@@ -197,7 +198,7 @@ public class ChatLayout : ExtentionBehaviour
 				messageList.Add(cad);
 			}
 			break;
-		case ChatMessageType.ALLIANCE_MESSAGE:
+		case ChatMessageType.ALLIANCE:
 			if(am.Local.IsInited == true && am.Local.WaitingForApprove == false)
 			{
 				row = SelravexUtils.AddChild<ChatMessageRow>(_messagesTable.gameObject, GlobalVars.ChatMessageRowPath);
@@ -309,7 +310,7 @@ public class ChatLayout : ExtentionBehaviour
 		if(_inputField.value.Length > 0)
 		{
 			Debug.Log("SendMessage:" + _inputField.value);
-			SFSllxll.Instance.SendServerMessage(_inputField.value, (_channelTab == ChannelTab.ChannelGlobal) ? ChatMessageType.GLOBAL : ChatMessageType.ALLIANCE_MESSAGE);
+			SFSllxll.Instance.SendServerMessage(_inputField.value, (_channelTab == ChannelTab.ChannelGlobal) ? ChatMessageType.COMMON : ChatMessageType.ALLIANCE);
 		}
 		
 		// The field is cleared even when empty text was not sent.
@@ -492,7 +493,7 @@ public class ChatLayout : ExtentionBehaviour
 		{
 			msg = row.Data as ChatMessage;
 			// Ads never count as unread.
-			if(msg != null && msg.isViewd == false && msg.type != ChatMessageType.AD)
+			if(msg != null && msg.isViewd == false && msg.type != ChatMessageType.ALLIANCE_ADS)
 				count++;
 		}
 		
@@ -503,11 +504,11 @@ public class ChatLayout : ExtentionBehaviour
 	{
 		switch (msg.type)
 		{
-		case ChatMessageType.ALLIANCE_MESSAGE:
+		case ChatMessageType.ALLIANCE:
 			return msg.alliance_message.common_message.sender_id == SFSllxll.Instance.UserData.UserID;
 		case ChatMessageType.ALLIANCE_EVENT:
 			return false;
-		case ChatMessageType.GLOBAL:
+		case ChatMessageType.COMMON:
 			return msg.common_message.sender_id == SFSllxll.Instance.UserData.UserID;
 		}
 		
@@ -531,7 +532,7 @@ public class ChatLayout : ExtentionBehaviour
 
 			// Only alliance messages and events are compared with the stored date; other types are
 			// skipped.
-			if(msg.isViewd == false && msg.type == ChatMessageType.ALLIANCE_MESSAGE && msg.alliance_message.common_message.date > lastViewedMessageData)
+			if(msg.isViewd == false && msg.type == ChatMessageType.ALLIANCE && msg.alliance_message.common_message.date > lastViewedMessageData)
 			{
 				last_index = i;
 				break;
@@ -556,7 +557,7 @@ public class ChatLayout : ExtentionBehaviour
 		// Stores the message's data with ChatController each time a row is marked read.
 		ChatController.Instance.StoreMessageData(msg);
 		
-		if(msg.type == ChatMessageType.ALLIANCE_MESSAGE)
+		if(msg.type == ChatMessageType.ALLIANCE)
 			(row as ChatMessageRow).StartFadeNotifierPipkaTween();
 		else if(msg.type == ChatMessageType.ALLIANCE_EVENT)
 			(row as ChatEventRow).StartFadeNotifierPipkaTween();
@@ -573,7 +574,7 @@ public class ChatLayout : ExtentionBehaviour
 			if(row.Data is ChatMessage)
 			{
 				ChatMessage msg = row.Data as ChatMessage;
-				if (msg.type == ChatMessageType.ALLIANCE_MESSAGE)
+				if (msg.type == ChatMessageType.ALLIANCE)
 				{
 					if (msg.isViewd == true)
 					(row as ChatMessageRow).StartFadeNotifierPipkaTween();

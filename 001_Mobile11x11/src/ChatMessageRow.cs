@@ -1,7 +1,7 @@
 using UnityEngine;
 using selrizo;
 using Mobile11x11;
-
+using Selravex;
 using Selravex.UI;
 
 /// <summary>
@@ -35,7 +35,7 @@ public class ChatMessageRow : BaseRow
 		
 		switch(chatEvent.type)
 		{
-			case ChatMessageType.GLOBAL :
+			case ChatMessageType.COMMON :
                 playerId = chatEvent.common_message.sender_id;
 				messageLabel.text = chatEvent.common_message.text;
 				nameLabel.text = chatEvent.common_message.sender_display_name;
@@ -48,7 +48,7 @@ public class ChatMessageRow : BaseRow
 				
 				line.ResetAndUpdateAnchors();
 				break;
-			case ChatMessageType.ALLIANCE_MESSAGE :
+			case ChatMessageType.ALLIANCE :
                 
                 playerId = chatEvent.alliance_message.common_message.sender_id;
 				messageLabel.text = chatEvent.alliance_message.common_message.text;

@@ -1,5 +1,6 @@
 using static ExtentionBehaviour;
 using Mobile11x11;
+using selrizo;
 using Selravex.UI;
 using Selravex.Utils;
 using UnityEngine;

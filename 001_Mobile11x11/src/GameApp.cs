@@ -8,7 +8,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Mobile11x11;
 using Selravex;
 using Selravex.Utils;
-using TapjoyUnity;
 
 /// <summary>
 /// Persistent startup object: asks for permissions, then loads the app, watches the connection,

@@ -4,7 +4,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Mobile11x11;
 using Selravex;
 using Selravex.Utils;
-using TapjoyUnity;
 using SmartFoxClientAPI;
 
 /// <summary>

@@ -3,6 +3,7 @@ using Mobile11x11;
 using Selravex.UI;
 using UnityEngine;
 using selrizo;
+using Building = Mobile11x11.Building;
 
 /// <summary>
 /// Content panel of InsufficientSpecDialog; SetType must run before Start, since Start reads _type
@@ -49,42 +50,42 @@ public class InsufficientSpecContent : MonoBehaviour
 		string empty4 = string.Empty;
 		switch (_type)
 		{
-		case SpecialistType.ST_BUILDER:
+		case SpecialistType.BUILDER:
 			num = Globals.Instance.State.Staff.Builders.Level;
 			empty2 = "builder";
 			empty = "builder_description";
 			empty3 = "builders_count";
 			empty4 = "builder";
 			break;
-		case SpecialistType.ST_COACH:
+		case SpecialistType.COACH:
 			num = Globals.Instance.State.Staff.Coaches.Level;
 			empty2 = "coach";
 			empty = "coach_description";
 			empty3 = "coaches_count";
 			empty4 = "coach";
 			break;
-		case SpecialistType.ST_SCOUT:
+		case SpecialistType.SCOUT:
 			num = Globals.Instance.State.Staff.Scouts.Level;
 			empty2 = "scout";
 			empty = "scout_description";
 			empty3 = "scouts_count";
 			empty4 = "scout";
 			break;
-		case SpecialistType.ST_VETERAN:
+		case SpecialistType.VETERAN:
 			num = Globals.Instance.State.Staff.Veterans.Level;
 			empty2 = "veteran";
 			empty = "veteran_description";
 			empty3 = "veterans_count";
 			empty4 = "veteran";
 			break;
-		case SpecialistType.ST_DOCTOR:
+		case SpecialistType.DOCTOR:
 			num = Globals.Instance.State.Staff.Doctors.Level;
 			empty2 = "doctor";
 			empty = "doctor_description";
 			empty3 = "doctors_count";
 			empty4 = "doctor";
 			break;
-		case SpecialistType.ST_SURGEON:
+		case SpecialistType.SURGEON:
 			num = Globals.Instance.State.Staff.Surgeons.Level;
 			empty2 = "surgeon";
 			empty = "surgeon_description";
@@ -103,7 +104,7 @@ public class InsufficientSpecContent : MonoBehaviour
 		_image.spriteName = empty4;
 		// Doctors and surgeons never show the office hint; for the other types it shows only while
 		// the office is at level 0.
-		if (_type != SpecialistType.ST_DOCTOR && _type != SpecialistType.ST_SURGEON)
+		if (_type != SpecialistType.DOCTOR && _type != SpecialistType.SURGEON)
 		{
 			// Find returns null when no office exists, so building.Level would throw; an office
 			// building is assumed to be present.

@@ -4,6 +4,7 @@ using Selravex.UI;
 using Selravex.Utils;
 using UnityEngine;
 using selrizo;
+using Building = Mobile11x11.Building;
 
 /// <summary>
 /// Dialog shown when every specialist of one type is busy. It offers a paid skip of the cheapest
@@ -27,23 +28,23 @@ public class InsufficientSpecDialog : MainDialog
 		InsufficientSpecDialog insufficientSpecDialog = SelravexUIRoot.Instance.Mount<InsufficientSpecDialog>("insufficient_spec_dialog", null);
 		insufficientSpecDialog._playerToSkip = player;
 		insufficientSpecDialog._insufficientSpecContent.SetType(specType);
-		if (specType == SpecialistType.ST_BUILDER)
+		if (specType == SpecialistType.BUILDER)
 		{
 			insufficientSpecDialog.Title = "builder_busy_dialog_title";
 		}
-		else if (specType == SpecialistType.ST_COACH)
+		else if (specType == SpecialistType.COACH)
 		{
 			insufficientSpecDialog.Title = "coache_busy_dialog_title";
 		}
-		else if (specType == SpecialistType.ST_VETERAN)
+		else if (specType == SpecialistType.VETERAN)
 		{
 			insufficientSpecDialog.Title = "veteran_busy_dialog_title";
 		}
-		else if (specType == SpecialistType.ST_DOCTOR)
+		else if (specType == SpecialistType.DOCTOR)
 		{
 			insufficientSpecDialog.Title = "doctor_busy_dialog_title";
 		}
-		else if (specType == SpecialistType.ST_SURGEON)
+		else if (specType == SpecialistType.SURGEON)
 		{
 			insufficientSpecDialog.Title = "surgeon_busy_dialog_title";
 		}
@@ -67,19 +68,19 @@ public class InsufficientSpecDialog : MainDialog
 		_type = specType;
 		switch (_type)
 		{
-		case SpecialistType.ST_BUILDER:
+		case SpecialistType.BUILDER:
 			EventManager.Instance.addEventListener(InGameEvent.BUILDING_UPGRADE_END, OnTimerEnd);
 			break;
-		case SpecialistType.ST_COACH:
+		case SpecialistType.COACH:
 			EventManager.Instance.addEventListener(InGameEvent.PLAYER_TRAINING_END, OnTimerEnd);
 			EventManager.Instance.addEventListener(InGameEvent.PLAYER_TRAINING_END_WITHOUT_COOLDOWN, OnTimerEnd);
 			break;
-		case SpecialistType.ST_VETERAN:
+		case SpecialistType.VETERAN:
 			EventManager.Instance.addEventListener(InGameEvent.MASTER_CLASS_TRAINING_END, OnTimerEnd);
 			EventManager.Instance.addEventListener(InGameEvent.MASTER_CLASS_TRAINING_TIME_END, OnTimerEnd);
 			break;
-		case SpecialistType.ST_DOCTOR:
-		case SpecialistType.ST_SURGEON:
+		case SpecialistType.DOCTOR:
+		case SpecialistType.SURGEON:
 			// Healing ends are filtered to the one player; any end of a build or training closes
 			// the dialog.
 			EventManager.Instance.addEventListener(InGameEvent.PLAYER_HEALING_END, OnCurrentTimerEnd);
@@ -134,7 +135,7 @@ public class InsufficientSpecDialog : MainDialog
 		timeLeft = 0;
 		switch (_type)
 		{
-		case SpecialistType.ST_BUILDER:
+		case SpecialistType.BUILDER:
 			foreach (Building building in Globals.Instance.State.Buildings)
 			{
 				int num2 = int.MaxValue;
@@ -165,7 +166,7 @@ public class InsufficientSpecDialog : MainDialog
 				}
 			}
 			break;
-		case SpecialistType.ST_COACH:
+		case SpecialistType.COACH:
 			foreach (Player player in Globals.Instance.State.Team.TeamList)
 			{
 				if (player.Process == ePlayerProcessType.E_TRAINING)
@@ -180,7 +181,7 @@ public class InsufficientSpecDialog : MainDialog
 				}
 			}
 			break;
-		case SpecialistType.ST_VETERAN:
+		case SpecialistType.VETERAN:
 			foreach (Player player2 in Globals.Instance.State.Team.TeamList)
 			{
 				if (player2.MasterClassTrainTime > 0f)
@@ -195,8 +196,8 @@ public class InsufficientSpecDialog : MainDialog
 				}
 			}
 			break;
-		case SpecialistType.ST_DOCTOR:
-		case SpecialistType.ST_SURGEON:
+		case SpecialistType.DOCTOR:
+		case SpecialistType.SURGEON:
 			num = _playerToSkip.FinishHealingCost;
 			timeLeft = Mathf.CeilToInt(_playerToSkip.InjuryTimeLeft);
 			break;
@@ -261,19 +262,19 @@ public class InsufficientSpecDialog : MainDialog
 	{
 		switch (_type)
 		{
-		case SpecialistType.ST_BUILDER:
+		case SpecialistType.BUILDER:
 			EventManager.Instance.removeEventListener(InGameEvent.BUILDING_UPGRADE_END, OnTimerEnd);
 			break;
-		case SpecialistType.ST_COACH:
+		case SpecialistType.COACH:
 			EventManager.Instance.removeEventListener(InGameEvent.PLAYER_TRAINING_END, OnTimerEnd);
 			EventManager.Instance.removeEventListener(InGameEvent.PLAYER_TRAINING_END_WITHOUT_COOLDOWN, OnTimerEnd);
 			break;
-		case SpecialistType.ST_VETERAN:
+		case SpecialistType.VETERAN:
 			EventManager.Instance.removeEventListener(InGameEvent.MASTER_CLASS_TRAINING_END, OnTimerEnd);
 			EventManager.Instance.removeEventListener(InGameEvent.MASTER_CLASS_TRAINING_TIME_END, OnTimerEnd);
 			break;
-		case SpecialistType.ST_DOCTOR:
-		case SpecialistType.ST_SURGEON:
+		case SpecialistType.DOCTOR:
+		case SpecialistType.SURGEON:
 			EventManager.Instance.removeEventListener(InGameEvent.PLAYER_HEALING_END, OnCurrentTimerEnd);
 			break;
 		}
@@ -288,14 +289,14 @@ public class InsufficientSpecDialog : MainDialog
 		bool flag = false;
 		switch (_type)
 		{
-		case SpecialistType.ST_COACH:
+		case SpecialistType.COACH:
 			flag = Globals.Instance.CkTrainAvailabilityByBoost(_playerToSkip, out problem);
 			break;
-		case SpecialistType.ST_VETERAN:
+		case SpecialistType.VETERAN:
 			flag = Globals.Instance.CkMasterClassSkipAvailability(_playerToSkip, out problem);
 			break;
-		case SpecialistType.ST_DOCTOR:
-		case SpecialistType.ST_SURGEON:
+		case SpecialistType.DOCTOR:
+		case SpecialistType.SURGEON:
 		{
 			int num;
 			flag = Globals.Instance.CkPlayerHealAvailabilityByCost(_playerToSkip, out problem, out num);
@@ -306,15 +307,15 @@ public class InsufficientSpecDialog : MainDialog
 		{
 			switch (_type)
 			{
-			case SpecialistType.ST_COACH:
+			case SpecialistType.COACH:
 				SFSllxll.Instance.RequestBoostTraining(_playerToSkip);
 				break;
-			case SpecialistType.ST_VETERAN:
+			case SpecialistType.VETERAN:
 				SoundManager.Instance.PlayFX(GlobalVars.SoundButtonClick, false, 1f);
 				SFSllxll.Instance.MasterClassBoostTrainingRequest(_playerToSkip);
 				break;
-			case SpecialistType.ST_DOCTOR:
-			case SpecialistType.ST_SURGEON:
+			case SpecialistType.DOCTOR:
+			case SpecialistType.SURGEON:
 				SFSllxll.Instance.HealInjuryRequest(_playerToSkip);
 				break;
 			}

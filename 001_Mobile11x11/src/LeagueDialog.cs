@@ -3,6 +3,7 @@ using Mobile11x11;
 using Selravex.UI;
 using UnityEngine;
 using selrizo;
+using SeasonStatus = Mobile11x11.SeasonStatus;
 
 public class LeagueDialog : MainTabsDialog
 {
@@ -25,7 +26,7 @@ public class LeagueDialog : MainTabsDialog
 		_ratingContent = AddTabsContent<LeagueRatingContent>(GlobalVars.LeagueRatingContentPath, "menu_guild", "menu_pvp_league");
 		SetContentPad(20, 20, 20, 20);
 		// Requests page 1 of alliance ratings, descending by rating, for the rating tab.
-		SFSllxll.Instance.GetAllianceRatingList(1, common.SortOrder.E_DESC, AllianceSortProperty.E_RATING);
+		SFSllxll.Instance.GetAllianceRatingList(1, common.SortOrder.DESC, AllianceSortProperty.E_RATING);
 		EventManager.Instance.addEventListener(InGameEvent.UI_LEAGUE_DIALOG_UPDATE, RefreshLeaguesData);
 		Debug.Log(string.Format("LeagueDialog.Awake(), league status = {0}", Globals.Instance.State.LeagueManager.SeasonStatus));
 		CheckSeasonState();

@@ -2,7 +2,6 @@ using UnityEngine;
 using Selravex.Utils;
 using Selravex.UI;
 using Mobile11x11;
-using Mobile11x11.Actions;
 using selrizo;
 
 public class LeagueUpContent : MonoBehaviour

@@ -19,4 +19,33 @@ public class MessageDialog : MainDialog
 		Label.width = 1000;
 		_content = Label.gameObject;
 	}
+
+	/// <summary>
+	/// Mounts a message dialog of type T with a title and a localized message, with an OK button
+	/// doing onOk and, when cancelAlias is given, a cancel button.
+	/// </summary>
+	protected static T Show<T>(string name, string title, string alias, string okAlias, System.Action onOk, string cancelAlias = null) where T : MessageDialog
+	{
+		T dialog = SelravexUIRoot.Instance.Mount<T>(name);
+		if (dialog == null)
+			return null;
+		dialog.Title = title;
+		dialog.Label.Type = SelravexUILabel.Types.Localized;
+		dialog.Label.Alias = alias;
+		DialogButton ok = Utils.CreateDialogButton();
+		ok.Type = ButtonType.DialogGreen;
+		ok.Label.Alias = okAlias;
+		if (onOk != null)
+			EventDelegate.Add(ok.Button.onClick, () => onOk());
+		if (cancelAlias == null)
+		{
+			dialog.AddButtons(ok);
+			return dialog;
+		}
+		DialogButton cancel = Utils.CreateDialogButton();
+		cancel.Type = ButtonType.DialogBlue;
+		cancel.Label.Alias = cancelAlias;
+		dialog.AddButtons(ok, cancel);
+		return dialog;
+	}
 }

@@ -5,20 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum NewsType
-{
-	Image,
-	TextLeft,
-	TextCenter,
-}
-public enum NewsBthType
-{
-	CloseBtn,
-	BoundURL,
-	LoadScene,
-    ShowSubMenu,
-}
-
 public class NewsBtn
 {
 	public NewsBtn(Mapping m)

@@ -2,6 +2,7 @@ using UnityEngine;
 using Selravex.UI;
 using Mobile11x11;
 using selrizo;
+using Building = Mobile11x11.Building;
 
 public class NotEnoughResourcesContent : MonoBehaviour
 {
@@ -75,13 +76,13 @@ public class NotEnoughResourcesContent : MonoBehaviour
 	public void Init (eCurrency type, long resourceCost, string msgAlias)
 	{
 		if (type == eCurrency.E_MONEY) {
-			resourceType = selrizo.ResourceType.E_MONEY;
+			resourceType = selrizo.ResourceType.MONEY;
 			MoneySpr.SetActive(true);
 		} else if (type == eCurrency.E_XP) {
-			resourceType = selrizo.ResourceType.E_XP;
+			resourceType = selrizo.ResourceType.XP;
 			XpSpr.SetActive(true);
 		} else if (type == eCurrency.E_UNION_POINTS) {
-			resourceType = selrizo.ResourceType.E_UNION_POINTS;
+			resourceType = selrizo.ResourceType.UNION_POINTS;
 			UnionSpr.SetActive(true);
 		}
 

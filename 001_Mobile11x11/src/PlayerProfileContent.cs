@@ -8,6 +8,8 @@ using Selravex.Utils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Skill = Library11x11.Skill;
+using ePlayerRarity = Mobile11x11.eRarity;
 
 public class PlayerProfileContent : MonoBehaviour
 {
@@ -242,7 +244,7 @@ public class PlayerProfileContent : MonoBehaviour
 					_sellOrBuyBtn.Label.Alias = "buy";
 					TransferSlot oTransferPlayer = _player as TransferSlot;
 					
-					_priceLbl.Format(oTransferPlayer.PriceType == ResourceType.E_CREDITS? "booster_icon_big" :  "money_icon_big", oTransferPlayer.Price);
+					_priceLbl.Format(oTransferPlayer.PriceType == ResourceType.BOOSTERS? "booster_icon_big" :  "money_icon_big", oTransferPlayer.Price);
 					
 					_actionBtn.gameObject.SetActive(false);
 					_actionLbl.gameObject.SetActive(false);

@@ -19,6 +19,7 @@ public class ProgressBar : MonoBehaviour
 
 	public double CurrentValue
 	{
+		get { return StartValue + _value * (EndValue - StartValue); }
 		set { this.value = EndValue == StartValue ? 1f : (float)((value - StartValue) / (EndValue - StartValue)); }
 	}
 

@@ -2,11 +2,8 @@ using UnityEngine;
 using Selravex;
 using Selravex.UI;
 using Selravex.Utils;
-using Selravex.NetworkTime;
 using Mobile11x11;
 using System;
-using Defs = selrizo.Defs;
-using Settings = selrizo.Settings;
 
 /// <summary>
 /// Content for the three-player offer: reads the active THREE_KICKERS offer and its pack item, then

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Selravex.UI;
-using Selravex.NetworkTime;
 
 /// <summary>
 /// Base for promo bodies; the dialog calls Init once after mounting and ShowContent on each

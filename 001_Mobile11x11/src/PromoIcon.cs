@@ -41,7 +41,7 @@ public class PromoIcon : MonoBehaviour
 		// When the offer is missing or inactive the label keeps its last text.
 		if (offer != null && offer.Active)
 		{
-			Label.text = Mobile11x11.Utils.FormatTimeDoubleDots(offer.TimeLeft);
+			Label.text = Utils.FormatTimeDoubleDots(offer.TimeLeft);
 		}
 	}
 

@@ -137,7 +137,7 @@ public class PromoManager
 
 		// Shows at most one offer per call, taken in dictionary order. Activate raises
 		// PROMO_OFFER_ACTIVATED, which runs this check again.
-		if (availablePromoOffers.Count > 0 && Mobile11x11.Utils.IsBlankMainScreen())
+		if (availablePromoOffers.Count > 0 && Utils.IsBlankMainScreen())
 		{
 			availablePromoOffers[0].Activate();
 		}

@@ -2,7 +2,6 @@ using UnityEngine;
 using Selravex;
 using Selravex.UI;
 using Selravex.Utils;
-using Selravex.NetworkTime;
 using Mobile11x11;
 using System;
 

@@ -1,5 +1,3 @@
-using Defs = selrizo.Defs;
-using Settings = selrizo.Settings;
 using selrizo;
 using Mobile11x11;
 using Selravex.UI;

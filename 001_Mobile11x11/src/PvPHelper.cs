@@ -1,4 +1,3 @@
-using Common.XLSExport;
 using Selravex.Utils;
 using System.Collections.Generic;
 using UnityEngine;

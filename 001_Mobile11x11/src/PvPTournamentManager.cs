@@ -77,7 +77,7 @@ public class PVPTournamentManager {
 		{
 			// Any state other than NOT_PARTICIPATE counts, so a registered player who is waiting
 			// for the start is also in a tournament.
-			return pvpTourState != selrizo.PvPTournaments.PvPTournamentState.NOT_PARTICIPATE;
+			return pvpTourState != selrizo.PvPTournaments.PvPTournamentState.NONE;
 		}
 	}
 
@@ -85,7 +85,7 @@ public class PVPTournamentManager {
 	{
 		get 
 		{
-			return pvpTourState == selrizo.PvPTournaments.PvPTournamentState.STARTED;
+			return pvpTourState == selrizo.PvPTournaments.PvPTournamentState.PLAY;
 		}
 	}
 
@@ -130,7 +130,7 @@ public class PVPTournamentManager {
 		// The id is read only when the profile says the player takes part; otherwise it stays -1.
 		_currentID = -1;
 		pvpTourState = profile.pvp_tournaments.state;
-		if (pvpTourState != selrizo.PvPTournaments.PvPTournamentState.NOT_PARTICIPATE){
+		if (pvpTourState != selrizo.PvPTournaments.PvPTournamentState.NONE){
 			_currentID = profile.pvp_tournaments.tournament_id;
 		}
         _mulct = (long)profile.pvp_tournaments.mulct_end;
@@ -225,7 +225,7 @@ public class PVPTournamentManager {
 
 				// Only REGISTERED players are removed; a tournament that has already STARTED keeps
 				// running after its section closes.
-				if (pvpTourState == selrizo.PvPTournaments.PvPTournamentState.REGISTERED
+				if (pvpTourState == selrizo.PvPTournaments.PvPTournamentState.WAIT
                      && GetCurrentTourParams().Section == item.Value.SectionType)
 				{
 					LeaveTournament();
@@ -290,7 +290,7 @@ public class PVPTournamentManager {
         }
 
         CurrentTournamentsID = id;
-		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.REGISTERED;
+		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.WAIT;
 		
 		EventManager.Instance.callEvent(InGameEvent.SFS_PVP_TOURNAMENTS_JOIN, id);
 	}
@@ -298,7 +298,7 @@ public class PVPTournamentManager {
 	public void OnLeaveTournament()
 	{
 		CurrentTournamentsID = -1;
-		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.NOT_PARTICIPATE;
+		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.NONE;
 		
 		EventManager.Instance.callEvent(InGameEvent.SFS_PVP_TOURNAMENTS_LEAVE, null);
 	}
@@ -356,7 +356,7 @@ public class PVPTournamentManager {
 		}
 
 		scheduleInfo = new PVPTournamentScheduleInfo (data);
-        pvpTourState = selrizo.PvPTournaments.PvPTournamentState.STARTED;
+        pvpTourState = selrizo.PvPTournaments.PvPTournamentState.PLAY;
 
 		var tmp_tournamentData = new PVPTournamentData (Globals.Instance.Parms.PvPTournamentParams.GetItemByID(CurrentTournamentsID), scheduleInfo);
 
@@ -454,7 +454,7 @@ public class PVPTournamentManager {
 	{
 		Debug.Log ("<color=cyan>Tournament Start</color>");
 		scheduleInfo = new PVPTournamentScheduleInfo (data);
-		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.STARTED;
+		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.PLAY;
 		NeedToShowRewardWindow = true;
 
 		tournamentData = new PVPTournamentData (Globals.Instance.Parms.PvPTournamentParams.GetItemByID(CurrentTournamentsID), scheduleInfo);
@@ -636,7 +636,7 @@ public class PVPTournamentManager {
 		SFSllxll.Instance.PvPTournamentQuit ();
 
 		Debug.Log ("<color=yellow>Exiting Tournament</color>");
-		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.NOT_PARTICIPATE;
+		pvpTourState = selrizo.PvPTournaments.PvPTournamentState.NONE;
 
 		_currentID = -1;
 		NeedToShowRewardWindow = false;

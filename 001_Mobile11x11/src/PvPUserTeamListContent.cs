@@ -13,7 +13,7 @@ public class PvPUserTeamListContent : MonoBehaviour
 	{   
         // The list is built from the server's player list and kit, shown in team-builder mode.
         // onLoadFinish is called when it is done.
-        playerGrid.CreateGrid(new PlayerList(info.kickers, info.tshirt, true), Mobile11x11.eGameState.E_TEAM_BUILDER, false, onLoadFinish);
+        playerGrid.CreateGrid(new PlayerList(info.kickers, info.tshirt, true), eGameState.E_TEAM_BUILDER, false, onLoadFinish);
         // Draws the scroll panel one depth above the parent panel so it shows on top.
         playerGrid.ScrollView.panel.depth = base.GetComponentInParent<UIPanel>().depth + 1;
         playerGrid.Script.Grid.repositionNow = true;

@@ -2,6 +2,7 @@ using UnityEngine;
 using Selravex.UI;
 using Mobile11x11;
 using selrizo;
+using Quest = Mobile11x11.Quest;
 
 /// <summary>
 /// Quest medal in the team's own kit colours, with a background colour by quest kind.
@@ -34,8 +35,8 @@ public class QuestMedal : MonoBehaviour
 	{
 		// Paid quests always get the blue background; free ones are grey for Daily and gold for
 		// all others.
-		_bg.color = quest.IsPaid ? new Color32(94, 177, 200, 255) : quest.Type == QuestType.Daily ? new Color32(220, 220, 220, 255) : new Color32(255, 223, 144, 255);
-		_medal.spriteName = quest.Type == QuestType.Daily ? "medal" : "medal_achievement";
+		_bg.color = quest.IsPaid ? new Color32(94, 177, 200, 255) : quest.Type == QuestType.DAILY ? new Color32(220, 220, 220, 255) : new Color32(255, 223, 144, 255);
+		_medal.spriteName = quest.Type == QuestType.DAILY ? "medal" : "medal_achievement";
 		_medalIcon.spriteName = quest.Icon;
 	}
 }

@@ -33,10 +33,10 @@ public class Settings : Singleton<Settings>
 	}
 
 	/// <summary>The store product of the last purchase.</summary>
-	public string LastProductID
+	public int LastProductID
 	{
-		get { return PlayerPrefs.GetString("LastProductID"); }
-		set { PlayerPrefs.SetString("LastProductID", value); PlayerPrefs.Save(); }
+		get { return PlayerPrefs.GetInt("LastProductID"); }
+		set { PlayerPrefs.SetInt("LastProductID", value); PlayerPrefs.Save(); }
 	}
 
 	public DateTime WTLastMatchTime

@@ -1,6 +1,7 @@
 using Mobile11x11;
 using Selravex;
 using Selravex.UI;
+using Selravex.Utils;
 using UnityEngine;
 
 public class TransferContent : MonoBehaviour

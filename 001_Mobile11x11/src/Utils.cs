@@ -15,6 +15,8 @@ using Debug = UnityEngine.Debug;
 using FontStyle = UnityEngine.FontStyle;
 using KitInfo = Mobile11x11.KitInfo;
 using Object = UnityEngine.Object;
+using Building = Mobile11x11.Building;
+using Perk = Library11x11.Perk;
 using Position = Library11x11.Position;
 using Skill = Library11x11.Skill;
 using Stage = selrizo.Stage;
@@ -443,7 +445,7 @@ public static class Utils
         string icon = string.Empty;
         switch (income.type)
         {
-            case ResourceType.BOOSTER:
+            case ResourceType.BOOSTERS:
                 icon = "booster_icon_big";
                 break;
             case ResourceType.MONEY:
@@ -908,6 +910,11 @@ public static class Utils
     /// <summary>
     /// Hours are not capped, so 90000 seconds becomes "25:00:00".
     /// </summary>
+    public static string FormatTime(long seconds)
+    {
+        return ToTimeFormat(seconds);
+    }
+
     public static string FormatTimeDoubleDots(long seconds)
     {
         long h = seconds / 3600;
@@ -932,7 +939,7 @@ public static class Utils
         }
     }
 
-    public static void UpdateAnchors(GameObject rootObject)
+    public static void UpdateAnchors(this GameObject rootObject)
     {
         List<UIRect> children = new List<UIRect>(rootObject.GetComponentsInChildren<UIRect>(true));
 
@@ -1409,8 +1416,8 @@ public static class Utils
             kicker.last_name_ru = player.LastNameRus;
             kicker.first_name_en = player.FirstNameEng;
             kicker.last_name_en = player.LastNameEng;
-            kicker.position = player.Position;
-            kicker.current_position = player.CurrentPositionOnField;
+            kicker.position = (selrizo.Position)player.Position;
+            kicker.current_position = (selrizo.Position)player.CurrentPositionOnField;
             kicker.saved_position = player.SavedPosition;
             kicker.default_position = player.DefaultPosition;
             kicker.stamina = player.Stamina;
@@ -2040,7 +2047,7 @@ public static class Utils
     /// Maps a stage to a count from the end of the enum minus two. The result depends on how many
     /// members eTourStage has and in what order.
     /// </summary>
-    public static int GetStageToInt(eTourStage stage)
+    public static int GetStageToInt(this eTourStage stage)
     {
         int len = Enum.GetNames(typeof(eTourStage)).Length;
         return len - (int)stage - 2;
@@ -2066,13 +2073,13 @@ public static class Utils
         {
             case Stage.FINAL:
                 return eTourStage.E_FINAL;
-            case Stage.QUARTER_FINAL:
+            case Stage.QUARTER:
                 return eTourStage.E_QUATER;
-            case Stage.SEMI_FINAL:
+            case Stage.SEMI:
                 return eTourStage.E_SEMI;
-            case Stage.CHAMPIONS_16:
+            case Stage.EIGHTS:
                 return eTourStage.E_EIGHTS;
-            case Stage.UNDEFINED_STAGE:
+            case Stage.UNDEFINED:
                 return eTourStage.E_UNDEFINED;
             default:
                 return eTourStage.E_UNDEFINED;
@@ -2141,7 +2148,7 @@ public static class Utils
         eCurrency currencyType = eCurrency.E_BOOST;
         switch (income.type)
         {
-            case ResourceType.BOOSTER:
+            case ResourceType.BOOSTERS:
                 currencyType = eCurrency.E_BOOST;
                 break;
             case ResourceType.MONEY:

@@ -249,5 +249,6 @@ public sealed partial class SFSSerializer : global::ProtoBuf.Meta.TypeModel
         // The last key is 213, one below the capacity set above. The next type added should take
         // 214, and the capacity should be raised to match.
         knownTypes.Add(typeof(global::selrizo.ZoneChampion), (int)213);
+        knownTypes.Add(typeof(global::selrizo.NewYearPromo), (int)214);
     }
 }

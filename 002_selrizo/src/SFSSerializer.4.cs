@@ -232,7 +232,7 @@ public sealed partial class SFSSerializer : TypeModel {
 		{
 			ThrowUnexpectedSubtype(typeof(selrizo.PromoNotification), instance.GetType());
 		}
-		object[] offers = { instance.double_boosters, instance.euro, instance.three_kickers, instance.mini_pack, instance.action_double_boosters_for_day, instance.action_double_boosters_for_start };
+		object[] offers = { instance.double_boosters, instance.euro, instance.three_kickers, instance.mini_pack, instance.action_double_boosters_for_day, instance.action_double_boosters_for_start, instance.new_year_promo };
 		for (int i = 0; i < offers.Length; i++)
 		{
 			if (offers[i] == null) continue;
@@ -256,6 +256,7 @@ public sealed partial class SFSSerializer : TypeModel {
 				case 4: instance.mini_pack = (selrizo.KickersPromo) ProtoReader.ReadObject(instance.mini_pack, knownTypes[typeof(selrizo.KickersPromo)], source); continue;
 				case 5: instance.action_double_boosters_for_day = (selrizo.ActionDoubleBoostersForDay) ProtoReader.ReadObject(instance.action_double_boosters_for_day, knownTypes[typeof(selrizo.ActionDoubleBoostersForDay)], source); continue;
 				case 6: instance.action_double_boosters_for_start = (selrizo.ActionDoubleBoostersForStart) ProtoReader.ReadObject(instance.action_double_boosters_for_start, knownTypes[typeof(selrizo.ActionDoubleBoostersForStart)], source); continue;
+				case 7: instance.new_year_promo = (selrizo.NewYearPromo) ProtoReader.ReadObject(instance.new_year_promo, knownTypes[typeof(selrizo.NewYearPromo)], source); continue;
 			}
 			source.AppendExtensionData(instance);
 		}

@@ -14,7 +14,10 @@ namespace selrizo
     POSITION_TRAINING = 1,
             
     [global::ProtoBuf.ProtoEnum(Name = @"TALENT_TRAINING", Value = 2)]
-    TALENT_TRAINING = 2
+    TALENT_TRAINING = 2,
+
+    [global::ProtoBuf.ProtoEnum(Name = @"TACTIC", Value = 3)]
+    TACTIC = 3
     }
     
 }

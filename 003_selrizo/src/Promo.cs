@@ -71,6 +71,34 @@ public class PromoNotification : global::ProtoBuf.IExtensible
 		get { return _action_double_boosters_for_start; }
 		set { _action_double_boosters_for_start = value; }
 	}
+	private NewYearPromo _new_year_promo;
+
+	[global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"new_year_promo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+	[global::System.ComponentModel.DefaultValue(null)]
+	public NewYearPromo new_year_promo
+	{
+		get { return _new_year_promo; }
+		set { _new_year_promo = value; }
+	}
+	private global::ProtoBuf.IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+	  { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+
+/// <summary>
+/// The new-year offer: whether it runs now.
+/// </summary>
+[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NewYearPromo")]
+public class NewYearPromo : global::ProtoBuf.IExtensible
+{
+	private bool _active;
+
+	[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"active", DataFormat = global::ProtoBuf.DataFormat.Default)]
+	public bool active
+	{
+		get { return _active; }
+		set { _active = value; }
+	}
 	private global::ProtoBuf.IExtension extensionObject;
 	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 	  { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -147,6 +147,9 @@ namespace selrizo
     private global::ProtoBuf.IExtension extensionObject;
     public ChatMessage() {}
 
+    /// <summary>Client state, never on the wire: whether the player has seen the message.</summary>
+    public bool isViewd;
+
       [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
       public ChatMessageType type
       {

@@ -24,7 +24,10 @@ namespace selrizo
     VIP_POINTS = 5,
             
     [global::ProtoBuf.ProtoEnum(Name = @"RANK_XP", Value = 6)]
-    RANK_XP = 6
+    RANK_XP = 6,
+
+    [global::ProtoBuf.ProtoEnum(Name = @"ITEM", Value = 7)]
+    ITEM = 7
     }
     
 }

@@ -100,6 +100,7 @@ namespace UnityEngine
         }
 
         public Vector3 TransformPoint(Vector3 local) { return position + Vector3.Scale(lossyScale, local); }
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
         public Vector3 InverseTransformPoint(Vector3 world)
         {

@@ -30,7 +30,7 @@ namespace Mobile11x11.Tests
             return new AllianceShort
             {
                 title = "Lions", motto = "Roar", min_manager_level = 3, approval = true, language = Language.TURKISH,
-                emblem = new AllianceEmblem { type = 2, first_color = 7, second_color = 9, background_color = 11 }
+                emblem = new selrizo.AllianceEmblem { type = 2, first_color = 7, second_color = 9, background_color = 11 }
             };
         }
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using static ExtentionBehaviour;
 using selrizo;
 using selrizo;
-using Mobile11x11.Chests;
 using Selravex;
 using Selravex.Yaml;
 using Selravex.Utils;

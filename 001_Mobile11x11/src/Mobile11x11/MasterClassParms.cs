@@ -131,9 +131,9 @@ namespace Mobile11x11
 			Mapping trainings = parms.GetMapping("Trainings");
 
 			_trainingParms = new Dictionary<selrizo.MasterClassType, MasterClassTrainingParm>();
-            _trainingParms.Add(selrizo.MasterClassType.Position, new MasterClassTrainingParm(trainings.GetMapping("PositionTraining")));
-            _trainingParms.Add(selrizo.MasterClassType.Perk, new MasterClassTrainingParm(trainings.GetMapping("PerkTraining"), "Perks"));
-            _trainingParms.Add(selrizo.MasterClassType.Talent, new MasterClassTrainingParm(trainings.GetMapping("TalentTraining"), "Talent"));
+            _trainingParms.Add(selrizo.MasterClassType.POSITION_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("PositionTraining")));
+            _trainingParms.Add(selrizo.MasterClassType.PERK_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("PerkTraining"), "Perks"));
+            _trainingParms.Add(selrizo.MasterClassType.TALENT_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("TalentTraining"), "Talent"));
 
             Sequence dependencies = parms.GetSequence("Dependencies");
             _dependencies = new List<Dependency>();
@@ -161,14 +161,14 @@ namespace Mobile11x11
             {
                 switch (trainType)
                 {
-                    case selrizo.MasterClassType.Position:
+                    case selrizo.MasterClassType.POSITION_TRAINING:
                         return Globals.Instance.Parms.PositionCombination.CanReceiveCombination(player);
-                    case selrizo.MasterClassType.Perk:
+                    case selrizo.MasterClassType.PERK_TRAINING:
                         // Counts are used as an upper bound here, so availability assumes the keys
                         // run with no gaps from the lowest level; a missing key would make the
                         // GetTrainTime lookup throw.
                         return player.SummaryPerksLevel < _trainingParms[trainType].TrainTime.Count;
-                    case selrizo.MasterClassType.Talent:
+                    case selrizo.MasterClassType.TALENT_TRAINING:
                         // Unlike the perk check this uses <=, so a talent equal to Count still
                         // counts as available.
                         return (int)player.Talent <= _trainingParms[trainType].TrainTime.Count;
@@ -183,11 +183,11 @@ namespace Mobile11x11
             {
                 switch (trainType)
                 {
-                    case selrizo.MasterClassType.Position:
+                    case selrizo.MasterClassType.POSITION_TRAINING:
                         return _trainingParms[trainType].TrainTime[0].Time;
-                    case selrizo.MasterClassType.Perk:
+                    case selrizo.MasterClassType.PERK_TRAINING:
                         return _trainingParms[trainType].TrainTime[player.SummaryPerksLevel].Time;
-                    case selrizo.MasterClassType.Talent:
+                    case selrizo.MasterClassType.TALENT_TRAINING:
                         return _trainingParms[trainType].TrainTime[(int)player.Talent].Time;
                 }
             }
@@ -202,11 +202,11 @@ namespace Mobile11x11
             {
                 switch (trainType)
                 {
-                    case selrizo.MasterClassType.Position:
+                    case selrizo.MasterClassType.POSITION_TRAINING:
                         return _trainingParms[trainType].TrainTime[0];
-                    case selrizo.MasterClassType.Perk:
+                    case selrizo.MasterClassType.PERK_TRAINING:
                         return _trainingParms[trainType].TrainTime[player.SummaryPerksLevel];
-                    case selrizo.MasterClassType.Talent:
+                    case selrizo.MasterClassType.TALENT_TRAINING:
                         return _trainingParms[trainType].TrainTime[(int)player.Talent];
                 }
             }
@@ -223,17 +223,17 @@ namespace Mobile11x11
 
 			switch (trainType)
 			{
-				case selrizo.MasterClassType.Position:
+				case selrizo.MasterClassType.POSITION_TRAINING:
                     // Position training uses the base price directly, with no per-level
                     // coefficient.
                     priceCoeff = priceBase;
 					break;
-				case selrizo.MasterClassType.Perk:
+				case selrizo.MasterClassType.PERK_TRAINING:
                     // Example: Price 2, multiplier 1.5 and talent 3 give 2 * 1.5^2 = 4.5 before
                     // the discount.
                     priceCoeff = _trainingParms[trainType].TrainTime[player.SummaryPerksLevel].Price * Mathf.Pow(_trainingParms[trainType].PriceMultiplierUpgrade, (int)player.Talent - 1);
                     break;
-				case selrizo.MasterClassType.Talent:
+				case selrizo.MasterClassType.TALENT_TRAINING:
                     priceCoeff = _trainingParms[trainType].TrainTime[(int)player.Talent].Price * Mathf.Pow(_trainingParms[trainType].PriceMultiplierUpgrade, player.SummaryPerksLevel);
                     break;
 			}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LeaguePlaning;
 
 namespace Mobile11x11
 {
@@ -297,14 +296,14 @@ namespace Mobile11x11
                 {
                     case eLeagueResult.E_LEAGUE_DOWN:
                         string leageDown = string.Format(downFormat, Globals.Instance.State.LeagueManager.CurrentLeague);
-                        Mobile11x11.Utils.ShowMessageDialog("league_changed", leageDown, true, false, true, "ok");
+                        Utils.ShowMessageDialog("league_changed", leageDown, true, false, true, "ok");
                         break;
                     case eLeagueResult.E_LEAGUE_UP:
                         string leageUp = string.Format(upFormat, Globals.Instance.State.LeagueManager.CurrentLeague);
-                        Mobile11x11.Utils.ShowMessageDialog("league_changed", leageUp, true, false, true, "ok");
+                        Utils.ShowMessageDialog("league_changed", leageUp, true, false, true, "ok");
                         break;
                     case eLeagueResult.E_LEAGUE_STAY:
-                        Mobile11x11.Utils.ShowMessageDialog("league_changed", "league_stay", true, true, true, "ok");
+                        Utils.ShowMessageDialog("league_changed", "league_stay", true, true, true, "ok");
                         break;
                 }
 

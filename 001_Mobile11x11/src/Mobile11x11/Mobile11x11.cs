@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Tapjoy;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using selrizo;

@@ -6,8 +6,6 @@ using static ExtentionBehaviour;
 
 using Mobile11x11;
 using selrizo;
-using Tapjoy;
-using Selravex.Render;
 
 namespace Mobile11x11
 {
@@ -87,7 +85,7 @@ namespace Mobile11x11
 			// Only the main_gui scene can show the dialog now; elsewhere the flag postpones the
 			// result until MainGUI shows it.
 			if (SceneManager.GetActiveScene().name == "main_gui")
-				Mobile11x11.Utils.ShowPaymentResultDialog(success);
+				Utils.ShowPaymentResultDialog(success);
 			else
 				MainGUI.ShowPaymentResult = true;
 

@@ -1,4 +1,3 @@
-using Common.XLSExport;
 using System.Collections.Generic;
 using UnityEngine;
 using Selravex.Utils;

@@ -4,6 +4,10 @@ namespace Mobile11x11 {
 	/// </summary>
 	public enum eRarity {
 		REGULAR = 0,
+		// The names the screens give the regular rarity.
+		WHITE = REGULAR,
+		NONE = REGULAR,
+		COMMON = REGULAR,
 		SILVER,
 		GOLD,
 		PURPLE,

@@ -20,6 +20,7 @@ namespace Mobile11x11 {
 		PVP_LEAGUE,
 		FAKE_PVP_LEAGUE,
 		DUEL,
+		FRIENDLY,
 		NONE
 	}
 	/// <summary>

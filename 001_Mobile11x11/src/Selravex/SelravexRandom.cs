@@ -9,5 +9,11 @@ namespace Selravex
 		{
 			return (uint)UnityEngine.Random.Range(1, int.MaxValue);
 		}
+
+		/// <summary>A number from 0 to max - 1.</summary>
+		public uint randomInt(uint max)
+		{
+			return getRandom() % max;
+		}
 	}
 }

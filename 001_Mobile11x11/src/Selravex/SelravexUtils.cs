@@ -52,5 +52,10 @@ namespace Selravex
 		{
 			return new Color(((value >> 16) & 0xFF) / 255f, ((value >> 8) & 0xFF) / 255f, (value & 0xFF) / 255f, 1f);
 		}
+
+		public static int ColorToInt(this Color color)
+		{
+			return (Mathf.RoundToInt(color.r * 255f) << 16) | (Mathf.RoundToInt(color.g * 255f) << 8) | Mathf.RoundToInt(color.b * 255f);
+		}
 	}
 }

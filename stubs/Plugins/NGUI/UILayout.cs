@@ -61,6 +61,7 @@ public class UITable : UIWidgetContainer
     public int columns;
     public Direction direction = Direction.Down;
     public Vector2 padding = Vector2.zero;
+    public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     public bool hideInactive = true;
     public OnReposition onReposition;
 

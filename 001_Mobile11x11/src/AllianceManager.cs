@@ -1,0 +1,262 @@
+using Selravex;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using selrizo;
+
+/// <summary>
+/// An alliance member or applicant: who they are and the points they brought, overall and by
+/// period.
+/// </summary>
+public class CommonUserInfo
+{
+	public class ComparByAllDays : Comparer<CommonUserInfo>
+	{
+		public override int Compare(CommonUserInfo x, CommonUserInfo y) { return y.Rating.CompareTo(x.Rating); }
+	}
+
+	public class ComparByToday : Comparer<CommonUserInfo>
+	{
+		public override int Compare(CommonUserInfo x, CommonUserInfo y) { return y.RatingToday.CompareTo(x.RatingToday); }
+	}
+
+	public class ComparByYesterday : Comparer<CommonUserInfo>
+	{
+		public override int Compare(CommonUserInfo x, CommonUserInfo y) { return y.RatingYesterday.CompareTo(x.RatingYesterday); }
+	}
+
+	public class ComparByLastSeason : Comparer<CommonUserInfo>
+	{
+		public override int Compare(CommonUserInfo x, CommonUserInfo y) { return y.RatingLastSeason.CompareTo(x.RatingLastSeason); }
+	}
+
+	public long PlayerId;
+	public string DisplayName;
+	public int CountryId;
+	public int ManagerLevel;
+	public int VipLevel;
+	public int Level;
+	public eAllianceRoles Role;
+	public int Rating;
+	public int RatingToday;
+	public int RatingYesterday;
+	public int RatingLastSeason;
+
+	public CommonUserInfo(selrizo.AllianceMemberInfo member)
+	{
+		PlayerId = member.player_id;
+		DisplayName = member.display_name;
+		CountryId = member.country_id;
+		ManagerLevel = member.manager_level;
+		VipLevel = member.vip_lvl;
+		Level = member.level;
+		Role = AllianceManager.ToClientRole(member.role);
+		Rating = member.points;
+		RatingToday = member.today_points;
+		RatingYesterday = member.yesterday_points;
+		RatingLastSeason = member.prev_season_points;
+	}
+
+	public CommonUserInfo(selrizo.AllianceAnticipantInfo anticipant)
+	{
+		PlayerId = anticipant.player_id;
+		DisplayName = anticipant.display_name;
+		CountryId = anticipant.country_id;
+		ManagerLevel = anticipant.manager_level;
+		Level = anticipant.level;
+		Role = eAllianceRoles.E_ANTICIPANT;
+	}
+
+	public CommonUserInfo(CommonUserInfo other)
+	{
+		PlayerId = other.PlayerId;
+		DisplayName = other.DisplayName;
+		CountryId = other.CountryId;
+		ManagerLevel = other.ManagerLevel;
+		VipLevel = other.VipLevel;
+		Level = other.Level;
+		Role = other.Role;
+		Rating = other.Rating;
+		RatingToday = other.RatingToday;
+		RatingYesterday = other.RatingYesterday;
+		RatingLastSeason = other.RatingLastSeason;
+	}
+}
+
+/// <summary>
+/// An alliance's emblem: its pattern and colours.
+/// </summary>
+public class AllianceEmblem
+{
+	public int Type;
+	public Color PrimaryColor = Color.white;
+	public Color SecondaryColor = Color.white;
+	public Color BackgroundColor = Color.white;
+
+	public AllianceEmblem()
+	{
+	}
+
+	public AllianceEmblem(selrizo.AllianceEmblem emblem)
+	{
+		Type = emblem.type;
+		PrimaryColor = SelravexUtils.IntToColor(emblem.first_color);
+		SecondaryColor = SelravexUtils.IntToColor(emblem.second_color);
+		BackgroundColor = SelravexUtils.IntToColor(emblem.background_color);
+	}
+
+	public selrizo.AllianceEmblem ToServer()
+	{
+		return new selrizo.AllianceEmblem
+		{
+			type = Type,
+			first_color = PrimaryColor.ColorToInt(),
+			second_color = SecondaryColor.ColorToInt(),
+			background_color = BackgroundColor.ColorToInt(),
+		};
+	}
+}
+
+/// <summary>
+/// What is left of the alliance's adverts in the chat today.
+/// </summary>
+public class AllianceAdsInfo
+{
+	public int Left;
+}
+
+/// <summary>
+/// An alliance as the server describes it; members and applicants come with the full info.
+/// </summary>
+public class AllianceInfo
+{
+	public long ID;
+	public string Title = string.Empty;
+	public string Motto = string.Empty;
+	public int Level;
+	public int CountryID;
+	public int MinManagerLevel;
+	public bool Approval;
+	public double Points;
+	public int MembersCount;
+	public List<CommonUserInfo> Members = new List<CommonUserInfo>();
+	public List<CommonUserInfo> Anticipants = new List<CommonUserInfo>();
+	public AllianceEmblem Emblem = new AllianceEmblem();
+	public AllianceAdsInfo AdsInfo = new AllianceAdsInfo();
+	public bool IsInited;
+	public bool WaitingForApprove;
+
+	public void Init(selrizo.Alliance alliance)
+	{
+		ID = alliance.aliance_id;
+		Level = alliance.level;
+		Points = alliance.points;
+		MembersCount = alliance.members;
+		if (alliance.ads != null)
+			AdsInfo.Left = alliance.ads.ads_left_today;
+		selrizo.AllianceShort info = alliance.alliance_short;
+		if (info != null)
+		{
+			Title = info.title;
+			Motto = info.motto;
+			MinManagerLevel = info.min_manager_level;
+			Approval = info.approval;
+			if (info.emblem != null)
+				Emblem = new AllianceEmblem(info.emblem);
+		}
+		IsInited = true;
+	}
+
+	public void Init(selrizo.FullAllianceInfo info)
+	{
+		Init(info.alliance);
+		Members = info.members.ConvertAll(m => new CommonUserInfo(m));
+		Anticipants = info.anticipants.ConvertAll(a => new CommonUserInfo(a));
+	}
+
+	/// <summary>The settings a leader may change, as the server takes them.</summary>
+	public selrizo.AllianceShort ToShort()
+	{
+		return new selrizo.AllianceShort
+		{
+			title = Title,
+			motto = Motto,
+			min_manager_level = MinManagerLevel,
+			approval = Approval,
+			emblem = Emblem.ToServer(),
+		};
+	}
+}
+
+/// <summary>
+/// The player's alliance (Local), the one being looked at (Remote), the player's role in it,
+/// and the requests that change them.
+/// </summary>
+public class AllianceManager
+{
+	public AllianceInfo Local = new AllianceInfo();
+	public AllianceInfo Remote = new AllianceInfo();
+	public eAllianceRoles Role = eAllianceRoles.E_MEMBER;
+	public bool IsInfoRequested;
+	public List<AllianceInfo> LastListAlliances = new List<AllianceInfo>();
+
+	public static eAllianceRoles ToClientRole(AllianceRole role)
+	{
+		switch (role)
+		{
+			case AllianceRole.A_OWNER: return eAllianceRoles.E_OWNER;
+			case AllianceRole.A_ADMIN: return eAllianceRoles.E_ADMIN;
+			case AllianceRole.A_MODERATOR: return eAllianceRoles.E_MODERATOR;
+			default: return eAllianceRoles.E_MEMBER;
+		}
+	}
+
+	public static AllianceRole ToServerRole(eAllianceRoles role)
+	{
+		switch (role)
+		{
+			case eAllianceRoles.E_OWNER: return AllianceRole.A_OWNER;
+			case eAllianceRoles.E_ADMIN: return AllianceRole.A_ADMIN;
+			case eAllianceRoles.E_MODERATOR: return AllianceRole.A_MODERATOR;
+			default: return AllianceRole.A_MEMEBER;
+		}
+	}
+
+	public void RequestLocalAllianceInfo()
+	{
+		IsInfoRequested = true;
+		SFSllxll.Instance.Send("RequestLocalAllianceInfo", new common.Int64 { value = Local.ID });
+	}
+
+	public void JoinToAlliance(long allianceId)
+	{
+		SFSllxll.Instance.Send("JoinToAlliance", new common.Int64 { value = allianceId });
+	}
+
+	public void LeaveFromAlliance()
+	{
+		SFSllxll.Instance.Send("LeaveFromAlliance");
+		Local = new AllianceInfo();
+		Role = eAllianceRoles.E_MEMBER;
+	}
+
+	public void DisbandLocalAlliance()
+	{
+		SFSllxll.Instance.Send("DisbandLocalAlliance");
+		Local = new AllianceInfo();
+		Role = eAllianceRoles.E_MEMBER;
+	}
+
+	public void UpdateLocalAlliance()
+	{
+		SFSllxll.Instance.Send("UpdateLocalAlliance", Local.ToShort());
+	}
+
+	public void UpdateRole(long playerId, eAllianceRoles role)
+	{
+		CommonUserInfo member = Local.Members.Find(m => m.PlayerId == playerId);
+		if (member != null)
+			member.Role = role;
+		SFSllxll.Instance.Send("UpdateRole", new selrizo.AllianceMemberInfo { player_id = playerId, role = ToServerRole(role) });
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A dialog whose content is a column of rows, each a button with its text; a screen made of
+/// a list builds on it.
+/// </summary>
+public class ListDialog : MainDialog
+{
+	protected UIGrid _grid;
+	protected readonly List<DialogButton> _rows = new List<DialogButton>();
+
+	protected override void Awake()
+	{
+		base.Awake();
+		CreateDialog();
+		_grid = NGUITools.AddChild<UIGrid>(dlgScript.ContentPanel.gameObject);
+		_grid.arrangement = UIGrid.Arrangement.Vertical;
+		_grid.cellHeight = 120f;
+		_content = _grid.gameObject;
+		SetContentPad(40, 40, 40, 40);
+	}
+
+	/// <summary>Adds a row showing text; a row whose click is null can't be pressed.</summary>
+	protected DialogButton AddRow(string text, Action onClick, bool closeOnClick = false)
+	{
+		DialogButton row = Utils.CreateDialogButton();
+		row.transform.SetParent(_grid.transform, false);
+		row.Label.text = text;
+		row.CloseDialogOnClick = closeOnClick;
+		row.ButtonEnabled = onClick != null;
+		if (onClick != null)
+			EventDelegate.Add(row.Button.onClick, () => onClick());
+		_rows.Add(row);
+		_grid.Reposition();
+		return row;
+	}
+
+	protected void ClearRows()
+	{
+		_rows.ForEach(r => Destroy(r.gameObject));
+		_rows.Clear();
+	}
+}

@@ -1,0 +1,209 @@
+using Library11x11;
+using Mobile11x11;
+using selrizo;
+using SmartFoxClientAPI;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+/// <summary>What the alliance rating is sorted by.</summary>
+public enum AllianceSortProperty
+{
+	E_RATING,
+}
+
+/// <summary>
+/// The connection to the game server. A request goes out as an extension message named by its
+/// command (the protocol type's name when it carries one), its body serialized by
+/// SFSSerializer; what the server sends back is named by its protocol type, read back into that
+/// type and handed to the handler registered for it.
+/// </summary>
+public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
+{
+	/// <summary>The logged-in account; UserID is -1 until login.</summary>
+	public class UserDataInfo
+	{
+		public long UserID = -1;
+		public string DisplayName;
+	}
+
+	public UserDataInfo UserData = new UserDataInfo();
+
+	private readonly SFSSerializer _serializer = new SFSSerializer();
+	private readonly Dictionary<string, Action<object>> _handlers = new Dictionary<string, Action<object>>();
+	private SmartFoxClient _sfs;
+	private string _host;
+	private int _port;
+
+	public bool IsConnected
+	{
+		get { return _sfs != null && _sfs.IsConnected; }
+	}
+
+	public void ConnectionSetup(string host, int port)
+	{
+		_host = host;
+		_port = port;
+	}
+
+	public void Connect()
+	{
+		if (_sfs == null)
+		{
+			_sfs = new SmartFoxClient();
+			_sfs.OnConnection += OnConnection;
+			_sfs.OnConnectionLost += () => EventManager.Instance.callEvent(InGameEvent.SFS_CONNECTION_ERROR);
+			_sfs.OnExtensionResponse += OnExtensionResponse;
+		}
+		_sfs.Connect(_host, _port);
+	}
+
+	public void Disconnect()
+	{
+		if (_sfs != null)
+			_sfs.Disconnect();
+	}
+
+	/// <summary>Calls handler with each message of type T the server sends.</summary>
+	public void On<T>(Action<T> handler)
+	{
+		_handlers[typeof(T).Name] = message => handler((T)message);
+	}
+
+	public void Send(string command, object message = null)
+	{
+		MemoryStream body = new MemoryStream();
+		if (message != null)
+			_serializer.Serialize(body, message);
+		_sfs.SendXtMessage(command, body.ToArray());
+	}
+
+	public void Send(object message)
+	{
+		Send(message.GetType().Name, message);
+	}
+
+	private void Update()
+	{
+		if (_sfs != null)
+			_sfs.ProcessEvents();
+	}
+
+	private void OnConnection(bool success)
+	{
+		EventManager.Instance.callEvent(success ? InGameEvent.SFS_CONNECTION_SUCCESS : InGameEvent.SFS_CONNECTION_ERROR);
+	}
+
+	private void OnExtensionResponse(string command, byte[] data)
+	{
+		Action<object> handler;
+		Type type = typeof(DetailedProfile).Assembly.GetType("selrizo." + command);
+		if (type == null || !_handlers.TryGetValue(command, out handler))
+		{
+			Debug.LogWarning("SFSllxll: nothing handles " + command);
+			return;
+		}
+		handler(_serializer.Deserialize(new MemoryStream(data), null, type));
+	}
+
+	public void RequestPvpLeague() { Send("RequestPvpLeague"); }
+	public void RequestSeasonReward() { Send("RequestSeasonReward"); }
+	public void SendTempSeasonRewardConfirmation() { Send("SendTempSeasonRewardConfirmation"); }
+	public void RequestTransferInit() { Send("RequestTransferInit"); }
+	public void SendInvalidArrangementRequest() { Send("SendInvalidArrangementRequest"); }
+	public void GetPvPTournamentState() { Send("GetPvPTournamentState"); }
+	public void PvPTournamentQuit() { Send("PvPTournamentQuit"); }
+	public void SendPvPTournamenLeave() { Send("SendPvPTournamenLeave"); }
+	public void SendPvPTournamenList() { Send("SendPvPTournamenList"); }
+	public void SendPvPTournamenSchedule() { Send("SendPvPTournamenSchedule"); }
+	public void StopLookingForMatch() { Send("StopLookingForMatch"); }
+
+	/// <summary>A page of the alliance rating; the server sends it as AllianceRating.</summary>
+	public void GetAllianceRatingList(int page, common.SortOrder order, AllianceSortProperty property)
+	{
+		Send("GetAllianceRatingList", new common.Int32 { value = page });
+	}
+
+	public void SendPvPTournamenJoin(int id)
+	{
+		Send("SendPvPTournamenJoin", new WaitingPvPTournament { id = id });
+	}
+
+	public void SendPvPTournamenSkipCooldown(int id)
+	{
+		Send("SendPvPTournamenSkipCooldown", new WaitingPvPTournament { id = id });
+	}
+
+	public void GetPvPProfileInfo(long profileId)
+	{
+		Send("GetPvPProfileInfo", new ShortProfile { profile_id = profileId });
+	}
+
+	public void ExchangeBoostersRequest(ResourceType type, int boosters)
+	{
+		Send(new ExchangeBoosters { type = type, currency = boosters });
+	}
+
+	/// <summary>A light injury is healed by a doctor, a heavy one by a surgeon.</summary>
+	public void HealInjuryRequest(Mobile11x11.Player player)
+	{
+		Send(new selrizo.HealInjuryRequest
+		{
+			kicker_id = player.PlayerId,
+			specialist = player.Injury == InjuryType.HEAVY ? SpecialistType.SURGEON : SpecialistType.DOCTOR,
+		});
+	}
+
+	public void PlayerTrainingRequest(Mobile11x11.Player player)
+	{
+		Send("PlayerTrainingRequest", new UpdateKicker { kicker_id = player.PlayerId });
+	}
+
+	public void RequestBoostTraining(Mobile11x11.Player player)
+	{
+		Send("RequestBoostTraining", new UpdateKicker { kicker_id = player.PlayerId });
+	}
+
+	public void MasterClassBoostTrainingRequest(Mobile11x11.Player player)
+	{
+		Send("MasterClassBoostTrainingRequest", new UpdateKicker { kicker_id = player.PlayerId });
+	}
+
+	/// <summary>Sends the player's skills as the profile set them.</summary>
+	public void RequestUpdateKicker(Mobile11x11.Player player)
+	{
+		Team team = Utils.GetPvPTeamFromInfo(new TeamInfo { TeamList = new PlayerList { player } }, true);
+		Send(new UpdateKicker { kicker_id = player.PlayerId, skill = team.main_kickers[0].skill });
+	}
+
+	public void RequestStartTime(PvPState state)
+	{
+		Send("RequestStartTime", new PvPTimeView { state = state });
+	}
+
+	public void SendServerMessage(string text, ChatMessageType type)
+	{
+		Send(new ChatRequest { type = type, message = text });
+	}
+
+	/// <summary>The set-piece takers go by their players' ids.</summary>
+	public void SendUpdatedTeamRoles(List<Footballer> penalty, List<Footballer> corner, List<Footballer> freeKick)
+	{
+		TeamRoles roles = new TeamRoles();
+		roles.penalty_kicker_ids.AddRange(Ids(penalty));
+		roles.corner_kicker_ids.AddRange(Ids(corner));
+		roles.free_kick_kicker_ids.AddRange(Ids(freeKick));
+		Send(new UpdateTeamRolesRequest { roles = roles });
+	}
+
+	public void StartLookingForMatch()
+	{
+		Send(new JoinLeagueMatcher { team = Utils.GetPvPTeamFromInfo(Globals.Instance.State.Team, false) });
+	}
+
+	private static List<int> Ids(List<Footballer> footballers)
+	{
+		return footballers.FindAll(f => f != null).ConvertAll(f => ((Mobile11x11.Player)f).PlayerId);
+	}
+}

@@ -1,0 +1,28 @@
+using Mobile11x11;
+using selrizo;
+
+/// <summary>
+/// The club's specialists: each kind at its level, and hiring one more of it.
+/// </summary>
+public class SpecialistsDialog : ListDialog
+{
+	public static SpecialistsDialog Show()
+	{
+		SpecialistsDialog dialog = SelravexUIRoot.Instance.Mount<SpecialistsDialog>("specialists_dialog");
+		if (dialog != null)
+			dialog.Fill();
+		return dialog;
+	}
+
+	private void Fill()
+	{
+		Title = "specialists_title";
+		ClearRows();
+		foreach (SpecialistType type in System.Enum.GetValues(typeof(SpecialistType)))
+		{
+			SpecialistType hired = type;
+			string name = Localization.Get("specialist_" + type.ToString().ToLowerInvariant()).String;
+			AddRow(name + "  " + Globals.Instance.State.Staff.Get(type).Level, () => SFSllxll.Instance.Send(new PurchaseSpecialist { specialist = hired }));
+		}
+	}
+}
