@@ -87,10 +87,4 @@ public class DialogButton : MonoBehaviour
 			_clicksBeforeGray = null;
 		}
 	}
-
-	/// <summary>A new button from the dialog button view.</summary>
-	internal static DialogButton Create()
-	{
-		return ((GameObject)UnityEngine.Object.Instantiate(GlobalLoad.Get<GameObject>(GlobalVars.DialogButtonsPath + "DialogButton.prefab"))).GetComponent<DialogButton>();
-	}
 }

@@ -10,7 +10,7 @@ public class DialogButtonCreator : MonoBehaviour
 
 	public DialogButton CreateButton()
 	{
-		DialogButton button = DialogButton.Create();
+		DialogButton button = Utils.CreateDialogButton();
 		button.transform.SetParent(transform, false);
 		if (width > 0)
 		{

@@ -57,7 +57,7 @@ public static class PlatformDialog
 
 	private static DialogButton Button(string label, ButtonType type, Action onClick)
 	{
-		DialogButton button = DialogButton.Create();
+		DialogButton button = Utils.CreateDialogButton();
 		button.Type = type;
 		button.Label.Type = SelravexUILabel.Types.Standard;
 		button.Label.text = label;
