@@ -558,7 +558,7 @@ public class BuilderContent : ExtentionBehaviour
 		Singleton<Globals>.Instance.State.CurrentMatch.Opponent = botTeamInfo;
 		
         PvPTimeOrder order = new PvPTimeOrder();
-        order.state = PvPState.PVP_LINEUP;
+        order.state = PvPState.LINE_UP;
         order.time_seed = 0;
         order.match_id = 190685;
         order.first = Utils.GetPvPTeamFromInfo(Singleton<Globals>.Instance.State.Team, true);

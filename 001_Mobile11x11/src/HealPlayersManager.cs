@@ -6,15 +6,30 @@ using System.Collections.Generic;
 /// </summary>
 public class HealPlayersManager : Singleton<HealPlayersManager>
 {
+	private int _open;
+
 	public bool NeedToShow
 	{
 		get { return Injured().Count > 0; }
 	}
 
+	/// <summary>One dialog for each injured player; HEAL_DIALOGS_CLOSED when the last is closed.</summary>
 	public void ShowHealDialogs()
 	{
+		EventManager.Instance.addEventListener(InGameEvent.DIALOG_CLOSED, OnDialogClosed);
 		foreach (Player player in Injured())
-			HealPlayerDialog.Show(player);
+		{
+			if (HealPlayerDialog.Show(player) != null)
+				_open++;
+		}
+	}
+
+	private void OnDialogClosed(ExtentionBehaviour.CallEventArgs args)
+	{
+		if (!(args.Content is HealPlayerDialog) || --_open > 0)
+			return;
+		EventManager.Instance.removeEventListener(InGameEvent.DIALOG_CLOSED, OnDialogClosed);
+		EventManager.Instance.callEvent(InGameEvent.HEAL_DIALOGS_CLOSED);
 	}
 
 	private static List<Player> Injured()

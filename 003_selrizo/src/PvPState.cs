@@ -24,7 +24,10 @@ namespace selrizo
     PENALTY = 5,
             
     [global::ProtoBuf.ProtoEnum(Name = @"CANCELLED", Value = 6)]
-    CANCELLED = 6
+    CANCELLED = 6,
+
+    [global::ProtoBuf.ProtoEnum(Name = @"PVP_READY", Value = 7)]
+    PVP_READY = 7
     }
     
 }

@@ -12,6 +12,7 @@ namespace Mobile11x11
 	public class GlobalParms
 	{
 		public const string PARAMETERS_PATH = "Parameters/parameters";
+		public const string MANAGER_LEVELS_PATH = "Parameters/manager_levels";
 
 		public ManagerProgress ManagerProgress = new ManagerProgress();
 		public SFSBalancerParms Balancers = new SFSBalancerParms();
@@ -46,13 +47,7 @@ namespace Mobile11x11
 
 		public void Load()
 		{
-			TextAsset asset = Resources.Load<TextAsset>(PARAMETERS_PATH);
-			Load(asset.text);
-		}
-
-		public void Load(string yaml)
-		{
-			Mapping root = YamlDocumentSelravex.FromYamlContent(yaml).GetRoot(0);
+			Mapping root = YamlDocumentSelravex.FromYamlContent(Resources.Load<TextAsset>(PARAMETERS_PATH).text).GetRoot(0);
 			Mapping rules = root.GetMapping("Rules");
 			MaxSubstCount = Int(rules, "MaxSubstCount");
 			MaxTeamSize = Int(rules, "MaxTeamSize");
@@ -64,7 +59,7 @@ namespace Mobile11x11
 			TrainTalentStep = float.Parse(rules.GetText("TrainTalentStep").text);
 			SubscriptionDays = Int(rules, "SubscriptionDays");
 
-			ManagerProgress.InitFromString(Section(root, "ManagerLevels"));
+			ManagerProgress.InitFromString(Resources.Load<TextAsset>(MANAGER_LEVELS_PATH).text);
 			foreach (Mapping row in root.GetSequence("Balancers"))
 				Balancers.AddBalancerInfo(Int(row, "Id"), row.GetText("Url").text);
 			MasterClassParms.Parse(root.GetMapping("MasterClass"));
@@ -116,7 +111,70 @@ namespace Mobile11x11
 			Globals.Instance.State.PvPHelper.SortPowerPoints();
 			foreach (Mapping row in root.GetSequence("VipLevels"))
 				VipLevels.Add(new VipLevelParm(row));
+			LoadLeagues(root.GetSequence("Leagues"));
+			LoadQuests(root.GetMapping("Quests"));
+			LoadTournaments(root.GetMapping("PvPTournaments"));
 			IsLoaded = true;
+		}
+
+		private void LoadLeagues(Sequence leagues)
+		{
+			foreach (Mapping row in leagues)
+			{
+				LeagueParamsInfo.LeagueParam league = new LeagueParamsInfo.LeagueParam { NameAlias = row.GetText("NameAlias").text, LeagueNumber = Int(row, "Number") };
+				foreach (Mapping division in row.GetSequence("Divisions"))
+					league.Divisions.Add(new LeagueParamsInfo.LeagueDivisionParam(division));
+				LeaguesInfo.AddStage(league);
+			}
+		}
+
+		private void LoadQuests(Mapping quests)
+		{
+			foreach (Mapping row in quests.GetSequence("Infos"))
+				QuestsParms.AddQuestInfo(Int(row, "Id"), row.GetText("Name").text, row.GetText("Target").text, row.GetText("Icon").text, Bool(row, "HasCounter"),
+					Bool(row, "IsPaid"), Int(row, "Priority"), Bool(row, "HasTimer"), row.GetText("GoogleId").text, Int(row, "ProgressToShow"));
+			foreach (Mapping row in quests.GetSequence("PaidStages"))
+				QuestsParms.AddPaidQuestStage(new PaidQuestStage(Int(row, "Count"), Int(row, "Price")));
+			foreach (Mapping row in quests.GetSequence("PaidDependencies"))
+				QuestsParms.PaidQuestDependencies.Add(new Dependency(row));
+		}
+
+		private void LoadTournaments(Mapping tournaments)
+		{
+			PvPTournamentParams.LeavePenaltyTime = Int(tournaments, "LeavePenaltyTime");
+			foreach (Mapping row in tournaments.GetSequence("Sections"))
+			{
+				PvPTournamentSectionParam section = new PvPTournamentSectionParam
+				{
+					SectionType = (ePvPTournSection)Enum.Parse(typeof(ePvPTournSection), row.GetText("Section").text),
+					StartDelayFromZero = Int(row, "StartDelayFromZero"),
+					FillingTime = Int(row, "FillingTime"),
+					PeriodBetweenTournaments = Int(row, "PeriodBetweenTournaments"),
+				};
+				PvPTournamentParams.PvPSectionParam[section.SectionType] = section;
+			}
+			foreach (Mapping row in tournaments.GetSequence("Items"))
+			{
+				PvPTournamentParamItem item = new PvPTournamentParamItem
+				{
+					id = Int(row, "Id"),
+					Section = (ePvPTournSection)Enum.Parse(typeof(ePvPTournSection), row.GetText("Section").text),
+					NameAlias = row.GetText("NameAlias").text,
+					Icon = row.GetText("Icon").text,
+					EntryPrice = Int(row, "EntryPrice"),
+					MaxCountParticipants = Int(row, "MaxCountParticipants"),
+					BoosterPrize = Int(row, "BoosterPrize"),
+					CooldownMinutes = Int(row, "CooldownMinutes"),
+					Requirements = new PvPTournRequirements(Int(row, "ManagerLevelMin"), Int(row, "ManagerLevelMax"), Int(row, "VipLevel"), Int(row, "ManagerLevelStrictMax")),
+				};
+				item.ToursParams.Name = item.NameAlias;
+				item.ToursParams.StageCount = Int(row, "StageCount");
+				item.ToursParams.DelaySec = Int(row, "DelaySec");
+				item.ToursParams.ForceIntoBuilderTimeSec = Int(row, "ForceIntoBuilderTimeSec");
+				foreach (Node prize in row.GetSequence("StagePrizes"))
+					item.ToursParams.StagePrizes.Add(int.Parse(prize.value.ToString()));
+				PvPTournamentParams.PvpTourItems.Add(item);
+			}
 		}
 
 		public VipLevelParm GetVipLevel(int level)
@@ -124,15 +182,14 @@ namespace Mobile11x11
 			return VipLevels.Find(v => v.Level == level);
 		}
 
-		// A section that a loader reads as its own YAML text.
-		private static string Section(Mapping root, string key)
-		{
-			return root.GetText(key).text;
-		}
-
 		public static int Int(Mapping row, string key)
 		{
 			return int.Parse(row.GetText(key).text);
+		}
+
+		private static bool Bool(Mapping row, string key)
+		{
+			return bool.Parse(row.GetText(key).text);
 		}
 	}
 

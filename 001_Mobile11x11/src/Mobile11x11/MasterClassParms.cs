@@ -134,6 +134,7 @@ namespace Mobile11x11
             _trainingParms.Add(selrizo.MasterClassType.POSITION_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("PositionTraining")));
             _trainingParms.Add(selrizo.MasterClassType.PERK_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("PerkTraining"), "Perks"));
             _trainingParms.Add(selrizo.MasterClassType.TALENT_TRAINING, new MasterClassTrainingParm(trainings.GetMapping("TalentTraining"), "Talent"));
+            _trainingParms.Add(selrizo.MasterClassType.TACTIC, new MasterClassTrainingParm(trainings.GetMapping("TacticTraining")));
 
             Sequence dependencies = parms.GetSequence("Dependencies");
             _dependencies = new List<Dependency>();
