@@ -16,8 +16,9 @@ public enum AllianceSortProperty
 /// <summary>
 /// The connection to the game server. A request goes out as an extension message named by its
 /// command (the protocol type's name when it carries one), its body serialized by
-/// SFSSerializer; what the server sends back is named by its protocol type, read back into that
-/// type and handed to the handler registered for it.
+/// SFSSerializer; what the server sends back is named by its protocol type (with a qualifier
+/// after a dot when one type means several things), read back into that type and handed to the
+/// handler registered for the command.
 /// </summary>
 public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 {
@@ -30,6 +31,7 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 
 	public UserDataInfo UserData = new UserDataInfo();
 
+	private const string DEVICE_ID_KEY = "DeviceId";
 	private readonly SFSSerializer _serializer = new SFSSerializer();
 	private readonly Dictionary<string, Action<object>> _handlers = new Dictionary<string, Action<object>>();
 	private SmartFoxClient _sfs;
@@ -47,6 +49,7 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		_port = port;
 	}
 
+	/// <summary>Connects to the server set up; once connected, logs in.</summary>
 	public void Connect()
 	{
 		if (_sfs == null)
@@ -68,7 +71,19 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 	/// <summary>Calls handler with each message of type T the server sends.</summary>
 	public void On<T>(Action<T> handler)
 	{
-		_handlers[typeof(T).Name] = message => handler((T)message);
+		On(typeof(T).Name, message => handler((T)message));
+	}
+
+	/// <summary>Calls handler with what the server sends as command (null when it has no body).</summary>
+	public void On(string command, Action<object> handler)
+	{
+		_handlers[command] = handler;
+	}
+
+	/// <summary>Raises gameEvent with each message the server sends as command.</summary>
+	private void Raise(string command, InGameEvent gameEvent)
+	{
+		On(command, message => EventManager.Instance.callEvent(gameEvent, message));
 	}
 
 	public void Send(string command, object message = null)
@@ -84,6 +99,19 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		Send(message.GetType().Name, message);
 	}
 
+	private void Awake()
+	{
+		On<Profile>(OnProfile);
+		Raise("PvPLeague", InGameEvent.SFS_PVP_LEAGUE_RESPONSE);
+		Raise("PvPLeague.Change", InGameEvent.SFS_PVP_LEAGUE_CHANGE);
+		Raise("PvpSeason", InGameEvent.SFS_PVP_SEASON_ASSIGN);
+		Raise("SeasonEnd", InGameEvent.SFS_PVP_SEASON_END);
+		Raise("SeasonStart", InGameEvent.SFS_PVP_SEASON_START);
+		Raise("SeasonReward", InGameEvent.SFS_PVP_SEASON_REWARD_RECEIVED);
+		Raise("BoostersChange", InGameEvent.SFS_BOOSTER_CHANGE);
+		Raise("PaymentBoostersChange", InGameEvent.SFS_BOOSTER_PAYMENT_CHANGE);
+	}
+
 	private void Update()
 	{
 		if (_sfs != null)
@@ -93,18 +121,66 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 	private void OnConnection(bool success)
 	{
 		EventManager.Instance.callEvent(success ? InGameEvent.SFS_CONNECTION_SUCCESS : InGameEvent.SFS_CONNECTION_ERROR);
+		if (success)
+			Login();
+	}
+
+	/// <summary>The device logs in by its own id, which it keeps.</summary>
+	private void Login()
+	{
+		string deviceId = PlayerPrefs.GetString(DEVICE_ID_KEY);
+		if (string.IsNullOrEmpty(deviceId))
+		{
+			deviceId = Guid.NewGuid().ToString("N");
+			PlayerPrefs.SetString(DEVICE_ID_KEY, deviceId);
+			PlayerPrefs.Save();
+		}
+		Send(new common.LoginRequest { version = 1, primary_auth_token = new common.AuthToken { type = common.AuthType.NONE, data = deviceId } });
+	}
+
+	/// <summary>The login's answer: the account and its club fill the game's state.</summary>
+	private void OnProfile(Profile profile)
+	{
+		DetailedProfile detailed = profile.detailed_profile;
+		LoginNotifications login = profile.login_notifications;
+		UserData.UserID = detailed.profile_id;
+		UserData.DisplayName = detailed.display_name;
+		GlobalState state = Globals.Instance.State;
+		if (login != null)
+			Globals.Instance.ServerTimeDiffMs = login.server_timestamp - Selravex.Utils.GlobalTimer.Instance.UnixTimeMs;
+		state.InitFromProfile(detailed);
+		state.LeagueManager.InitFromProfile(new PublicProfile { detailed_profile = detailed, season_end_date = login != null ? login.season_end_date : 0 });
+		if (login != null)
+			state.LeagueManager.SetSeasonStatusOnLogin(ToClientStatus(login.season_status));
+		state.Quests.InitFromProfile(detailed);
+		state.PvPTournamentManager.InitFromProfile(detailed);
+		TutorialController.Instance.InitFromProfile(detailed.tutorials);
+		EventManager.Instance.callEvent(InGameEvent.SFS_PROFILE_RECIEVED, detailed);
+	}
+
+	/// <summary>The server's season stage as the league sees it.</summary>
+	private static Mobile11x11.SeasonStatus ToClientStatus(selrizo.SeasonStatus status)
+	{
+		switch (status)
+		{
+			case selrizo.SeasonStatus.PREPARATORY_SEASON_STAGE: return Mobile11x11.SeasonStatus.QUEUED;
+			case selrizo.SeasonStatus.CALCULATING_RESULTS: return Mobile11x11.SeasonStatus.FINISHED;
+			case selrizo.SeasonStatus.READY_FOR_REWARD: return Mobile11x11.SeasonStatus.ON_UPDATE;
+			default: return Mobile11x11.SeasonStatus.ACTIVE;
+		}
 	}
 
 	private void OnExtensionResponse(string command, byte[] data)
 	{
 		Action<object> handler;
-		Type type = typeof(DetailedProfile).Assembly.GetType("selrizo." + command);
-		if (type == null || !_handlers.TryGetValue(command, out handler))
+		if (!_handlers.TryGetValue(command, out handler))
 		{
 			Debug.LogWarning("SFSllxll: nothing handles " + command);
 			return;
 		}
-		handler(_serializer.Deserialize(new MemoryStream(data), null, type));
+		// A command names the protocol type of its body, before any qualifier after a dot.
+		Type type = typeof(DetailedProfile).Assembly.GetType("selrizo." + command.Split('.')[0]);
+		handler(type != null ? _serializer.Deserialize(new MemoryStream(data), null, type) : null);
 	}
 
 	public void RequestPvpLeague() { Send("RequestPvpLeague"); }

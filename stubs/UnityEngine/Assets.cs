@@ -198,10 +198,32 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
+    /// <summary>
+    /// Unity's serializer: the public fields and the [SerializeField] private fields of a type,
+    /// never its properties.
+    /// </summary>
     public static class JsonUtility
     {
-        public static T FromJson<T>(string json) { return JsonConvert.DeserializeObject<T>(json); }
-        public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj); }
+        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings { ContractResolver = new FieldResolver() };
+
+        public static T FromJson<T>(string json) { return JsonConvert.DeserializeObject<T>(json, settings); }
+        public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj, settings); }
+
+        private class FieldResolver : Newtonsoft.Json.Serialization.DefaultContractResolver
+        {
+            protected override List<System.Reflection.MemberInfo> GetSerializableMembers(Type objectType)
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+                return objectType.GetFields(flags).Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField), false)).Cast<System.Reflection.MemberInfo>().ToList();
+            }
+
+            protected override Newtonsoft.Json.Serialization.JsonProperty CreateProperty(System.Reflection.MemberInfo member, MemberSerialization memberSerialization)
+            {
+                var property = base.CreateProperty(member, memberSerialization);
+                property.Readable = property.Writable = true;
+                return property;
+            }
+        }
     }
 
     public class SerializeField : Attribute { }

@@ -17,13 +17,7 @@ namespace Mobile11x11.Tests
 
         private static void NewGame()
         {
-            EngineHost.Reset();
-            PlayerPrefs.DeleteAll();
-            PlayerPrefs.Save();
-            EventManager.Delete();
-            GameManager.Delete();
-            Singleton<Globals>.Delete();
-            Globals.Instance.Parms.Load();
+            TestGame.New();
             SFSllxll.Instance.UserData.UserID = UserId;
         }
 

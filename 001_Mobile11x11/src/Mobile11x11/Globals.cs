@@ -20,6 +20,11 @@ namespace Mobile11x11
 		public SelravexRandom NkRandom = new SelravexRandom();
 		public bool IsDebug;
 
+		public Globals()
+		{
+			PaymentManager.Init();
+		}
+
 		/// <summary>The server's clock minus this device's, in milliseconds.</summary>
 		public long ServerTimeDiffMs;
 

@@ -1,0 +1,146 @@
+// Stand-in for the game server's data: one account, its club, its league and its rivals, kept in
+// memory. Each request the client sends is answered from it, with the messages a server would
+// send back.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using selrizo;
+
+namespace Server
+{
+    public class GameAccount
+    {
+        public const long ProfileId = 1001;
+        public const int Positions = 11;
+
+        private readonly SFSSerializer _serializer = new SFSSerializer();
+        private readonly Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>> _handlers;
+
+        public readonly DetailedProfile Profile;
+        public readonly PvPLeague League;
+
+        public GameAccount()
+        {
+            Profile = NewProfile();
+            League = new PvPLeague { league_id = 1, league_level = 1, division_level = 2 };
+            League.members.Add(Member(ProfileId, Profile.display_name, Profile.pvp_league.points));
+            for (int i = 1; i <= 7; i++)
+                League.members.Add(Member(ProfileId + i, "Club " + i, 20 * i));
+            _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
+            {
+                { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
+                { "RequestPvpLeague", body => Reply("PvPLeague", League) },
+            };
+        }
+
+        /// <summary>The answers to a request; a request the server does not know gets none.</summary>
+        public List<KeyValuePair<string, object>> Handle(string command, byte[] body)
+        {
+            Func<byte[], List<KeyValuePair<string, object>>> handler;
+            return _handlers.TryGetValue(command, out handler) ? handler(body) : new List<KeyValuePair<string, object>>();
+        }
+
+        public T Read<T>(byte[] body)
+        {
+            return (T)_serializer.Deserialize(new MemoryStream(body), null, typeof(T));
+        }
+
+        private static List<KeyValuePair<string, object>> Reply(params object[] commandsAndMessages)
+        {
+            List<KeyValuePair<string, object>> replies = new List<KeyValuePair<string, object>>();
+            for (int i = 0; i < commandsAndMessages.Length; i += 2)
+                replies.Add(new KeyValuePair<string, object>((string)commandsAndMessages[i], commandsAndMessages[i + 1]));
+            return replies;
+        }
+
+        private Profile Login()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            Profile.activity_info.launches++;
+            Profile.activity_info.last_active_date = now;
+            return new Profile
+            {
+                account = new selrizo.Account { login = "device", auth_type = common.AuthType.NONE },
+                detailed_profile = Profile,
+                login_notifications = new LoginNotifications
+                {
+                    server_timestamp = now,
+                    season_status = SeasonStatus.PLAYABLE_SEASON_STAGE,
+                    global_map_status = SeasonStatus.PLAYABLE_SEASON_STAGE,
+                    season_end_date = now + 7L * 24 * 3600 * 1000,
+                },
+            };
+        }
+
+        private static PvPLeagueMember Member(long id, string name, long points)
+        {
+            return new PvPLeagueMember { profile_id = id, team_name = name, league_points = points, manager_level = 5, top11 = 40, tshirt = Shirt(id) };
+        }
+
+        private static Tshirt Shirt(long seed)
+        {
+            return new Tshirt { primary_color = (int)(0x204080 + seed * 0x101010 % 0xFFFFFF), secondary_color = 0xFFFFFF, ternary_color = 0x000000, type = (int)(seed % 3) };
+        }
+
+        private static readonly Position[] Lineup =
+        {
+            Position.GK, Position.LD, Position.CD_1_2, Position.CD_2_2, Position.RD, Position.LM,
+            Position.CM_1_2, Position.CM_2_2, Position.RM, Position.CF_1_2, Position.CF_2_2,
+        };
+
+        private static DetailedProfile NewProfile()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            DetailedProfile profile = new DetailedProfile
+            {
+                profile_id = ProfileId,
+                display_name = "Stand-in FC",
+                last_active_date = now,
+                activity_info = new ActivityInfo { last_active_date = now, speed = 1 },
+                club_info = new ClubInfo { country_id = 129, money = 5000, xp = 800, boosters = 120, manager_xp = 1500, manager_level = 5, language = Language.ENGLISH },
+                transfer = new Transfer { transfer_meta = new TransferMeta { update_time = now + 3600 * 1000, daily_time = now, quantity = 0 } },
+                quests = new Quests { update_time = now + 24 * 3600 * 1000 },
+                tshirt = Shirt(0),
+                pvp_league = new ProfilePvPLeague { season_id = 1, league_id = 1, league_level = 1, division_level = 2, points = 80 },
+                world_tour = new WorldTour(),
+                pvp_tournaments = new PvPTournaments(),
+            };
+            for (int i = 0; i < 16; i++)
+                profile.kickers.Add(Kicker(i));
+            profile.buildings.Add(new Building { id = 1, level = 1 });
+            profile.buildings.Add(new Building { id = 2, level = 2 });
+            profile.buildings.Add(new Building { id = 3, level = 1 });
+            profile.buildings.Add(new Building { id = 7, level = 1 });
+            profile.specialists.Add(new Specialist { name = "COACH", level = 1 });
+            profile.specialists.Add(new Specialist { name = "DOCTOR", level = 1 });
+            profile.tutorials.Add("FINISH");
+            return profile;
+        }
+
+        /// <summary>The first eleven take the line-up's places; the rest wait on the bench.</summary>
+        private static Kicker Kicker(int index)
+        {
+            Position position = index < Positions ? Lineup[index] : Lineup[1 + index % (Positions - 1)];
+            int value = 30 + index * 2;
+            return new Kicker
+            {
+                id = index + 1,
+                number = index + 1,
+                country_id = 129,
+                first_name_en = "Player",
+                last_name_en = "No" + (index + 1),
+                first_name_ru = "Player",
+                last_name_ru = "No" + (index + 1),
+                position = (Position)((int)position & 0xFFFF),
+                current_position = index < Positions ? position : Position.UNDEFINED_POSITION,
+                level = 5 + index % 5,
+                stamina = 100,
+                talent = 1 + index % 3,
+                injury = InjuryType.NONE,
+                price = 1000 + 100 * index,
+                skill = new Skill { tackling = value, passing = value, shooting = value, dribbling = value, athleticism = value, one_on_one = value, reaction = value, gk_technical = value, positioning = value },
+                extra_skill = new Skill(),
+            };
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the game server: run it before the client. Arguments: the game port and the
+// balancer's HTTP port (9933 and 8931 by default, the ports the client's parameters name).
+using System;
+using System.Threading;
+
+namespace Server
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 9933;
+            int httpPort = args.Length > 1 ? int.Parse(args[1]) : 8931;
+            using (GameServer server = new GameServer(port, httpPort))
+            {
+                server.Start();
+                Console.WriteLine("Game server on 127.0.0.1:{0}, balancer on {1}", server.Port, server.BalancerUrl);
+                new ManualResetEvent(false).WaitOne();
+            }
+        }
+    }
+}
