@@ -3,23 +3,77 @@ using Selravex.UI;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The game's screens as a state machine: the current state, and the states the player came
 /// through (the history GoBack returns along). Entering a state opens the screen registered for
 /// it; a manual state is one the player opened from a menu.
+///
+/// The boot runs the states from E_START to E_RESTORE_MATCH in eGameState's order, each moving
+/// on once its work is done (checked every frame by UpdateState), and ends on the main screen.
 /// </summary>
 public class GameManager : Singleton<GameManager>
 {
+	public const string MainScene = "main_gui";
+
 	private readonly Dictionary<eGameState, Action<GameStateData>> _screens = new Dictionary<eGameState, Action<GameStateData>>();
+	private readonly Dictionary<eGameState, Func<bool>> _bootDone = new Dictionary<eGameState, Func<bool>>();
 	private readonly List<GameStateData> _history = new List<GameStateData>();
-	private bool _levelLoaded;
+	private bool _profileReceived;
+	private bool _updateTimerStarted;
 
 	public GameStateData CurrentState { get; private set; }
 
 	public GameManager()
 	{
 		CurrentState = new GameStateData { state = eGameState.E_UNDEFINED };
+		Boot(eGameState.E_START, null, null);
+		Boot(eGameState.E_PLATFORM_AUTH, () => Social.localUser.Authenticate(signedIn => { }), null);
+		Boot(eGameState.E_BUNDLE_DOWNLOAD, null, null);
+		Boot(eGameState.E_CDN_ACCESS, null, null);
+		Boot(eGameState.E_LOAD_PARAMETERS, () => { Globals.Instance.Parms.Load(); InternalSettings.Instance.Init(); }, null);
+		Boot(eGameState.E_CHOOSE_LOBBY, () => LobbyBalancer.Instance.RequestLobbyBalance(), () => LobbyBalancer.Instance.ServerWasChosen);
+		Boot(eGameState.E_LOADING, () =>
+		{
+			_profileReceived = false;
+			EventManager.Instance.addEventListener(InGameEvent.SFS_PROFILE_RECIEVED, OnProfileReceived);
+			SFSllxll.Instance.Connect();
+		}, () => _profileReceived);
+		Boot(eGameState.E_INIT, null, null);
+		Boot(eGameState.E_RESTORE_MATCH, null, null);
+		Register(eGameState.E_MAIN_SCREEN, OpenMainScreen);
+		Register(eGameState.E_TRANSFER, s => TransferDialog.Show(s.data is int ? (int)s.data : 0));
+		Register(eGameState.E_PAYMENT, s => PaymentsDialog.Show());
+		Register(eGameState.E_PLAYER_LIST, s => PlayerListDialog.Show());
+		Register(eGameState.E_PVP_LEAGUE, s => LeagueDialog.Show());
+		Register(eGameState.E_MASTERCLASS, s => MasterClassDialog.Show());
+		Register(eGameState.E_CHAMPIONSHIP, s => ChampionshipDialog.ShowWithRequest(0));
+	}
+
+	/// <summary>A boot state: start does its work, and done (none: at once) lets the next follow.</summary>
+	private void Boot(eGameState state, Action start, Func<bool> done)
+	{
+		Register(state, s => { if (start != null) start(); });
+		_bootDone[state] = done ?? (() => true);
+	}
+
+	private void OnProfileReceived(ExtentionBehaviour.CallEventArgs args)
+	{
+		EventManager.Instance.removeEventListener(InGameEvent.SFS_PROFILE_RECIEVED, OnProfileReceived);
+		_profileReceived = true;
+	}
+
+	/// <summary>The main screen lives in its scene; the game's clock starts with it.</summary>
+	private void OpenMainScreen(GameStateData state)
+	{
+		if (SceneManager.GetActiveScene().name != MainScene)
+			SceneManager.LoadScene(MainScene);
+		if (!_updateTimerStarted && GameApp.Instance != null)
+		{
+			GameApp.Instance.StartUpdateTimer();
+			_updateTimerStarted = true;
+		}
 	}
 
 	/// <summary>The state GoBack would return to; E_UNDEFINED with no history.</summary>
@@ -46,7 +100,8 @@ public class GameManager : Singleton<GameManager>
 
 	public void SetState(eGameState state, object data, bool manualState)
 	{
-		Enter(new GameStateData { state = state, data = data, manualState = manualState });
+		// Boot states are passed through, not returned to.
+		Enter(new GameStateData { state = state, data = data, manualState = manualState, push = !_bootDone.ContainsKey(state) });
 	}
 
 	/// <summary>
@@ -128,14 +183,22 @@ public class GameManager : Singleton<GameManager>
 		Open(previous);
 	}
 
-	/// <summary>Called each frame by GameApp.</summary>
+	/// <summary>
+	/// Called each frame by GameApp: a boot state whose work is done moves on to the next; the
+	/// last goes to the main screen.
+	/// </summary>
 	public void UpdateState()
 	{
+		Func<bool> done;
+		if (!_bootDone.TryGetValue(CurrentState.state, out done) || !done())
+			return;
+		SetState(CurrentState.state == eGameState.E_RESTORE_MATCH ? eGameState.E_MAIN_SCREEN : CurrentState.state + 1);
 	}
 
-	/// <summary>Called by GameApp after a scene has loaded.</summary>
+	/// <summary>Called by GameApp after a scene has loaded: the main screen tells it is open.</summary>
 	public void OnLevelWasLoaded()
 	{
-		_levelLoaded = true;
+		if (SceneManager.GetActiveScene().name == MainScene && CurrentState.state == eGameState.E_MAIN_SCREEN)
+			EventManager.Instance.callEvent(InGameEvent.MAIN_GUI_OPEN);
 	}
 }

@@ -12,24 +12,58 @@ public class Module11x11 : SelravexUIModule
 		public const double ONE_MILLION = 1000000;
 	}
 
-	/// <summary>The module's elements by name.</summary>
+	/// <summary>
+	/// The module's elements by name: its child so named, with the component asked for. As a
+	/// view's prefab would hold them, an element not there yet is added on first use.
+	/// </summary>
 	public class ElementMap : Dictionary<string, Transform>
 	{
-		public T Get<T>(string name)
+		internal Transform Root;
+
+		public new Transform this[string name]
 		{
-			return this[name].GetComponent<T>();
+			get { return Get<Transform>(name); }
+		}
+
+		public T Get<T>(string name) where T : Component
+		{
+			Transform element;
+			if (!TryGetValue(name, out element))
+			{
+				element = FindChild(Root, name) ?? new GameObject(name).transform;
+				if (element.parent == null && element != Root)
+					element.SetParent(Root, false);
+				base[name] = element;
+			}
+			T component = element.GetComponent<T>();
+			return component != null ? component : element.gameObject.AddComponent<T>();
+		}
+
+		private static Transform FindChild(Transform parent, string name)
+		{
+			foreach (Transform child in parent.GetComponentsInChildren<Transform>(true))
+			{
+				if (child.name == name)
+					return child;
+			}
+			return null;
 		}
 	}
 
 	public bool fullscreenModule;
-	public ElementMap Elements = new ElementMap();
+	private readonly ElementMap _elements = new ElementMap();
+
+	public ElementMap Elements
+	{
+		get
+		{
+			_elements.Root = transform;
+			return _elements;
+		}
+	}
 
 	protected virtual void Awake()
 	{
-		foreach (Transform element in GetComponentsInChildren<Transform>(true))
-		{
-			Elements[element.name] = element;
-		}
 	}
 
 	protected virtual void OnDestroy()

@@ -126,25 +126,39 @@ namespace UnityEngine
         }
 
         // The prefab stand-in: each still-null [SerializeField] or public field holding a GameObject
-        // or a component gets a new child object named after the field (types already being filled
-        // up the chain are left null, so that nothing recurses).
+        // or a component gets a new child object named after the field, and one holding a
+        // [Serializable] class a new instance whose own such fields are filled the same way
+        // (types already being filled up the chain are left null, so that nothing recurses).
         private static void FillReferences(Component c, HashSet<Type> chain)
         {
-            foreach (FieldInfo f in SerializedFields(c.GetType()))
+            FillFields(c, c.transform, chain);
+        }
+
+        private static void FillFields(object owner, Transform parent, HashSet<Type> chain)
+        {
+            foreach (FieldInfo f in SerializedFields(owner.GetType()))
             {
                 Type t = f.FieldType;
                 bool isObject = t == typeof(GameObject), isComponent = typeof(Component).IsAssignableFrom(t) && !t.IsAbstract;
-                if (!isObject && !isComponent || chain.Contains(t) || f.GetValue(c) != null) continue;
-                GameObject child = new GameObject(f.Name);
-                child.transform.SetParent(c.transform, false);
-                if (isObject) { f.SetValue(c, child); continue; }
-                if (t == typeof(Transform)) { f.SetValue(c, child.transform); continue; }
+                bool isData = !isObject && !isComponent && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(System.Collections.IEnumerable).IsAssignableFrom(t);
+                if (!isObject && !isComponent && !isData || chain.Contains(t) || f.GetValue(owner) != null) continue;
                 HashSet<Type> inner = new HashSet<Type>(chain) { t };
+                if (isData)
+                {
+                    object data = Activator.CreateInstance(t);
+                    FillFields(data, parent, inner);
+                    f.SetValue(owner, data);
+                    continue;
+                }
+                GameObject child = new GameObject(f.Name);
+                child.transform.SetParent(parent, false);
+                if (isObject) { f.SetValue(owner, child); continue; }
+                if (t == typeof(Transform)) { f.SetValue(owner, child.transform); continue; }
                 Component value = (Component)Activator.CreateInstance(t, true);
                 value._gameObject = child;
                 child._components.Add(value);
                 FillReferences(value, inner);
-                f.SetValue(c, value);
+                f.SetValue(owner, value);
                 MonoBehaviour b = value as MonoBehaviour;
                 if (b != null) { behaviours.Add(b); if (child.activeInHierarchy) Wake(b); }
             }
@@ -330,18 +344,37 @@ namespace UnityEngine
                 if (from == null || from is Transform) continue;
                 Behaviour fromBehaviour = from as Behaviour;
                 if (fromBehaviour != null) ((Behaviour)pair.Value)._enabled = fromBehaviour._enabled;
-                foreach (FieldInfo f in AllFields(from.GetType()))
-                {
-                    object value = f.GetValue(from);
-                    Object o = value as Object;
-                    Object mapped;
-                    if (!ReferenceEquals(o, null) && map.TryGetValue(o, out mapped)) value = mapped;
-                    f.SetValue(pair.Value, value);
-                }
+                foreach (FieldInfo f in SerializedFields(from.GetType()))
+                    f.SetValue(pair.Value, CopyValue(f.GetValue(from), map));
             }
             if (parent != null) copy.transform.SetParent(parent, false);
             copy.SetActive(source._activeSelf);
             return map[original];
+        }
+
+        // As Unity's serializer copies a field: objects of the cloned tree become their copies,
+        // lists and [Serializable] data are copied, anything else is shared.
+        private static object CopyValue(object value, Dictionary<Object, Object> map)
+        {
+            Object o = value as Object;
+            Object mapped;
+            if (!ReferenceEquals(o, null)) return map.TryGetValue(o, out mapped) ? mapped : value;
+            if (value == null || value is string || value.GetType().IsValueType) return value;
+            System.Collections.IList list = value as System.Collections.IList;
+            if (list != null && !value.GetType().IsArray)
+            {
+                System.Collections.IList copy = (System.Collections.IList)Activator.CreateInstance(value.GetType());
+                foreach (object item in list) copy.Add(CopyValue(item, map));
+                return copy;
+            }
+            if (value.GetType().IsDefined(typeof(SerializableAttribute), false) && !value.GetType().IsArray
+                && value.GetType().GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+            {
+                object copy = Activator.CreateInstance(value.GetType(), true);
+                foreach (FieldInfo f in SerializedFields(value.GetType())) f.SetValue(copy, CopyValue(f.GetValue(value), map));
+                return copy;
+            }
+            return value;
         }
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)

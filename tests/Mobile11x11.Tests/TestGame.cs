@@ -7,7 +7,7 @@ namespace Mobile11x11.Tests
     // A fresh game on a fresh device: no objects, no saved preferences, the parameters loaded.
     internal static class TestGame
     {
-        public static void New()
+        public static void New(bool loadParameters = true)
         {
             EngineHost.Reset();
             PlayerPrefs.DeleteAll();
@@ -16,7 +16,10 @@ namespace Mobile11x11.Tests
             GameManager.Delete();
             LobbyBalancer.Delete();
             Singleton<Globals>.Delete();
-            Globals.Instance.Parms.Load();
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            PermissionsManager.Current.Reset();
+            if (loadParameters)
+                Globals.Instance.Parms.Load();
         }
 
         /// <summary>Runs frames until done holds, for at most ten seconds of real time.</summary>

@@ -1,0 +1,113 @@
+// Stand-in for the Unity player: it loads InitScene and runs the client's frames, 60 a second,
+// reading commands on standard input, one a line, until `quit` or the end of input:
+// wait SECONDS, click NAME, type NAME TEXT, key KEYCODE, pause, resume, offline, online,
+// permission grant|deny|skip, ui (the active object tree: the stand-in for the screen).
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            Scenes.Register();
+            SceneManager.LoadScene("InitScene");
+            BlockingCollection<string> commands = new BlockingCollection<string>();
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                    commands.Add(line);
+                commands.CompleteAdding();
+            }) { IsBackground = true }.Start();
+
+            while (!EngineHost.QuitRequested)
+            {
+                string command;
+                if (commands.TryTake(out command, (int)(EngineHost.FrameTime * 1000)))
+                {
+                    if (!Run(command))
+                        break;
+                }
+                else if (commands.IsCompleted)
+                {
+                    break;
+                }
+                EngineHost.Frame();
+            }
+        }
+
+        /// <summary>Runs one command; false to stop.</summary>
+        public static bool Run(string line)
+        {
+            string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return true;
+            switch (words[0])
+            {
+                case "quit": return false;
+                case "wait": Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
+                case "click": UICamera.Click(Find(words[1])); break;
+                case "type": Find(words[1]).GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty; break;
+                case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+                case "pause": EngineHost.Pause(true); break;
+                case "resume": EngineHost.Pause(false); break;
+                case "offline": Application.internetReachability = NetworkReachability.NotReachable; break;
+                case "online": Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; break;
+                case "permission": PermissionsManager.Current.NextAnswer = (PermissionsManager.Answer)Enum.Parse(typeof(PermissionsManager.Answer), words[1], true); break;
+                case "ui": Console.Write(Tree()); break;
+                default: Console.WriteLine("Unknown command: " + words[0]); break;
+            }
+            return true;
+        }
+
+        /// <summary>Runs frames for the seconds given, at their pace, so the network has its time too.</summary>
+        private static void Wait(float seconds)
+        {
+            for (int i = 0; i < Mathf.CeilToInt(seconds / EngineHost.FrameTime) && !EngineHost.QuitRequested; i++)
+            {
+                EngineHost.Frame();
+                Thread.Sleep((int)(EngineHost.FrameTime * 1000));
+            }
+        }
+
+        /// <summary>The active object so named.</summary>
+        public static GameObject Find(string name)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+
+        /// <summary>The active objects, each with its label's text or its sprite's name.</summary>
+        public static string Tree()
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null && t.gameObject.activeSelf))
+                Write(root, 0, text);
+            return text.ToString();
+        }
+
+        private static void Write(Transform node, int depth, StringBuilder text)
+        {
+            text.Append(' ', depth * 2).Append(node.name);
+            UILabel label = node.GetComponent<UILabel>();
+            UISprite sprite = node.GetComponent<UISprite>();
+            if (label != null && !string.IsNullOrEmpty(label.text))
+                text.Append(" \"").Append(label.text).Append('"');
+            else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
+                text.Append(" [").Append(sprite.spriteName).Append(']');
+            text.AppendLine();
+            for (int i = 0; i < node.childCount; i++)
+            {
+                Transform child = node.GetChild(i);
+                if (child.gameObject.activeSelf)
+                    Write(child, depth + 1, text);
+            }
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Linq;
+using Server;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // The program as the engine starts it: InitScene's GameApp, through the permission and the
+    // boot, to the main screen, against the server stand-in on the balancer's port.
+    public class BootTests
+    {
+        private static void StartPlayer()
+        {
+            TestGame.New(false);
+            global::Player.Scenes.Register();
+            SceneManager.LoadScene("InitScene");
+        }
+
+        private static MessageDialog Dialog()
+        {
+            return SelravexUIRoot.Instance.GetModuleComponent<MessageDialog>();
+        }
+
+        /// <summary>Presses the dialog's button that shows the alias.</summary>
+        private static void Press(string alias)
+        {
+            DialogButton button = Dialog().GetComponentsInChildren<DialogButton>().First(b => b.Label.text == alias);
+            UICamera.Click(button.Button.gameObject);
+        }
+
+        private static void CloseExplanation()
+        {
+            TestGame.RunUntil(() => Dialog() != null);
+            Press("close");
+        }
+
+        private static void ReachMainScreen()
+        {
+            TestGame.RunUntil(() => SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null);
+            EngineHost.Frame();
+        }
+
+        [Fact]
+        public void BootReachesTheMainScreenWhoseTopMenuShowsTheServersResources()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                StartPlayer();
+                CloseExplanation();
+                ReachMainScreen();
+
+                Assert.Equal(eGameState.E_MAIN_SCREEN, GameManager.Instance.CurrentState.state);
+                string screen = global::Player.Program.Tree();
+                Assert.Contains("moneyLbl \"$5000\"", screen);
+                Assert.Contains("xpLbl \"800\"", screen);
+                Assert.Contains("boosterLbl \"120\"", screen);
+                Assert.Contains("managerLvlLbl \"5\"", screen);
+            }
+        }
+
+        [Fact]
+        public void OfflineStartOffersARetryThatReachesTheMainScreenOnceOnline()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                StartPlayer();
+                Application.internetReachability = NetworkReachability.NotReachable;
+                CloseExplanation();
+                TestGame.RunUntil(() => Dialog() != null && Dialog().Label.text == "server_error");
+
+                Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+                Press("retry");
+                ReachMainScreen();
+                Assert.Equal(eGameState.E_MAIN_SCREEN, GameManager.Instance.CurrentState.state);
+            }
+        }
+
+        [Fact]
+        public void DeniedPermissionLeadsToTheSettingsOrQuitChoice()
+        {
+            StartPlayer();
+            PermissionsManager.Current.NextAnswer = PermissionsManager.Answer.Deny;
+            CloseExplanation();
+            TestGame.RunUntil(() => Dialog() != null && Dialog().Label.text == "permission_get_accounts_dont_ask_again");
+
+            Press("close");
+            EngineHost.Frame();
+            Assert.True(EngineHost.QuitRequested);
+            Assert.Equal(eGameState.E_UNDEFINED, GameManager.Instance.CurrentState.state);
+        }
+    }
+}
