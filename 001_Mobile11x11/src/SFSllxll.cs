@@ -110,6 +110,39 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		Raise("SeasonReward", InGameEvent.SFS_PVP_SEASON_REWARD_RECEIVED);
 		Raise("BoostersChange", InGameEvent.SFS_BOOSTER_CHANGE);
 		Raise("PaymentBoostersChange", InGameEvent.SFS_BOOSTER_PAYMENT_CHANGE);
+		Raise("PaymentBoostersChange.Subscription", InGameEvent.SFS_SUBSCRIPTION_BOUGHT);
+		Raise("ChampionshipDivision", InGameEvent.SFS_CHAMPIONSHIP_DIVISION_SCHEDULED);
+		Raise("OpponentTeamInfo", InGameEvent.SFS_PVP_PLAYER_PROFILE_RECEIVED);
+		On<ChatMessage>(message => ChatController.Instance.OnMessage(message));
+		On<PromoNotification>(promo => Globals.Instance.State.PromoManager.UpdatePromoOffers(promo));
+		On<selrizo.Quests>(quests => Globals.Instance.State.Quests.UpdateAllQuests(quests));
+		On<PurchaseQuest>(quest => Globals.Instance.State.Quests.OnPurchaseQuest(quest));
+		On<WaitingPvPTournaments>(list => Globals.Instance.State.PvPTournamentManager.UpdateTournamentListData(list));
+		On("WaitingPvPTournament.Join", join => Globals.Instance.State.PvPTournamentManager.OnJoinTournament(((WaitingPvPTournament)join).id));
+		On("WaitingPvPTournament.Leave", leave => Globals.Instance.State.PvPTournamentManager.OnLeaveTournament());
+		On<PvPTournamentSchedule>(schedule => Globals.Instance.State.PvPTournamentManager.UpdateTournamentScheduleData(schedule));
+		On("PvPTournamentSchedule.Start", schedule => Globals.Instance.State.PvPTournamentManager.OnTournamentStart((PvPTournamentSchedule)schedule));
+		On<PvPTimeOrder>(order => Globals.Instance.State.PvPTournamentManager.OnPvPMatchEvent(order));
+		On<Transfer>(transfer =>
+		{
+			Globals.Instance.State.Transfer.Init(transfer);
+			EventManager.Instance.callEvent(InGameEvent.SFS_TRANSFER_GENERATED, transfer);
+		});
+		On<AllianceRating>(rating =>
+		{
+			Globals.Instance.State.Alliance.LastListAlliances = rating.top.ConvertAll(a => { AllianceInfo info = new AllianceInfo(); info.Init(a); return info; });
+			EventManager.Instance.callEvent(InGameEvent.SFS_ALLIANCE_LIST_WAS_RECIEVED, rating);
+		});
+		On<FullAllianceInfo>(info =>
+		{
+			Globals.Instance.State.Alliance.Local.Init(info);
+			EventManager.Instance.callEvent(InGameEvent.SFS_LOCAL_ALLIANCE_INFO_WAS_RECIEVED, info);
+		});
+		On("FullAllianceInfo.Remote", info =>
+		{
+			Globals.Instance.State.Alliance.Remote.Init((FullAllianceInfo)info);
+			EventManager.Instance.callEvent(InGameEvent.SFS_ALLIANCE_INFO_WAS_RECIEVED, info);
+		});
 	}
 
 	private void Update()
