@@ -11,6 +11,20 @@ public class ListDialog : MainDialog
 	protected UIGrid _grid;
 	protected readonly List<DialogButton> _rows = new List<DialogButton>();
 
+	/// <summary>Mounts the list dialog T and fills it.</summary>
+	protected static T Open<T>(string name) where T : ListDialog
+	{
+		T dialog = SelravexUIRoot.Instance.Mount<T>(name);
+		if (dialog != null)
+			dialog.Fill();
+		return dialog;
+	}
+
+	/// <summary>Adds the dialog's rows.</summary>
+	protected virtual void Fill()
+	{
+	}
+
 	protected override void Awake()
 	{
 		base.Awake();

@@ -9,13 +9,10 @@ public class MasterClassDialog : ListDialog
 {
 	public static MasterClassDialog Show()
 	{
-		MasterClassDialog dialog = SelravexUIRoot.Instance.Mount<MasterClassDialog>("master_class_dialog");
-		if (dialog != null)
-			dialog.Fill();
-		return dialog;
+		return Open<MasterClassDialog>("master_class_dialog");
 	}
 
-	private void Fill()
+	protected override void Fill()
 	{
 		Title = "master_class_title";
 		MasterClassParms parms = Globals.Instance.Parms.MasterClassParms;

@@ -7,13 +7,10 @@ public class PlayerListDialog : ListDialog
 {
 	public static PlayerListDialog Show()
 	{
-		PlayerListDialog dialog = SelravexUIRoot.Instance.Mount<PlayerListDialog>("player_list_dialog");
-		if (dialog != null)
-			dialog.Fill();
-		return dialog;
+		return Open<PlayerListDialog>("player_list_dialog");
 	}
 
-	private void Fill()
+	protected override void Fill()
 	{
 		Title = "menu_team";
 		foreach (Player player in Globals.Instance.State.Team.TeamList)

@@ -8,13 +8,10 @@ public class QuestsDialog : ListDialog
 {
 	public static QuestsDialog Show()
 	{
-		QuestsDialog dialog = SelravexUIRoot.Instance.Mount<QuestsDialog>("quests_dialog");
-		if (dialog != null)
-			dialog.Fill();
-		return dialog;
+		return Open<QuestsDialog>("quests_dialog");
 	}
 
-	private void Fill()
+	protected override void Fill()
 	{
 		Title = "quests_title";
 		Quests quests = Globals.Instance.State.Quests;

@@ -8,13 +8,10 @@ public class SpecialistsDialog : ListDialog
 {
 	public static SpecialistsDialog Show()
 	{
-		SpecialistsDialog dialog = SelravexUIRoot.Instance.Mount<SpecialistsDialog>("specialists_dialog");
-		if (dialog != null)
-			dialog.Fill();
-		return dialog;
+		return Open<SpecialistsDialog>("specialists_dialog");
 	}
 
-	private void Fill()
+	protected override void Fill()
 	{
 		Title = "specialists_title";
 		ClearRows();

@@ -9,13 +9,10 @@ public class StadiumUpgradeDialog : ListDialog
 {
 	public static StadiumUpgradeDialog Show()
 	{
-		StadiumUpgradeDialog dialog = SelravexUIRoot.Instance.Mount<StadiumUpgradeDialog>("stadium_upgrade_dialog");
-		if (dialog != null)
-			dialog.Fill();
-		return dialog;
+		return Open<StadiumUpgradeDialog>("stadium_upgrade_dialog");
 	}
 
-	private void Fill()
+	protected override void Fill()
 	{
 		Title = "stadium_upgrade_title";
 		foreach (StadiumUpgrade upgrade in Globals.Instance.State.StadiumUpgrades.Upgrades)
