@@ -40,7 +40,7 @@ public class GameManager : Singleton<GameManager>
 			EventManager.Instance.addEventListener(InGameEvent.SFS_PROFILE_RECIEVED, OnProfileReceived);
 			SFSllxll.Instance.Connect();
 		}, () => _profileReceived);
-		Boot(eGameState.E_INIT, null, null);
+		Boot(eGameState.E_INIT, () => Globals.Instance.State.NewsMgr.Init(Globals.Instance.Parms.NewsUrl), () => Globals.Instance.State.NewsMgr.Inited);
 		Boot(eGameState.E_RESTORE_MATCH, null, null);
 		Register(eGameState.E_MAIN_SCREEN, OpenMainScreen);
 		Register(eGameState.E_TRANSFER, s => TransferDialog.Show(s.data is int ? (int)s.data : 0));
@@ -195,10 +195,17 @@ public class GameManager : Singleton<GameManager>
 		SetState(CurrentState.state == eGameState.E_RESTORE_MATCH ? eGameState.E_MAIN_SCREEN : CurrentState.state + 1);
 	}
 
-	/// <summary>Called by GameApp after a scene has loaded: the main screen tells it is open.</summary>
+	/// <summary>
+	/// Called by GameApp after a scene has loaded: the main screen tells it is open, and shows
+	/// the news, one item after another.
+	/// </summary>
 	public void OnLevelWasLoaded()
 	{
-		if (SceneManager.GetActiveScene().name == MainScene && CurrentState.state == eGameState.E_MAIN_SCREEN)
-			EventManager.Instance.callEvent(InGameEvent.MAIN_GUI_OPEN);
+		if (SceneManager.GetActiveScene().name != MainScene || CurrentState.state != eGameState.E_MAIN_SCREEN)
+			return;
+		EventManager.Instance.callEvent(InGameEvent.MAIN_GUI_OPEN);
+		NewsItem news = Globals.Instance.State.NewsMgr.GetNextNews();
+		if (news != null)
+			NewsDialog.Show(news);
 	}
 }

@@ -115,6 +115,8 @@ namespace Server
                     string path = context.Request.Url.AbsolutePath;
                     byte[] reply = path == "/balancer"
                         ? Encoding.UTF8.GetBytes(string.Format("{{\"Balancers\":[{{\"Address\":\"127.0.0.1\",\"Port\":{0},\"SWSPort\":0,\"Load\":{1}}}]}}", Port, _clients.Count))
+                        : path == "/news" ? Encoding.UTF8.GetBytes(News.Yaml(HttpPort))
+                        : path.StartsWith("/news_image") ? News.Image
                         : null;
                     context.Response.StatusCode = reply != null ? 200 : 404;
                     if (reply != null)

@@ -60,6 +60,42 @@ namespace Mobile11x11.Tests
             }
         }
 
+        private static NewsDialog News()
+        {
+            return SelravexUIRoot.Instance.GetModuleComponent<NewsDialog>();
+        }
+
+        private static void CloseNews()
+        {
+            NewsDialog shown = News();
+            UICamera.Click(shown.GetComponentInChildren<DialogButton>().Button.gameObject);
+            TestGame.RunUntil(() => News() != null && News() != shown);
+        }
+
+        [Fact]
+        public void NewsForThisLanguageAndDayFollowTheMainScreenInTurnAndAButtonLeadsToItsSection()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                StartPlayer();
+                CloseExplanation();
+                ReachMainScreen();
+                TestGame.RunUntil(() => News() != null);
+
+                // The Russian item and the ended one are not shown.
+                Assert.Equal("news_1_title", News().Title);
+                CloseNews();
+                Assert.Equal("news_2_title", News().Title);
+                CloseNews();
+                Assert.Equal("news_3_title", News().Title);
+
+                UICamera.Click(News().GetComponentInChildren<DialogButton>().Button.gameObject);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PaymentsDialog>() != null);
+                Assert.Equal(eGameState.E_PAYMENT, GameManager.Instance.CurrentState.state);
+            }
+        }
+
         [Fact]
         public void OfflineStartOffersARetryThatReachesTheMainScreenOnceOnline()
         {

@@ -34,6 +34,7 @@ namespace Mobile11x11
 		public ExchangePriceParms ExchangePrice = new ExchangePriceParms();
 		public Dictionary<PromoType, PromoParam> PromoParams = new Dictionary<PromoType, PromoParam>();
 		public int SubscriptionDays;
+		public Scalar NewsUrl;
 		public int MaxSubstCount;
 		public int MaxTeamSize;
 		public int TransferUpdateSeconds;
@@ -58,6 +59,7 @@ namespace Mobile11x11
 			TrainBaseCost = Int(rules, "TrainBaseCost");
 			TrainTalentStep = float.Parse(rules.GetText("TrainTalentStep").text);
 			SubscriptionDays = Int(rules, "SubscriptionDays");
+			NewsUrl = rules.GetText("NewsUrl");
 
 			ManagerProgress.InitFromString(Resources.Load<TextAsset>(MANAGER_LEVELS_PATH).text);
 			foreach (Mapping row in root.GetSequence("Balancers"))
