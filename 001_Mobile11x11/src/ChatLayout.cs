@@ -180,8 +180,8 @@ public class ChatLayout : ExtentionBehaviour
 
 	/// <summary>
 	/// Row names are the zero-padded index, e.g. 7 becomes "00007", which keeps the table's
-	/// alphabetical order equal to arrival order. Ads show only outside an alliance; alliance
-	/// messages and events only inside one. Other types add no row.
+	/// alphabetical order equal to arrival order. Global messages always show; ads only outside
+	/// an alliance; alliance messages and events only inside one. Other types add no row.
 	/// </summary>
 	private void AddMessage(ChatMessage ev, int i)
 	{
@@ -198,8 +198,9 @@ public class ChatLayout : ExtentionBehaviour
 				messageList.Add(cad);
 			}
 			break;
+		case ChatMessageType.COMMON:
 		case ChatMessageType.ALLIANCE:
-			if(am.Local.IsInited == true && am.Local.WaitingForApprove == false)
+			if(ev.type == ChatMessageType.COMMON || (am.Local.IsInited == true && am.Local.WaitingForApprove == false))
 			{
 				row = SelravexUtils.AddChild<ChatMessageRow>(_messagesTable.gameObject, GlobalVars.ChatMessageRowPath);
 				row.name = i.ToString("00000");

@@ -17,9 +17,35 @@ namespace Player
             EngineHost.RegisterScene(GameManager.MainScene, () =>
             {
                 new GameObject("MainGUI").AddComponent<MainGUI>();
-                new GameObject("TopMenu").AddComponent<TopMenu>();
-                new GameObject("BottomLeftMenu").AddComponent<BottomLeftMenu>();
+                TopMenu top = new GameObject("TopMenu").AddComponent<TopMenu>();
+                Button(top, "LeagueButton", "OnPvPLeagueInfoClick");
+                Button(top, "QuestsButton", "OnManagerXpBarClick");
+                Button(top, "BoosterPlusButton", "ShowPaymentsBooster");
+                BottomLeftMenu bottom = new GameObject("BottomLeftMenu").AddComponent<BottomLeftMenu>();
+                Button(bottom, "TeamButton", "ShowPlayersList");
+                Button(bottom, "ChatButton", "ShowMessages");
+                GameObject chatView = new GameObject("ChatLayout");
+                Child(chatView, "_scrollViewMover").AddComponent<UIWidget>();
+                ChatLayout chat = chatView.AddComponent<ChatLayout>();
+                Button(chat, "GlobalButton", "OnClickGlobalButton");
+                Button(chat, "AllianceButton", "OnClickClanButton");
+                Button(chat, "SendButton", "OnClickSendButton");
             });
+        }
+
+        private static GameObject Child(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
+        }
+
+        /// <summary>A button of the view, calling its method as the scene's button would.</summary>
+        private static void Button(MonoBehaviour view, string name, string method)
+        {
+            GameObject button = new GameObject(name);
+            button.transform.SetParent(view.transform, false);
+            button.AddComponent<UIButton>().onClick.Add(new EventDelegate(view, method));
         }
     }
 }

@@ -11,6 +11,9 @@ namespace Server
     public class GameAccount
     {
         public const long ProfileId = 1001;
+
+        /// <summary>What goes to every player in the room, not just the one who asked.</summary>
+        public static readonly HashSet<string> RoomMessages = new HashSet<string> { "ChatMessage" };
         public const int Positions = 11;
 
         private readonly SFSSerializer _serializer = new SFSSerializer();
@@ -30,6 +33,7 @@ namespace Server
             {
                 { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
                 { "RequestPvpLeague", body => Reply("PvPLeague", League) },
+                { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
             };
         }
 
@@ -70,6 +74,22 @@ namespace Server
                     season_end_date = now + 7L * 24 * 3600 * 1000,
                 },
             };
+        }
+
+        /// <summary>A chat line as the room hears it, from the account.</summary>
+        private ChatMessage Chat(ChatRequest request)
+        {
+            CommonChatMessage line = new CommonChatMessage
+            {
+                sender_id = ProfileId,
+                sender_display_name = Profile.display_name,
+                text = request.message,
+                date = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                tshirt = Profile.tshirt,
+            };
+            return request.type == ChatMessageType.ALLIANCE
+                ? new ChatMessage { type = ChatMessageType.ALLIANCE, alliance_message = new AllianceChatMessage { common_message = line } }
+                : new ChatMessage { type = ChatMessageType.COMMON, common_message = line };
         }
 
         private static PvPLeagueMember Member(long id, string name, long points)

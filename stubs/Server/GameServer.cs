@@ -87,7 +87,13 @@ namespace Server
                     lock (_account)
                         replies = _account.Handle(command, body);
                     foreach (KeyValuePair<string, object> reply in replies)
-                        Send(client, reply.Key, reply.Value);
+                    {
+                        if (!GameAccount.RoomMessages.Contains(reply.Key))
+                            Send(client, reply.Key, reply.Value);
+                        else
+                            lock (_clients)
+                                _clients.ForEach(c => Send(c, reply.Key, reply.Value));
+                    }
                 }
             }
             catch (IOException) { }

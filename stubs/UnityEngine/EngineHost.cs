@@ -110,12 +110,17 @@ namespace UnityEngine
 
         internal static Component AddComponent(GameObject go, Type type)
         {
+            return AddComponent(go, type, new HashSet<Type>());
+        }
+
+        private static Component AddComponent(GameObject go, Type type, HashSet<Type> chain)
+        {
             Component c = (Component)Activator.CreateInstance(type, true);
             c._gameObject = go;
             go._components.Add(c);
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (go.GetComponent(r.m_Type0) == null) AddComponent(go, r.m_Type0);
-            FillReferences(c, new HashSet<Type> { type });
+                if (go.GetComponent(r.m_Type0) == null) AddComponent(go, r.m_Type0, chain);
+            FillReferences(c, new HashSet<Type>(chain) { type });
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null)
             {
@@ -126,7 +131,8 @@ namespace UnityEngine
         }
 
         // The prefab stand-in: each still-null [SerializeField] or public field holding a GameObject
-        // or a component gets a new child object named after the field, and one holding a
+        // or a component gets a child object named after the field (a new one unless the scene
+        // made it), and one holding a
         // [Serializable] class a new instance whose own such fields are filled the same way
         // (types already being filled up the chain are left null, so that nothing recurses).
         private static void FillReferences(Component c, HashSet<Type> chain)
@@ -150,17 +156,13 @@ namespace UnityEngine
                     f.SetValue(owner, data);
                     continue;
                 }
-                GameObject child = new GameObject(f.Name);
+                // A child already named after the field (one the scene made) is taken as it is.
+                Transform made = parent._children.FirstOrDefault(x => x._gameObject._name == f.Name && !x._gameObject._destroyed);
+                GameObject child = made != null ? made._gameObject : new GameObject(f.Name);
                 child.transform.SetParent(parent, false);
                 if (isObject) { f.SetValue(owner, child); continue; }
                 if (t == typeof(Transform)) { f.SetValue(owner, child.transform); continue; }
-                Component value = (Component)Activator.CreateInstance(t, true);
-                value._gameObject = child;
-                child._components.Add(value);
-                FillReferences(value, inner);
-                f.SetValue(owner, value);
-                MonoBehaviour b = value as MonoBehaviour;
-                if (b != null) { behaviours.Add(b); if (child.activeInHierarchy) Wake(b); }
+                f.SetValue(owner, child.GetComponent(t) ?? AddComponent(child, t, chain));
             }
         }
 

@@ -38,9 +38,14 @@ namespace Selravex.UI
 			}
 		}
 
+		/// <summary>
+		/// The alias's text (or, with none, the label's own) filled with args; a label with no
+		/// text to fill shows the values.
+		/// </summary>
 		public void Format(params object[] args)
 		{
-			text = string.Format(AliasText, args);
+			string format = AliasText ?? text;
+			text = string.IsNullOrEmpty(format) ? string.Join(" ", args) : string.Format(format, args);
 		}
 
 		/// <summary>
