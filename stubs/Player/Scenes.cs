@@ -17,6 +17,7 @@ namespace Player
             EngineHost.RegisterScene(GameManager.MainScene, () =>
             {
                 new GameObject("MainGUI").AddComponent<MainGUI>();
+                new GameObject("CenterMenu").AddComponent<CenterMenu>();
                 TopMenu top = new GameObject("TopMenu").AddComponent<TopMenu>();
                 Button(top, "LeagueButton", "OnPvPLeagueInfoClick");
                 Button(top, "QuestsButton", "OnManagerXpBarClick");

@@ -131,6 +131,8 @@ namespace Server
             profile.buildings.Add(new Building { id = 2, level = 2 });
             profile.buildings.Add(new Building { id = 3, level = 1 });
             profile.buildings.Add(new Building { id = 7, level = 1 });
+            profile.buildings.Add(new Building { id = 14, level = 1 });
+            profile.pvp_tournaments.won_tournaments.Add(new WonTournament { id = 1, cnt = 2 });
             profile.specialists.Add(new Specialist { name = "COACH", level = 1 });
             profile.specialists.Add(new Specialist { name = "DOCTOR", level = 1 });
             profile.tutorials.Add("FINISH");

@@ -8,18 +8,6 @@ namespace Mobile11x11.Tests
     // said to the room.
     public class ChatTests
     {
-        private static ChatLayout OpenMainScreen()
-        {
-            global::Player.Scenes.Register();
-            UnityEngine.SceneManagement.SceneManager.LoadScene(GameManager.MainScene);
-            EngineHost.Frame();
-            return ChatLayout.Instance;
-        }
-
-        private static void Click(ChatLayout chat, string button)
-        {
-            UICamera.Click(chat.transform.Find(button).gameObject);
-        }
 
         [Fact]
         public void GlobalMessageComesBackFromTheRoomAsARowAndAnEmptyOneIsNotSent()
@@ -28,16 +16,15 @@ namespace Mobile11x11.Tests
             {
                 server.Start();
                 TestGame.New();
-                SFSllxll.Instance.ConnectionSetup("127.0.0.1", server.Port);
-                SFSllxll.Instance.Connect();
-                TestGame.RunUntil(() => SFSllxll.Instance.UserData.UserID == GameAccount.ProfileId);
-                ChatLayout chat = OpenMainScreen();
+                TestGame.LogIn(server);
+                TestGame.OpenMainScreen();
+                ChatLayout chat = ChatLayout.Instance;
                 UIInput input = chat.GetComponentInChildren<UIInput>();
 
-                Click(chat, "GlobalButton");
-                Click(chat, "SendButton");
+                TestGame.Click("GlobalButton");
+                TestGame.Click("SendButton");
                 input.value = "Hello room";
-                Click(chat, "SendButton");
+                TestGame.Click("SendButton");
                 TestGame.RunUntil(() => ChatController.Instance.MessageEvents.Count > 0);
                 EngineHost.Frame();
 
@@ -53,10 +40,9 @@ namespace Mobile11x11.Tests
         public void AllianceTabSendsAPlayerWithoutAnAllianceToFindOne()
         {
             TestGame.New();
-            ChatLayout chat = OpenMainScreen();
+            TestGame.OpenMainScreen();
 
-            Click(chat, "AllianceButton");
-            EngineHost.Frame();
+            TestGame.Click("AllianceButton");
             Assert.NotNull(SelravexUIRoot.Instance.GetModuleComponent<JoinAllianceDialog>());
         }
     }

@@ -22,6 +22,30 @@ namespace Mobile11x11.Tests
                 Globals.Instance.Parms.Load();
         }
 
+        /// <summary>Logs in to the server stand-in, as the boot would once it has chosen it.</summary>
+        public static void LogIn(Server.GameServer server)
+        {
+            SFSllxll.Instance.ConnectionSetup("127.0.0.1", server.Port);
+            SFSllxll.Instance.Connect();
+            RunUntil(() => SFSllxll.Instance.UserData.UserID == Server.GameAccount.ProfileId);
+        }
+
+        /// <summary>The main screen's scene, as the boot ends on it.</summary>
+        public static void OpenMainScreen()
+        {
+            global::Player.Scenes.Register();
+            UnityEngine.SceneManagement.SceneManager.LoadScene(GameManager.MainScene);
+            // The scene loads at the end of a frame, and its objects start in the next.
+            EngineHost.RunFrames(2);
+        }
+
+        /// <summary>Clicks the active object so named, as a touch on it would.</summary>
+        public static void Click(string name)
+        {
+            UICamera.Click(global::Player.Program.Find(name));
+            EngineHost.Frame();
+        }
+
         /// <summary>Runs frames until done holds, for at most ten seconds of real time.</summary>
         public static void RunUntil(Func<bool> done)
         {

@@ -91,6 +91,7 @@ public class UITable : UIWidgetContainer
     }
 }
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
     public delegate void OnDragNotification();
