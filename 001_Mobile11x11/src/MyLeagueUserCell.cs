@@ -6,6 +6,7 @@ using selrizo;
 /// League ranking row for one player: medal for top three, kit, stats, own row tinted, profile on
 /// tap.
 /// </summary>
+[RequireComponent(typeof(UISprite))]
 public class MyLeagueUserCell : MonoBehaviour
 {
 	public Transform shirtPos;

@@ -34,6 +34,8 @@ namespace Server
                 { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
                 { "RequestPvpLeague", body => Reply("PvPLeague", League) },
                 { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
+                { "GetAllianceRatingList", body => Reply("AllianceRating", Rating()) },
+                { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
 
@@ -74,6 +76,49 @@ namespace Server
                     season_end_date = now + 7L * 24 * 3600 * 1000,
                 },
             };
+        }
+
+        /// <summary>
+        /// Ends the season: the league's points go into the reward the client asks for next, and
+        /// a new season starts at once.
+        /// </summary>
+        public List<KeyValuePair<string, object>> EndSeason()
+        {
+            _seasonEnded = true;
+            return Reply("SeasonEnd", null, "SeasonStart", null);
+        }
+
+        private bool _seasonEnded;
+
+        /// <summary>The reward of the season ended: ten boosters for each rival ranked below.</summary>
+        private SeasonReward SeasonReward()
+        {
+            if (!_seasonEnded)
+                return new SeasonReward { points = Profile.pvp_league.points };
+            _seasonEnded = false;
+            List<PvPLeagueMember> ranked = new List<PvPLeagueMember>(League.members);
+            ranked.Sort((a, b) => a.league_points == b.league_points ? b.profile_id.CompareTo(a.profile_id) : b.league_points.CompareTo(a.league_points));
+            int position = ranked.FindIndex(m => m.profile_id == ProfileId) + 1;
+            int boosters = 10 * (ranked.Count - position);
+            Profile.club_info.boosters += boosters;
+            Profile.pvp_league.points = 0;
+            League.members.ForEach(m => m.league_points = 0);
+            return new SeasonReward
+            {
+                points = 0,
+                boosters = boosters,
+                current_position = position,
+                new_record = new PvPLeagueRecord { league_level = League.league_level, division_level = League.division_level, position = position },
+            };
+        }
+
+        /// <summary>The alliances of the rating, best first.</summary>
+        private AllianceRating Rating()
+        {
+            AllianceRating rating = new AllianceRating();
+            for (int i = 1; i <= 3; i++)
+                rating.top.Add(new Alliance { aliance_id = i, level = 1, points = 1000 / i, members = 5, alliance_short = new AllianceShort { title = "Alliance " + i, motto = "", language = Language.ENGLISH, emblem = new AllianceEmblem { type = i } } });
+            return rating;
         }
 
         /// <summary>A chat line as the room hears it, from the account.</summary>

@@ -102,6 +102,14 @@ namespace Server
                 _clients.Remove(client);
         }
 
+        /// <summary>What the server tells every connected player unasked.</summary>
+        public void Push(List<KeyValuePair<string, object>> messages)
+        {
+            lock (_clients)
+                foreach (KeyValuePair<string, object> message in messages)
+                    _clients.ForEach(c => Send(c, message.Key, message.Value));
+        }
+
         private void Send(TcpClient client, string command, object message)
         {
             MemoryStream body = new MemoryStream();

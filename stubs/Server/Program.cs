@@ -1,5 +1,6 @@
 // Stand-in for the game server: run it before the client. Arguments: the game port and the
 // balancer's HTTP port (9933 and 8931 by default, the ports the client's parameters name).
+// Commands on standard input: `end-season` ends the league's season for the players connected.
 using System;
 using System.Threading;
 
@@ -15,6 +16,13 @@ namespace Server
             {
                 server.Start();
                 Console.WriteLine("Game server on 127.0.0.1:{0}, balancer on {1}", server.Port, server.BalancerUrl);
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    if (line.Trim() == "end-season")
+                        lock (server.Account)
+                            server.Push(server.Account.EndSeason());
+                }
                 new ManualResetEvent(false).WaitOne();
             }
         }

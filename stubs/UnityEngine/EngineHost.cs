@@ -282,7 +282,8 @@ namespace UnityEngine
                 object y = top.Current;
                 if (y is IEnumerator) { c.Stack.Push((IEnumerator)y); continue; }
                 if (y is Coroutine && ((Coroutine)y).Done) continue;
-                c.Waiting = y;
+                // Anything else yielded (a number, say) waits for the next frame, as in Unity.
+                c.Waiting = y is YieldInstruction || y is Coroutine ? y : null;
                 if (y is WaitForSeconds) c.ResumeAt = Time + ((WaitForSeconds)y).Seconds - FrameTime / 2;
                 return;
             }

@@ -22,6 +22,24 @@ namespace Mobile11x11.Tests
                 Globals.Instance.Parms.Load();
         }
 
+        /// <summary>
+        /// Starts the program as the engine does and boots it to the main screen, the accounts
+        /// permission granted, against a server on the balancer's port.
+        /// </summary>
+        public static void Boot()
+        {
+            New(false);
+            global::Player.Scenes.Register();
+            UnityEngine.SceneManagement.SceneManager.LoadScene("InitScene");
+            RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<MessageDialog>() != null);
+            Click("DialogButton(Clone)");
+            RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null);
+            RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<NewsDialog>() != null);
+            SelravexUIRoot.Instance.GetModuleComponent<NewsDialog>().DestroyDialogNow(true);
+            Globals.Instance.State.NewsMgr.Items.Clear();
+            EngineHost.Frame();
+        }
+
         /// <summary>Logs in to the server stand-in, as the boot would once it has chosen it.</summary>
         public static void LogIn(Server.GameServer server)
         {

@@ -1,0 +1,42 @@
+using System.Linq;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // The league screens, opened from the top menu, against the server stand-in.
+    public class LeagueTests
+    {
+        [Fact]
+        public void LeagueButtonShowsTheServersMembersWithThePlayersRowMarkedAndASeasonEndBringsItsReward()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                TestGame.Boot();
+
+                TestGame.Click("LeagueButton");
+                LeagueDialog league = SelravexUIRoot.Instance.GetModuleComponent<LeagueDialog>();
+                TestGame.RunUntil(() => league.GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
+                MyLeagueUserCell[] rows = league.GetComponentsInChildren<MyLeagueUserCell>();
+                Color plain = rows[0].GetComponent<UISprite>().color;
+                // Ranked fifth on 80 points: only that row is coloured.
+                Assert.Single(rows, r => r.GetComponent<UISprite>().color != plain);
+                Assert.NotEqual(plain, rows[4].GetComponent<UISprite>().color);
+                Assert.Contains("Club 7", global::Player.Program.Tree());
+
+                lock (server.Account)
+                    server.Push(server.Account.EndSeason());
+                TestGame.RunUntil(() => Globals.Instance.State.LeagueManager.SeasonStatus == SeasonStatus.ON_UPDATE);
+                league.DestroyDialogNow(true);
+                TestGame.Click("LeagueButton");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<LeagueFinishDialog>() != null);
+
+                // Ten boosters for each of the three rivals ranked below.
+                Assert.Equal(150, Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST));
+                Assert.Equal(SeasonStatus.ACTIVE, Globals.Instance.State.LeagueManager.SeasonStatus);
+            }
+        }
+    }
+}
