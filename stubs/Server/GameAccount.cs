@@ -35,6 +35,7 @@ namespace Server
                 { "RequestPvpLeague", body => Reply("PvPLeague", League) },
                 { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
                 { "GetAllianceRatingList", body => Reply("AllianceRating", Rating()) },
+                { "PurchaseQuest", body => BuyPaidQuest() },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -112,6 +113,25 @@ namespace Server
             };
         }
 
+        /// <summary>
+        /// A paid quest bought for boosters: twenty for the first of the day, doubling after; it
+        /// joins the quests, which go back whole.
+        /// </summary>
+        private List<KeyValuePair<string, object>> BuyPaidQuest()
+        {
+            Quests quests = Profile.quests;
+            long price = 10L << (quests.dailyPaid + 1);
+            if (Profile.club_info.boosters < price)
+                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+            Profile.club_info.boosters -= price;
+            quests.paid++;
+            quests.dailyPaid++;
+            quests.quests.Add(new Quest { id = 47, type = QuestType.DAILY, show = true, current_progress = 0, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 20 } } });
+            quests.quests[quests.quests.Count - 1].description_param.Add("700");
+            return Reply("Quests", quests, "PurchaseQuest", new PurchaseQuest { id = 47, boosters = new Int64ValueAndDelta { value = Profile.club_info.boosters, delta = -price } },
+                "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+        }
+
         /// <summary>The alliances of the rating, best first.</summary>
         private AllianceRating Rating()
         {
@@ -181,6 +201,10 @@ namespace Server
             profile.specialists.Add(new Specialist { name = "COACH", level = 1 });
             profile.specialists.Add(new Specialist { name = "DOCTOR", level = 1 });
             profile.tutorials.Add("FINISH");
+            Quest tactics = new Quest { id = 37, type = QuestType.DAILY, show = true, current_progress = 1, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 5 } } };
+            tactics.description_param.Add("400");
+            profile.quests.quests.Add(tactics);
+            profile.quests.quests.Add(new Quest { id = 13, type = QuestType.ACHIEVEMENT, show = true, current_progress = 0, total_progress = 1, reward = new Reward { money = new Int64ValueAndDelta { delta = 500 } } });
             return profile;
         }
 
