@@ -26,8 +26,9 @@ public class MainTabsDialog : MainDialog
 		EventDelegate.Add(tab.GetComponent<UIButton>().onClick, () => SelectTab(index));
 		tabButtons.Add(tab);
 
+		// Every tab stays active until the dialog starts and selects one, so that whoever adds a
+		// tab can set it up first.
 		TM content = AddContent<TM>(path);
-		content.gameObject.SetActive(false);
 		tabContents.Add(content.gameObject);
 		_tabTitles.Add(titleAlias);
 		return content;

@@ -35,6 +35,7 @@ public class MessageDialog : MainDialog
 		DialogButton ok = Utils.CreateDialogButton();
 		ok.Type = ButtonType.DialogGreen;
 		ok.Label.Alias = okAlias;
+		ok.name = okAlias;
 		if (onOk != null)
 			EventDelegate.Add(ok.Button.onClick, () => onOk());
 		if (cancelAlias == null)
@@ -45,6 +46,7 @@ public class MessageDialog : MainDialog
 		DialogButton cancel = Utils.CreateDialogButton();
 		cancel.Type = ButtonType.DialogBlue;
 		cancel.Label.Alias = cancelAlias;
+		cancel.name = cancelAlias;
 		dialog.AddButtons(ok, cancel);
 		return dialog;
 	}

@@ -9,6 +9,7 @@ using selrizo;
 /// Base card: binds one Player to its child widgets and styles it by transfer price type and
 /// rarity.
 /// </summary>
+[RequireComponent(typeof(UIEventTrigger))]
 public abstract class PlayersGridCell : MonoBehaviour {
 	[SerializeField] protected UIWidget _widget;
 	[SerializeField] protected SelravexUISprite _back;

@@ -12,6 +12,12 @@ public class PlayersGridScript : MonoBehaviour
 	public SelravexUIScrollView ScrollView;
 	public UIWidget ScrollViewMover;
 	public PlayersGridFilter GridFilter;
+
+	/// <summary>The grid lays its cells out three to a line.</summary>
+	private void Awake()
+	{
+		Grid.maxPerLine = 3;
+	}
 }
 
 /// <summary>

@@ -128,6 +128,8 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			Globals.Instance.State.Transfer.Init(transfer);
 			EventManager.Instance.callEvent(InGameEvent.SFS_TRANSFER_GENERATED, transfer);
 		});
+		On<PurchaseKicker>(OnPurchaseKicker);
+		On<SellKickerResponse>(OnSellKicker);
 		On<AllianceRating>(rating =>
 		{
 			Globals.Instance.State.Alliance.LastListAlliances = rating.top.ConvertAll(a => { AllianceInfo info = new AllianceInfo(); info.Init(a); return info; });
@@ -189,6 +191,36 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		state.PvPTournamentManager.InitFromProfile(detailed);
 		TutorialController.Instance.InitFromProfile(detailed.tutorials);
 		EventManager.Instance.callEvent(InGameEvent.SFS_PROFILE_RECIEVED, detailed);
+	}
+
+	/// <summary>A player bought from the market joins the team, paid for.</summary>
+	private void OnPurchaseKicker(PurchaseKicker purchase)
+	{
+		GlobalState state = Globals.Instance.State;
+		Mobile11x11.Player player = new Mobile11x11.Player();
+		player.UpdateFromKicker(purchase.kicker, false);
+		player.KitInfo = state.Team.Kit;
+		state.Team.TeamList.Add(player);
+		state.Transfer.Players.RemoveAll(slot => slot.Id == purchase.id);
+		state.Resources.SetResourceCount(ToCurrency(purchase.currency_type), purchase.currency.value);
+	}
+
+	private void OnSellKicker(SellKickerResponse sale)
+	{
+		GlobalState state = Globals.Instance.State;
+		state.Team.TeamList.RemoveAll(p => p.PlayerId == sale.kicker_id);
+		state.Resources.SetResourceCount(eCurrency.E_MONEY, sale.money.value);
+	}
+
+	public static eCurrency ToCurrency(ResourceType type)
+	{
+		switch (type)
+		{
+			case ResourceType.XP: return eCurrency.E_XP;
+			case ResourceType.BOOSTERS: return eCurrency.E_BOOST;
+			case ResourceType.UNION_POINTS: return eCurrency.E_UNION_POINTS;
+			default: return eCurrency.E_MONEY;
+		}
 	}
 
 	/// <summary>The server's season stage as the league sees it.</summary>

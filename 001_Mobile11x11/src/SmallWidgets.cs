@@ -151,11 +151,45 @@ public class EnergyRegenBooster : MonoBehaviour
 }
 
 /// <summary>
-/// A player cell's action button: what it does depends on the screen (Type) the cell is on.
+/// A player cell's action button: what it does depends on the screen (Type) the cell is on. On
+/// the transfer market it buys the player for his price; in the squad it trains him.
 /// </summary>
 public class ActionButton : MonoBehaviour
 {
 	public DialogButton Button;
-	public Player Player;
 	public eGameState Type;
+	private Player _player;
+
+	public Player Player
+	{
+		get { return _player; }
+		set
+		{
+			_player = value;
+			TransferSlot slot = value as TransferSlot;
+			if (Type == eGameState.E_TRANSFER && slot != null)
+				Button.Label.Format(slot.PriceType == selrizo.ResourceType.BOOSTERS ? "booster_icon_big" : "money_icon_big", slot.Price);
+			else if (Type == eGameState.E_PLAYER_LIST)
+				Button.Label.Alias = "train";
+		}
+	}
+
+	private void Awake()
+	{
+		Button.CloseDialogOnClick = false;
+		EventDelegate.Add(Button.Button.onClick, OnClick);
+	}
+
+	private void OnClick()
+	{
+		eShopProblems problems;
+		if (Type == eGameState.E_TRANSFER)
+			Utils.TryBuyPlayer((TransferSlot)_player);
+		else if (Type != eGameState.E_PLAYER_LIST)
+			return;
+		else if (Globals.Instance.CkTrainAvailability(_player, out problems))
+			SFSllxll.Instance.PlayerTrainingRequest(_player);
+		else
+			Utils.ShowProblemDialog(problems, 0, true, _player);
+	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Selravex.UI;
 
+[RequireComponent(typeof(BoxCollider))]
 public class TabFilterButton : MonoBehaviour
 {
 	public SelravexUISprite Back;

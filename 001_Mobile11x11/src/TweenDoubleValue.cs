@@ -1,11 +1,13 @@
 /// <summary>
-/// Counts a number from one value to another over the tween's duration; its owner shows value.
+/// Counts a number from one value to another over the tween's duration; onUpdate lets its
+/// owner show value as it goes.
 /// </summary>
 public class TweenDoubleValue : UITweener
 {
 	public double from;
 	public double to;
 	public double value;
+	public System.Collections.Generic.List<EventDelegate> onUpdate = new System.Collections.Generic.List<EventDelegate>();
 
 	public void PlayForward(long target)
 	{
@@ -23,5 +25,6 @@ public class TweenDoubleValue : UITweener
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		value = isFinished ? to : from + (to - from) * factor;
+		EventDelegate.Execute(onUpdate);
 	}
 }

@@ -18,7 +18,11 @@ namespace Player
             {
                 new GameObject("MainGUI").AddComponent<MainGUI>();
                 new GameObject("CenterMenu").AddComponent<CenterMenu>();
-                TopMenu top = new GameObject("TopMenu").AddComponent<TopMenu>();
+                GameObject topView = new GameObject("TopMenu");
+                Counter(topView, "moneyLbl", "SetMoney");
+                Counter(topView, "xpLbl", "SetExp");
+                Counter(topView, "boosterLbl", "SetBooster");
+                TopMenu top = topView.AddComponent<TopMenu>();
                 Button(top, "LeagueButton", "OnPvPLeagueInfoClick");
                 Button(top, "QuestsButton", "OnManagerXpBarClick");
                 Button(top, "BoosterPlusButton", "ShowPaymentsBooster");
@@ -39,6 +43,14 @@ namespace Player
             GameObject child = new GameObject(name);
             child.transform.SetParent(parent.transform, false);
             return child;
+        }
+
+        /// <summary>A counter of the top menu: its label, whose tween tells the menu as it counts.</summary>
+        private static void Counter(GameObject view, string name, string method)
+        {
+            GameObject counter = Child(view, name);
+            counter.AddComponent<Selravex.UI.SelravexUILabel>();
+            counter.AddComponent<TweenDoubleValue>().onUpdate.Add(new EventDelegate(() => view.SendMessage(method)));
         }
 
         /// <summary>A button of the view, calling its method as the scene's button would.</summary>

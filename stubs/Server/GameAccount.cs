@@ -36,6 +36,10 @@ namespace Server
                 { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
                 { "GetAllianceRatingList", body => Reply("AllianceRating", Rating()) },
                 { "PurchaseQuest", body => BuyPaidQuest() },
+                { "RequestTransferInit", body => Reply("Transfer", NewTransfer()) },
+                { "GenerateTransfer", body => RefreshTransfer() },
+                { "PurchaseKicker", body => Buy(Read<PurchaseKicker>(body).id) },
+                { "SellKicker", body => Sell(Read<UpdateKicker>(body).kicker_id) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -132,6 +136,56 @@ namespace Server
                 "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
         }
 
+        private int _nextKickerId = 100;
+
+        /// <summary>Six players for sale for money, dearer the better they are.</summary>
+        private Transfer NewTransfer()
+        {
+            Profile.transfer.kickers.Clear();
+            for (int i = 0; i < 6; i++)
+            {
+                Kicker kicker = Kicker(i + 5);
+                kicker.id = _nextKickerId++;
+                kicker.current_position = Position.UNDEFINED_POSITION;
+                Profile.transfer.kickers.Add(new TransferKicker { id = kicker.id, price = 1500 + 500 * i, price_type = ResourceType.MONEY, kicker = kicker });
+            }
+            Profile.transfer.transfer_meta.update_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3600 * 1000;
+            return Profile.transfer;
+        }
+
+        /// <summary>A new list for boosters: one more for each refresh of the day.</summary>
+        private List<KeyValuePair<string, object>> RefreshTransfer()
+        {
+            TransferMeta meta = Profile.transfer.transfer_meta;
+            meta.quantity++;
+            Profile.club_info.boosters -= meta.quantity;
+            return Reply("Transfer", NewTransfer(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+        }
+
+        /// <summary>A player bought joins the team for his price; the list loses him.</summary>
+        private List<KeyValuePair<string, object>> Buy(int id)
+        {
+            TransferKicker offer = Profile.transfer.kickers.Find(k => k.id == id);
+            if (offer == null || Profile.club_info.money < offer.price)
+                return Reply("Transfer", Profile.transfer);
+            Profile.club_info.money -= offer.price;
+            Profile.transfer.kickers.Remove(offer);
+            Profile.kickers.Add(offer.kicker);
+            return Reply("PurchaseKicker", new PurchaseKicker { id = id, currency = new Int64ValueAndDelta { value = Profile.club_info.money, delta = -offer.price }, currency_type = offer.price_type, kicker = offer.kicker },
+                "Transfer", Profile.transfer);
+        }
+
+        /// <summary>A player sold leaves the team for his price.</summary>
+        private List<KeyValuePair<string, object>> Sell(int id)
+        {
+            Kicker kicker = Profile.kickers.Find(k => k.id == id);
+            if (kicker == null)
+                return Reply();
+            Profile.kickers.Remove(kicker);
+            Profile.club_info.money += kicker.price;
+            return Reply("SellKickerResponse", new SellKickerResponse { kicker_id = id, money = new Int64ValueAndDelta { value = Profile.club_info.money, delta = kicker.price } });
+        }
+
         /// <summary>The alliances of the rating, best first.</summary>
         private AllianceRating Rating()
         {
@@ -200,6 +254,7 @@ namespace Server
             profile.pvp_tournaments.won_tournaments.Add(new WonTournament { id = 1, cnt = 2 });
             profile.specialists.Add(new Specialist { name = "COACH", level = 1 });
             profile.specialists.Add(new Specialist { name = "DOCTOR", level = 1 });
+            profile.specialists.Add(new Specialist { name = "SCOUT", level = 1 });
             profile.tutorials.Add("FINISH");
             Quest tactics = new Quest { id = 37, type = QuestType.DAILY, show = true, current_progress = 1, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 5 } } };
             tactics.description_param.Add("400");

@@ -102,11 +102,23 @@ namespace Mobile11x11
 			return SetResourceCount(currency, GetResourceCount(currency) + value);
 		}
 
+		/// <summary>A new count is told to the counters that show it.</summary>
 		public IResourceManager SetResourceCount(eCurrency currency, long value)
 		{
 			_counts[currency] = value;
+			InGameEvent changed;
+			if (Changed.TryGetValue(currency, out changed))
+				EventManager.Instance.callEvent(changed, value);
 			return this;
 		}
+
+		private static readonly Dictionary<eCurrency, InGameEvent> Changed = new Dictionary<eCurrency, InGameEvent>
+		{
+			{ eCurrency.E_MONEY, InGameEvent.MONEY_COUNT_CHANGE },
+			{ eCurrency.E_XP, InGameEvent.XP_COUNT_CHANGE },
+			{ eCurrency.E_BOOST, InGameEvent.BOOST_COUNT_CHANGE },
+			{ eCurrency.E_MANAGER_XP, InGameEvent.MANAGER_XP_COUNT_CHANGE },
+		};
 	}
 
 	/// <summary>
@@ -256,10 +268,15 @@ namespace Mobile11x11
 		public int UpdateTime;
 		public int RefreshCount;
 
+		/// <summary>
+		/// The list the server generated, with the time to the next; none generated yet leaves
+		/// UpdateTime at 0.
+		/// </summary>
 		public void Init(Transfer transfer)
 		{
 			Players.Clear();
-			if (transfer == null)
+			UpdateTime = 0;
+			if (transfer == null || transfer.kickers.Count == 0)
 				return;
 			foreach (TransferKicker offer in transfer.kickers)
 			{
@@ -270,7 +287,9 @@ namespace Mobile11x11
 				slot.PriceType = offer.price_type;
 				Players.Add(slot);
 			}
-			TimeLeft = UpdateTime = Globals.Instance.Parms.TransferUpdateSeconds;
+			UpdateTime = Globals.Instance.Parms.TransferUpdateSeconds;
+			TimeLeft = Mathf.Max(0f, transfer.transfer_meta.update_time / 1000 - Globals.Instance.GetSelravexTime());
+			RefreshCount = transfer.transfer_meta.quantity;
 		}
 
 		public void Update(int timeSpeed)
