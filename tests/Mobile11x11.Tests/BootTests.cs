@@ -39,6 +39,8 @@ namespace Mobile11x11.Tests
         {
             TestGame.RunUntil(() => SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null);
             EngineHost.Frame();
+            // The counters count up to the server's values.
+            TestGame.RunUntil(() => TopMenu.Instance.GetComponentsInChildren<UITweener>().All(tween => !tween.enabled));
         }
 
         [Fact]
