@@ -9,6 +9,7 @@ using Perk = Library11x11.Perk;
 /// <summary>
 /// A country's flag; the hint over it names the country.
 /// </summary>
+[RequireComponent(typeof(BoxCollider))]
 public class Flag : MonoBehaviour
 {
 	public SelravexUISprite FlagSprite;
@@ -244,6 +245,7 @@ public class PerkIcon : MonoBehaviour
 /// <summary>
 /// A player's perks as a grid of icons.
 /// </summary>
+[RequireComponent(typeof(UIGrid))]
 public class PlayerPerks : MonoBehaviour
 {
 	public enum eType

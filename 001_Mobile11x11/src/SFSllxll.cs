@@ -130,6 +130,12 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		});
 		On<PurchaseKicker>(OnPurchaseKicker);
 		On<SellKickerResponse>(OnSellKicker);
+		On<ExchangeBoosters>(exchange =>
+		{
+			Globals.Instance.State.Resources.SetResourceCount(ToCurrency(exchange.type), exchange.currency);
+			EventManager.Instance.callEvent(InGameEvent.BOOSTER_EXCHANGE_SUCCESS, exchange);
+		});
+		On<LevelUpResponse>(OnLevelUp);
 		On<AllianceRating>(rating =>
 		{
 			Globals.Instance.State.Alliance.LastListAlliances = rating.top.ConvertAll(a => { AllianceInfo info = new AllianceInfo(); info.Init(a); return info; });
@@ -210,6 +216,16 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		GlobalState state = Globals.Instance.State;
 		state.Team.TeamList.RemoveAll(p => p.PlayerId == sale.kicker_id);
 		state.Resources.SetResourceCount(eCurrency.E_MONEY, sale.money.value);
+	}
+
+	/// <summary>A training started, or ended at once for boosters: the player's level and end, and the XP left.</summary>
+	private void OnLevelUp(LevelUpResponse levelUp)
+	{
+		Mobile11x11.Player player = Globals.Instance.State.Team.TeamList.Find(p => p.PlayerId == levelUp.id);
+		player.Level = levelUp.level;
+		player.TrainingEndTime = levelUp.end_time / 1000;
+		Globals.Instance.State.Resources.SetResourceCount(eCurrency.E_XP, levelUp.xp_left);
+		EventManager.Instance.callEvent(player.Process == ePlayerProcessType.E_TRAINING ? InGameEvent.PLAYER_TRAINING_START : InGameEvent.PLAYER_TRAINING_END, player);
 	}
 
 	public static eCurrency ToCurrency(ResourceType type)

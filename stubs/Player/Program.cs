@@ -78,9 +78,15 @@ namespace Player
         }
 
         /// <summary>The active object so named.</summary>
+        /// <summary>
+        /// The active object so named, or else the button showing that text; of several, the last
+        /// made, which lies on top where a touch lands.
+        /// </summary>
         public static GameObject Find(string name)
         {
-            return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            GameObject[] active = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.activeInHierarchy).ToArray();
+            return active.LastOrDefault(g => g.name == name)
+                ?? active.LastOrDefault(g => g.GetComponent<UIButton>() != null && g.GetComponentsInChildren<UILabel>().Any(l => l.text == name));
         }
 
         /// <summary>The active objects, each with its label's text or its sprite's name.</summary>

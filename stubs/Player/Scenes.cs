@@ -36,6 +36,24 @@ namespace Player
                 Button(chat, "AllianceButton", "OnClickClanButton");
                 Button(chat, "SendButton", "OnClickSendButton");
             });
+            EngineHost.RegisterPrefab("PlayerProfileContent", prefab =>
+            {
+                Creator(prefab, "_actionBtnCreator", "OnActionClick");
+                Creator(prefab, "_cancelSkillsBtnCreator", "OnCancelSkillsClick");
+                Creator(prefab, "_sellOrBuyBtnCreator", "OnSellOrBuyClick");
+            });
+            EngineHost.RegisterPrefab("PlusButton", prefab =>
+            {
+                prefab.AddComponent<Selravex.UI.SelravexUISprite>();
+                prefab.AddComponent<UIButton>();
+            });
+        }
+
+        /// <summary>A button place of a content's prefab, calling the content's method when its button is clicked.</summary>
+        private static void Creator(GameObject prefab, string name, string method)
+        {
+            MonoBehaviour content = prefab.GetComponent<MonoBehaviour>();
+            prefab.transform.Find(name).GetComponent<DialogButtonCreator>().onClick.Add(new EventDelegate(content, method));
         }
 
         private static GameObject Child(GameObject parent, string name)

@@ -40,6 +40,9 @@ namespace Server
                 { "GenerateTransfer", body => RefreshTransfer() },
                 { "PurchaseKicker", body => Buy(Read<PurchaseKicker>(body).id) },
                 { "SellKicker", body => Sell(Read<UpdateKicker>(body).kicker_id) },
+                { "ExchangeBoosters", body => Exchange(Read<ExchangeBoosters>(body)) },
+                { "PlayerTrainingRequest", body => Train(Read<UpdateKicker>(body).kicker_id) },
+                { "RequestBoostTraining", body => BoostTraining(Read<UpdateKicker>(body).kicker_id) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -69,6 +72,11 @@ namespace Server
             long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             Profile.activity_info.launches++;
             Profile.activity_info.last_active_date = now;
+            foreach (Kicker trained in Profile.kickers.FindAll(k => k.training_end_date > 0 && k.training_end_date <= now))
+            {
+                trained.level++;
+                trained.training_end_date = 0;
+            }
             return new Profile
             {
                 account = new selrizo.Account { login = "device", auth_type = common.AuthType.NONE },
@@ -186,6 +194,64 @@ namespace Server
             return Reply("SellKickerResponse", new SellKickerResponse { kicker_id = id, money = new Int64ValueAndDelta { value = Profile.club_info.money, delta = kicker.price } });
         }
 
+        /// <summary>
+        /// Resources bought for boosters: a hundredth of a booster for each coin, a twentieth for
+        /// each XP point, dearer for a large amount, as the client shows it.
+        /// </summary>
+        private List<KeyValuePair<string, object>> Exchange(ExchangeBoosters exchange)
+        {
+            float ratio = exchange.type == ResourceType.MONEY ? 0.01f : exchange.type == ResourceType.XP ? 0.05f : 0f;
+            int cost = Math.Max(1, (int)(ratio * exchange.currency));
+            cost = (int)(cost * Math.Max((float)Math.Log10(cost) - 1, 1));
+            if (ratio == 0f || Profile.club_info.boosters < cost)
+                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+            Profile.club_info.boosters -= cost;
+            long total = exchange.type == ResourceType.MONEY ? Profile.club_info.money += exchange.currency : Profile.club_info.xp += exchange.currency;
+            return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters, delta = -cost },
+                "ExchangeBoosters", new ExchangeBoosters { type = exchange.type, currency = total });
+        }
+
+        private const long TrainingMs = 3600 * 1000;
+        private const int BoostSeconds = 600;
+
+        private static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); } }
+
+        /// <summary>
+        /// A training costs XP by the player's level and talent, kept to its first three digits,
+        /// and takes one of the coaches for an hour; no player goes above the manager's level.
+        /// </summary>
+        private List<KeyValuePair<string, object>> Train(int id)
+        {
+            Kicker kicker = Profile.kickers.Find(k => k.id == id);
+            int coaches = Profile.specialists.Find(s => s.name == "COACH").level;
+            if (kicker == null || kicker.level >= Profile.club_info.manager_level || Profile.kickers.FindAll(k => k.training_end_date > Now).Count >= coaches)
+                return Reply();
+            float price = 100 * kicker.level * (1f + kicker.talent * 0.1f);
+            float unit = (float)Math.Pow(10, (int)Math.Log10(price) - 2);
+            long cost = (long)(Math.Floor(price / unit) * unit);
+            if (kicker.training_end_date > Now || Profile.club_info.xp < cost)
+                return Reply();
+            Profile.club_info.xp -= cost;
+            kicker.training_end_date = Now + TrainingMs;
+            return Reply("LevelUpResponse", new LevelUpResponse { id = id, level = kicker.level, end_time = kicker.training_end_date, xp_left = Profile.club_info.xp });
+        }
+
+        /// <summary>A training ended at once: a booster for each ten minutes left, and the level.</summary>
+        private List<KeyValuePair<string, object>> BoostTraining(int id)
+        {
+            Kicker kicker = Profile.kickers.Find(k => k.id == id);
+            if (kicker == null || kicker.training_end_date <= Now)
+                return Reply();
+            long cost = (long)Math.Ceiling((kicker.training_end_date - Now) / 1000.0 / BoostSeconds);
+            if (Profile.club_info.boosters < cost)
+                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+            Profile.club_info.boosters -= cost;
+            kicker.training_end_date = 0;
+            kicker.level++;
+            return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters, delta = -cost },
+                "LevelUpResponse", new LevelUpResponse { id = id, level = kicker.level, end_time = 0, xp_left = Profile.club_info.xp });
+        }
+
         /// <summary>The alliances of the rating, best first.</summary>
         private AllianceRating Rating()
         {
@@ -279,7 +345,7 @@ namespace Server
                 last_name_ru = "No" + (index + 1),
                 position = (Position)((int)position & 0xFFFF),
                 current_position = index < Positions ? position : Position.UNDEFINED_POSITION,
-                level = 5 + index % 5,
+                level = 3 + index % 5,
                 stamina = 100,
                 talent = 1 + index % 3,
                 injury = InjuryType.NONE,

@@ -109,7 +109,7 @@ namespace UnityEngine
         private static GameObject prefabHolder;
 
         // The prefab stand-in: a prefab named like a component type is an object carrying that
-        // component (with the parts it refers to), kept under an inactive holder so that it never
+        // component (with the parts it refers to), and what the host registered for it, kept under an inactive holder so that it never
         // wakes; Instantiate makes live copies of it.
         private static GameObject Prefab(string path)
         {
@@ -118,7 +118,7 @@ namespace UnityEngine
             string name = Path.GetFileName(path);
             Type component = AppDomain.CurrentDomain.GetAssemblies().SelectMany(TypesOf)
                 .FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
-            if (component == null) return null;
+            if (component == null && !EngineHost.HasPrefab(name)) return null;
             if (prefabHolder == null)
             {
                 prefabHolder = new GameObject("Prefabs");
@@ -127,7 +127,8 @@ namespace UnityEngine
             }
             prefab = new GameObject(name);
             prefab.transform.SetParent(prefabHolder.transform, false);
-            prefab.AddComponent(component);
+            if (component != null) prefab.AddComponent(component);
+            EngineHost.BuildPrefab(name, prefab);
             prefabs[path] = prefab;
             return prefab;
         }

@@ -20,6 +20,7 @@ namespace UnityEngine
         private static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         private static readonly List<string> sceneOrder = new List<string>();
+        private static readonly Dictionary<string, Action<GameObject>> prefabs = new Dictionary<string, Action<GameObject>>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         private static string pendingScene;
 
@@ -41,6 +42,20 @@ namespace UnityEngine
             scenes[name] = createRoots;
         }
 
+        /// <summary>What a prefab holds beyond the parts its component refers to, such as the clicks set on it in the editor.</summary>
+        public static void RegisterPrefab(string name, Action<GameObject> build)
+        {
+            prefabs[name] = build;
+        }
+
+        internal static bool HasPrefab(string name) { return prefabs.ContainsKey(name); }
+
+        internal static void BuildPrefab(string name, GameObject prefab)
+        {
+            Action<GameObject> build;
+            if (prefabs.TryGetValue(name, out build)) build(prefab);
+        }
+
         internal static int SceneIndex(string name) { return sceneOrder.IndexOf(name); }
 
         internal static string SceneName(int index) { return sceneOrder[index]; }
@@ -56,7 +71,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in gameObjects.ToArray()) if (go.transform._parent == null) DestroyNow(go);
             gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear();
-            scenes.Clear(); sceneOrder.Clear(); Exceptions.Clear();
+            scenes.Clear(); sceneOrder.Clear(); prefabs.Clear(); Exceptions.Clear();
             pendingScene = null; ActiveScene = string.Empty;
             QuitRequested = false; FrameCount = 0; Time = 0; LevelLoadTime = 0;
             Input.EndFrame();

@@ -32,7 +32,7 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
-        public void BuyingAnAffordablePlayerAddsHimForTheServersPriceAndADearerOneAsksForMoney()
+        public void BuyingAnAffordablePlayerAddsHimForTheServersPriceAndADearerOneIsBoughtAfterExchangingBoostersForTheShortfall()
         {
             using (GameServer server = new GameServer())
             {
@@ -47,7 +47,17 @@ namespace Mobile11x11.Tests
                 // 4000 is more than the 3500 left.
                 offers = SelravexUIRoot.Instance.GetModuleComponent<TransferDialog>().GetComponentsInChildren<ActionButton>();
                 Press(offers.First(b => ((TransferSlot)b.Player).Price == 4000));
-                Assert.NotNull(SelravexUIRoot.Instance.GetModuleComponent<NotEnoughResourcesDialog>());
+                NotEnoughResourcesDialog notEnough = SelravexUIRoot.Instance.GetModuleComponent<NotEnoughResourcesDialog>();
+                NotEnoughResourcesContent content = notEnough.GetComponentInChildren<NotEnoughResourcesContent>();
+                Assert.Equal("500", content.countResourceLbl.text);
+                Assert.Equal("5", content.countBusterLbl.text);
+
+                UICamera.Click(notEnough.GetComponentsInChildren<DialogButton>().Last().Button.gameObject);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<ConfirmTransferDialog>() != null);
+                Assert.Equal(115, state.Resources.GetResourceCount(eCurrency.E_BOOST));
+                Confirm("buy");
+                TestGame.RunUntil(() => state.Team.TeamList.Count == 18);
+                Assert.Equal(0, state.Resources.GetResourceCount(eCurrency.E_MONEY));
             }
         }
 

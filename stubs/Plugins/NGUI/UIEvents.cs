@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
@@ -36,32 +37,55 @@ public class EventDelegate
         }
     }
 
-    private readonly Callback mCallback;
-    private readonly MonoBehaviour mTarget;
-    private readonly MethodInfo mMethod;
+    // As NGUI keeps it: a method of a MonoBehaviour by its target and name, which Instantiate
+    // points at the copy's target; any other callback is kept as it is.
+    [SerializeField] private MonoBehaviour mTarget;
+    [SerializeField] private string mMethodName;
+    [SerializeField] private Callback mCallback;
+    private MethodInfo mMethod;
     private Parameter[] mParameters;
 
     public bool oneShot;
 
-    public EventDelegate(Callback call) { mCallback = call; }
+    private EventDelegate() { }
+
+    public EventDelegate(Callback call)
+    {
+        mTarget = call != null ? call.Target as MonoBehaviour : null;
+        if (mTarget == null) { mCallback = call; return; }
+        mMethodName = call.Method.Name;
+        mMethod = call.Method;
+    }
 
     public EventDelegate(MonoBehaviour target, string methodName)
     {
         mTarget = target;
-        for (Type t = target.GetType(); t != null && mMethod == null; t = t.BaseType)
-            mMethod = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-        mParameters = mMethod == null ? new Parameter[0] : mMethod.GetParameters().Select(p => new Parameter()).ToArray();
+        mMethodName = methodName;
     }
 
-    public Parameter[] parameters { get { return mParameters ?? (mParameters = new Parameter[0]); } }
+    private MethodInfo Method
+    {
+        get
+        {
+            if (mMethod == null && !ReferenceEquals(mTarget, null))
+                for (Type t = mTarget.GetType(); t != null && mMethod == null; t = t.BaseType)
+                    mMethod = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == mMethodName);
+            return mMethod;
+        }
+    }
 
-    public bool isValid { get { return mCallback != null || mMethod != null; } }
+    public Parameter[] parameters
+    {
+        get { return mParameters ?? (mParameters = Method == null ? new Parameter[0] : Method.GetParameters().Select(p => new Parameter()).ToArray()); }
+    }
+
+    public bool isValid { get { return mCallback != null || Method != null; } }
 
     public bool Execute()
     {
         if (mCallback != null) { mCallback(); return true; }
-        if (mMethod == null || !mTarget) return false;
-        mMethod.Invoke(mTarget, mParameters.Select(p => p.value).ToArray());
+        if (Method == null || !mTarget) return false;
+        Method.Invoke(mTarget, parameters.Select(p => p.value).ToArray());
         return true;
     }
 
@@ -97,7 +121,10 @@ public class EventDelegate
 
     public static void Set(List<EventDelegate> list, EventDelegate del) { list.Clear(); list.Add(del); }
 
-    public static bool Remove(List<EventDelegate> list, Callback callback) { return list.RemoveAll(d => d.mCallback == callback) > 0; }
+    public static bool Remove(List<EventDelegate> list, Callback callback)
+    {
+        return list.RemoveAll(d => d.mCallback == callback || (d.mCallback == null && callback != null && ReferenceEquals(d.mTarget, callback.Target) && d.mMethodName == callback.Method.Name)) > 0;
+    }
 
     public static bool Remove(List<EventDelegate> list, EventDelegate ev) { return list.Remove(ev); }
 }
