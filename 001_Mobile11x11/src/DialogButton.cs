@@ -9,6 +9,7 @@ using UnityEngine;
 /// </summary>
 [RequireComponent(typeof(UISprite))]
 [RequireComponent(typeof(UIButton))]
+[RequireComponent(typeof(BoxCollider))]
 public class DialogButton : MonoBehaviour
 {
 	public SelravexUILabel Label;

@@ -1,22 +1,23 @@
 using Mobile11x11;
 
 /// <summary>
-/// The squad: every player with level and stamina; a player opens their profile.
+/// The squad: the team's players in the players grid; a card opens the player's profile and its
+/// button trains him.
 /// </summary>
-public class PlayerListDialog : ListDialog
+public class PlayerListDialog : MainDialog
 {
 	public static PlayerListDialog Show()
 	{
-		return Open<PlayerListDialog>("player_list_dialog");
+		return SelravexUIRoot.Instance.Mount<PlayerListDialog>("player_list_dialog");
 	}
 
-	protected override void Fill()
+	protected override void Awake()
 	{
+		base.Awake();
+		CreateDialog();
 		Title = "menu_team";
-		foreach (Player player in Globals.Instance.State.Team.TeamList)
-		{
-			Player shown = player;
-			AddRow(string.Format("{0} {1}  {2}  {3}%", player.FirstName, player.LastName, player.LevelWhisBonuses, player.Stamina), () => PlayerProfileDialog.Show(PlayerProfileContent.ProfileType.PlayersList, shown));
-		}
+		PlayersGrid grid = NGUITools.AddChild<PlayersGrid>(dlgScript.ContentPanel.gameObject);
+		_content = grid.gameObject;
+		grid.CreateGrid(Globals.Instance.State.Team.TeamList, eGameState.E_PLAYER_LIST);
 	}
 }

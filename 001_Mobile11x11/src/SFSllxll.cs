@@ -136,6 +136,14 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			EventManager.Instance.callEvent(InGameEvent.BOOSTER_EXCHANGE_SUCCESS, exchange);
 		});
 		On<LevelUpResponse>(OnLevelUp);
+		On<HealInjuryResponse>(healed =>
+		{
+			Mobile11x11.Player player = Globals.Instance.State.Team.TeamList.Find(p => p.PlayerId == healed.kicker_id);
+			player.Injury = InjuryType.NONE;
+			player.InjuryEndTime = 0;
+			Globals.Instance.State.Resources.SetResourceCount(ToCurrency(healed.currency_type), healed.currency.value);
+			EventManager.Instance.callEvent(InGameEvent.PLAYER_HEALING_END, player);
+		});
 		On<AllianceRating>(rating =>
 		{
 			Globals.Instance.State.Alliance.LastListAlliances = rating.top.ConvertAll(a => { AllianceInfo info = new AllianceInfo(); info.Init(a); return info; });

@@ -43,6 +43,7 @@ namespace Server
                 { "ExchangeBoosters", body => Exchange(Read<ExchangeBoosters>(body)) },
                 { "PlayerTrainingRequest", body => Train(Read<UpdateKicker>(body).kicker_id) },
                 { "RequestBoostTraining", body => BoostTraining(Read<UpdateKicker>(body).kicker_id) },
+                { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -252,6 +253,32 @@ namespace Server
                 "LevelUpResponse", new LevelUpResponse { id = id, level = kicker.level, end_time = 0, xp_left = Profile.club_info.xp });
         }
 
+        /// <summary>
+        /// An injury healed: free with the specialist it needs on the staff (a surgeon for a heavy
+        /// one, else a doctor), otherwise for a booster per ten minutes left.
+        /// </summary>
+        private List<KeyValuePair<string, object>> Heal(int id)
+        {
+            Kicker kicker = Profile.kickers.Find(k => k.id == id);
+            if (kicker == null || kicker.injury == InjuryType.NONE)
+                return Reply();
+            string specialist = kicker.injury == InjuryType.HEAVY ? "SURGEON" : "DOCTOR";
+            long cost = Profile.specialists.Exists(s => s.name == specialist && s.level > 0) ? 0 : (long)Math.Ceiling(Math.Max(0, kicker.injury_update_time - Now) / 1000.0 / BoostSeconds);
+            if (Profile.club_info.boosters < cost)
+                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+            Profile.club_info.boosters -= cost;
+            kicker.injury = InjuryType.NONE;
+            kicker.injury_update_time = 0;
+            return Reply("HealInjuryResponse", new HealInjuryResponse
+            {
+                kicker_id = id,
+                currency_type = ResourceType.BOOSTERS,
+                currency = new Int64ValueAndDelta { value = Profile.club_info.boosters, delta = -cost },
+                light_injury_count = Profile.kickers.FindAll(k => k.injury == InjuryType.LIGHT).Count,
+                heavy_injury_count = Profile.kickers.FindAll(k => k.injury == InjuryType.HEAVY).Count,
+            });
+        }
+
         /// <summary>The alliances of the rating, best first.</summary>
         private AllianceRating Rating()
         {
@@ -312,6 +339,8 @@ namespace Server
             };
             for (int i = 0; i < 16; i++)
                 profile.kickers.Add(Kicker(i));
+            profile.kickers[15].injury = InjuryType.LIGHT;
+            profile.kickers[15].injury_update_time = now + 2 * 3600 * 1000;
             profile.buildings.Add(new Building { id = 1, level = 1 });
             profile.buildings.Add(new Building { id = 2, level = 2 });
             profile.buildings.Add(new Building { id = 3, level = 1 });
