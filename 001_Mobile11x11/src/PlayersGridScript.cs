@@ -63,9 +63,9 @@ public class PlayersGridFilter : MonoBehaviour
 /// </summary>
 public class ShirtInteraction : MonoBehaviour
 {
-	public static event Action<PlayersGridBigCell> ShirtPressed;
+	public static event Action<PlayersGridCell> ShirtPressed;
 
-	public PlayersGridBigCell Cell;
+	public PlayersGridCell Cell;
 	public GameObject Shirt;
 
 	private void OnClick()

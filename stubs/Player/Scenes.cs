@@ -42,6 +42,11 @@ namespace Player
                 Creator(prefab, "_cancelSkillsBtnCreator", "OnCancelSkillsClick");
                 Creator(prefab, "_sellOrBuyBtnCreator", "OnSellOrBuyClick");
             });
+            EngineHost.RegisterPrefab("PvPPlayerProfileContent", prefab =>
+            {
+                prefab.transform.Find("cupsButton").gameObject.AddComponent<Selravex.UI.SelravexUISprite>();
+                prefab.transform.Find("teamNameValue").localPosition = new Vector3(700, 0, 0);
+            });
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();

@@ -44,6 +44,7 @@ namespace Server
                 { "PlayerTrainingRequest", body => Train(Read<UpdateKicker>(body).kicker_id) },
                 { "RequestBoostTraining", body => BoostTraining(Read<UpdateKicker>(body).kicker_id) },
                 { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
+                { "GetPvPProfileInfo", body => Rival(Read<ShortProfile>(body).profile_id) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -277,6 +278,37 @@ namespace Server
                 light_injury_count = Profile.kickers.FindAll(k => k.injury == InjuryType.LIGHT).Count,
                 heavy_injury_count = Profile.kickers.FindAll(k => k.injury == InjuryType.HEAVY).Count,
             });
+        }
+
+        /// <summary>A league member's profile as a rival sees it: the club, its league and its squad.</summary>
+        private List<KeyValuePair<string, object>> Rival(long id)
+        {
+            PvPLeagueMember member = League.members.Find(m => m.profile_id == id);
+            if (member == null)
+                return Reply();
+            OpponentTeamInfo info = new OpponentTeamInfo
+            {
+                profile_id = id,
+                display_name = member.team_name,
+                tshirt = member.tshirt,
+                country_id = Profile.club_info.country_id,
+                manager_level = member.manager_level,
+                top11 = member.top11,
+                pvp_league_level = League.league_level,
+                pvp_division_level = League.division_level,
+                pvp_league_points = (int)member.league_points,
+            };
+            if (id == ProfileId)
+            {
+                info.kickers.AddRange(Profile.kickers);
+                Profile.pvp_tournaments.won_tournaments.ForEach(won => info.won_tournaments.Add(won.id));
+            }
+            else
+            {
+                for (int i = 0; i < 16; i++)
+                    info.kickers.Add(Kicker(i));
+            }
+            return Reply("OpponentTeamInfo", info);
         }
 
         /// <summary>The alliances of the rating, best first.</summary>

@@ -8,17 +8,23 @@ namespace Mobile11x11.Tests
     // The league screens, opened from the top menu, against the server stand-in.
     public class LeagueTests
     {
+        /// <summary>Boots to the main screen and opens the league from the top menu, its eight members shown.</summary>
+        private static LeagueDialog OpenLeague(GameServer server)
+        {
+            server.Start();
+            TestGame.Boot();
+            TestGame.Click("LeagueButton");
+            LeagueDialog league = SelravexUIRoot.Instance.GetModuleComponent<LeagueDialog>();
+            TestGame.RunUntil(() => league.GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
+            return league;
+        }
+
         [Fact]
         public void LeagueButtonShowsTheServersMembersWithThePlayersRowMarkedAndASeasonEndBringsItsReward()
         {
             using (GameServer server = new GameServer(0, 8931))
             {
-                server.Start();
-                TestGame.Boot();
-
-                TestGame.Click("LeagueButton");
-                LeagueDialog league = SelravexUIRoot.Instance.GetModuleComponent<LeagueDialog>();
-                TestGame.RunUntil(() => league.GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
+                LeagueDialog league = OpenLeague(server);
                 MyLeagueUserCell[] rows = league.GetComponentsInChildren<MyLeagueUserCell>();
                 Color plain = rows[0].GetComponent<UISprite>().color;
                 // Ranked fifth on 80 points: only that row is coloured.
@@ -36,6 +42,22 @@ namespace Mobile11x11.Tests
                 // Ten boosters for each of the three rivals ranked below.
                 Assert.Equal(150, Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST));
                 Assert.Equal(SeasonStatus.ACTIVE, Globals.Instance.State.LeagueManager.SeasonStatus);
+            }
+        }
+
+        [Fact]
+        public void TappingALeagueMemberOpensHisProfileWithTheNameAndSquadTheServerSent()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                LeagueDialog league = OpenLeague(server);
+
+                // The first row: Club 7, on 140 points.
+                UICamera.Click(league.GetComponentsInChildren<MyLeagueUserCell>()[0].gameObject);
+                PvPPlayerProfileDialog profile = SelravexUIRoot.Instance.GetModuleComponent<PvPPlayerProfileDialog>();
+                PvPUserTeamListContent squad = profile.GetComponentInChildren<PvPUserTeamListContent>(true);
+                TestGame.RunUntil(() => squad.playerGrid.Cells != null && squad.playerGrid.Cells.Count == 16);
+                Assert.Equal("Club 7", profile.GetComponentInChildren<PvPPlayerProfileContent>(true).teamNameValue.text);
             }
         }
     }

@@ -6,18 +6,18 @@ namespace Selravex
 	{
 		/// <summary>
 		/// A new child of parent made from the view at prefabPath, and its TM. A view that names no
-		/// component of its own is an object named after it carrying a new TM.
+		/// component of its own is an object named after it carrying a new TM. The view wakes at
+		/// the root, TM too, before it joins the parent, as NGUI adds a child.
 		/// </summary>
 		public static TM AddChild<TM>(this GameObject parent, string prefabPath) where TM : Component
 		{
 			GameObject prefab = GlobalLoad.Get<GameObject>(prefabPath);
-			GameObject go = prefab != null ? NGUITools.AddChild(parent, prefab) : NGUITools.AddChild(parent);
-			if (prefab == null)
-			{
-				go.name = System.IO.Path.GetFileNameWithoutExtension(prefabPath);
-			}
-			TM component = go.GetComponent<TM>();
-			return component != null ? component : go.AddComponent<TM>();
+			GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject();
+			go.name = prefab != null ? prefab.name : System.IO.Path.GetFileNameWithoutExtension(prefabPath);
+			TM component = go.GetComponent<TM>() ?? go.AddComponent<TM>();
+			go.transform.SetParent(parent.transform, false);
+			go.layer = parent.layer;
+			return component;
 		}
 
 		public static void AdjustDepth(GameObject go, int depth)

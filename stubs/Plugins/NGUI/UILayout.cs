@@ -396,7 +396,9 @@ public static class NGUITools
 
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab, parent != null ? parent.transform : null);
+        // As NGUI does: the copy wakes at the root, then moves under the parent.
+        GameObject go = (GameObject)Object.Instantiate(prefab);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
         go.name = prefab.name;
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
