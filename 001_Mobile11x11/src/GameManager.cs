@@ -204,6 +204,12 @@ public class GameManager : Singleton<GameManager>
 		if (SceneManager.GetActiveScene().name != MainScene || CurrentState.state != eGameState.E_MAIN_SCREEN)
 			return;
 		EventManager.Instance.callEvent(InGameEvent.MAIN_GUI_OPEN);
+		// An account without a team name chooses it first.
+		if (string.IsNullOrEmpty(Globals.Instance.State.Team.RealName))
+		{
+			ChooseCommandDialog.Show();
+			return;
+		}
 		NewsItem news = Globals.Instance.State.NewsMgr.GetNextNews();
 		if (news != null)
 			NewsDialog.Show(news);

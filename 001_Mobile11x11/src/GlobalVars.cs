@@ -28,6 +28,7 @@ public static class GlobalVars
 	public const string ChatMessageRowPath = Prefabs + "ChatMessageRow.prefab";
 	public const string ColorItemPath = Prefabs + "ColorItem.prefab";
 	public const string ColorPickerPath = Prefabs + "ColorPicker.prefab";
+	public const string ChooseCommandContentPath = Prefabs + "ChooseCommandContent.prefab";
 	public const string CurrentLeagueInfoContentPath = Prefabs + "CurrentLeagueInfoContent.prefab";
 	public const string FlagCellPath = Prefabs + "FlagCell.prefab";
 	public const string HallOfFameCellPath = Prefabs + "HallOfFameCell.prefab";

@@ -136,6 +136,13 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			EventManager.Instance.callEvent(InGameEvent.BOOSTER_EXCHANGE_SUCCESS, exchange);
 		});
 		On<LevelUpResponse>(OnLevelUp);
+		On<UpdateCommonInfo>(info =>
+		{
+			UserData.DisplayName = info.display_name;
+			Globals.Instance.State.Team.Name = info.display_name;
+			Globals.Instance.State.Team.CountryID = info.country_id;
+			EventManager.Instance.callEvent(InGameEvent.SFS_CHANGE_NAME_OK, info);
+		});
 		On<HealInjuryResponse>(healed =>
 		{
 			Mobile11x11.Player player = Globals.Instance.State.Team.TeamList.Find(p => p.PlayerId == healed.kicker_id);
@@ -303,6 +310,12 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 	public void GetPvPProfileInfo(long profileId)
 	{
 		Send("GetPvPProfileInfo", new ShortProfile { profile_id = profileId });
+	}
+
+	/// <summary>The team's name and country; the server answers with what it keeps.</summary>
+	public void UpdateCommonInfo(string name, int countryId)
+	{
+		Send(new UpdateCommonInfo { display_name = name, country_id = countryId });
 	}
 
 	public void ExchangeBoostersRequest(ResourceType type, int boosters)

@@ -47,6 +47,17 @@ namespace Player
                 prefab.transform.Find("cupsButton").gameObject.AddComponent<Selravex.UI.SelravexUISprite>();
                 prefab.transform.Find("teamNameValue").localPosition = new Vector3(700, 0, 0);
             });
+            EngineHost.RegisterPrefab("ChooseCommandContent", prefab =>
+            {
+                // A country of the drop-down: a prefab of its own, a button with its name and flag.
+                GameObject country = prefab.transform.Find("_countryPrefab").gameObject;
+                country.transform.SetParent(prefab.transform.parent, false);
+                country.AddComponent<UIButton>();
+                Child(country, "Name").AddComponent<Selravex.UI.SelravexUILabel>();
+                Child(country, "Flag").AddComponent<Flag>();
+                // The chosen country opens the drop-down.
+                prefab.transform.Find("_countryName").gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<ChooseCommandContent>(), "OnCountryClick"));
+            });
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();

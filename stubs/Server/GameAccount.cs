@@ -45,6 +45,7 @@ namespace Server
                 { "RequestBoostTraining", body => BoostTraining(Read<UpdateKicker>(body).kicker_id) },
                 { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
                 { "GetPvPProfileInfo", body => Rival(Read<ShortProfile>(body).profile_id) },
+                { "UpdateCommonInfo", body => Rename(Read<UpdateCommonInfo>(body)) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -309,6 +310,15 @@ namespace Server
                     info.kickers.Add(Kicker(i));
             }
             return Reply("OpponentTeamInfo", info);
+        }
+
+        /// <summary>The team's new name and country, in its profile and its league.</summary>
+        private List<KeyValuePair<string, object>> Rename(UpdateCommonInfo info)
+        {
+            Profile.display_name = info.display_name;
+            Profile.club_info.country_id = info.country_id;
+            League.members.Find(m => m.profile_id == ProfileId).team_name = info.display_name;
+            return Reply("UpdateCommonInfo", new UpdateCommonInfo { display_name = Profile.display_name, country_id = Profile.club_info.country_id });
         }
 
         /// <summary>The alliances of the rating, best first.</summary>

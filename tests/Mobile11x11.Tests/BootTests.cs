@@ -62,6 +62,30 @@ namespace Mobile11x11.Tests
             }
         }
 
+        [Fact]
+        public void ANewAccountChoosesItsTeamNameAndCountryWhichTheServerKeeps()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.Profile.display_name = string.Empty;
+                server.Start();
+                StartPlayer();
+                CloseExplanation();
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<ChooseCommandDialog>() != null);
+                EngineHost.Frame();
+                Assert.Null(News());
+
+                global::Player.Program.Find("_nameInput").GetComponent<UIInput>().value = "lions";
+                TestGame.Click("_countryName");
+                TestGame.Click("110");
+                TestGame.Click("ok");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<ChooseCommandDialog>() == null);
+                Assert.Equal("Lions", Globals.Instance.State.Team.RealName);
+                Assert.Equal(110, Globals.Instance.State.Team.CountryID);
+                Assert.Equal("Lions", server.Account.Profile.display_name);
+            }
+        }
+
         private static NewsDialog News()
         {
             return SelravexUIRoot.Instance.GetModuleComponent<NewsDialog>();
