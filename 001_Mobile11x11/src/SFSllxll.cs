@@ -56,7 +56,11 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		{
 			_sfs = new SmartFoxClient();
 			_sfs.OnConnection += OnConnection;
-			_sfs.OnConnectionLost += () => EventManager.Instance.callEvent(InGameEvent.SFS_CONNECTION_ERROR);
+			_sfs.OnConnectionLost += () =>
+			{
+				EventManager.Instance.callEvent(InGameEvent.SFS_CONNECTION_ERROR);
+				ReconnectDialog.Show();
+			};
 			_sfs.OnExtensionResponse += OnExtensionResponse;
 		}
 		_sfs.Connect(_host, _port);

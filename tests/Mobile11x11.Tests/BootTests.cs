@@ -123,6 +123,30 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
+        public void ALostConnectionOffersARetryThatReconnectsAndReloadsTheGame()
+        {
+            int port;
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                port = server.Port;
+                StartPlayer();
+                CloseExplanation();
+                ReachMainScreen();
+            }
+            TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>() != null);
+            TopMenu lost = TopMenu.Instance;
+
+            using (GameServer server = new GameServer(port, 8931))
+            {
+                server.Start();
+                UICamera.Click(SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>().GetComponentInChildren<DialogButton>().Button.gameObject);
+                TestGame.RunUntil(() => SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null && TopMenu.Instance != lost);
+                Assert.Equal(eGameState.E_MAIN_SCREEN, GameManager.Instance.CurrentState.state);
+            }
+        }
+
+        [Fact]
         public void OfflineStartOffersARetryThatReachesTheMainScreenOnceOnline()
         {
             using (GameServer server = new GameServer(0, 8931))

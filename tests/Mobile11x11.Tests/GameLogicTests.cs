@@ -10,7 +10,8 @@ using SeasonStatus = Mobile11x11.SeasonStatus;
 namespace Mobile11x11.Tests
 {
     // The game's logic jobs, fed with what the server would send: the league and season (J2),
-    // quests (J16), PvP tournaments (J17), match rewards (J19) and promo activation (J8).
+    // quests (J16), PvP tournaments (J17), match rewards (J19), promo activation (J8) and the
+    // hack report's file (J26).
     public class GameLogicTests
     {
         private const long UserId = 7;
@@ -176,6 +177,16 @@ namespace Mobile11x11.Tests
             Globals.Instance.State.PromoManager.UpdatePromoOffers(notification);
             EngineHost.Frame();
             Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<PromoDialog>());
+        }
+
+        [Fact]
+        public void HackReportIsWrittenToItsFileInAFolderMadeForIt()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hack-" + System.Guid.NewGuid().ToString("N"));
+            string file = folder + "/report.txt";
+            HackDetect.Save("speed", file);
+            Assert.Equal("speed", System.IO.File.ReadAllText(file).Trim());
+            System.IO.Directory.Delete(folder, true);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Server;
 using UnityAndroidNotifications;
+using UnityEngine;
 using Xunit;
 
 namespace Mobile11x11.Tests
@@ -38,6 +40,23 @@ namespace Mobile11x11.Tests
 
             LocalNotificationController.Instance.CancelAllNotifications();
             Assert.Empty(LocalNotification.Pending);
+        }
+
+        [Fact]
+        public void PausingTheGameSchedulesTheLeaguesSeasonEnd()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                TestGame.Boot();
+                LocalNotification.Pending.Clear();
+                EngineHost.Pause(true);
+
+                // The server ends the season a week after the login.
+                LocalNotification.Scheduled seasonEnd = Assert.Single(LocalNotification.Pending.Values);
+                Assert.Equal("push_league_season_finish", seasonEnd.Message);
+                Assert.InRange(seasonEnd.Delay, 7 * 24 * 3600 - 60, 7 * 24 * 3600 + 60);
+            }
         }
     }
 }

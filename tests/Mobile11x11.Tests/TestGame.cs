@@ -15,6 +15,7 @@ namespace Mobile11x11.Tests
             EventManager.Delete();
             GameManager.Delete();
             LobbyBalancer.Delete();
+            LocalNotificationController.Delete();
             Singleton<Globals>.Delete();
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             PermissionsManager.Current.Reset();
