@@ -137,6 +137,7 @@ public class AllianceInfo
 	public int CountryID;
 	public int MinManagerLevel;
 	public bool Approval;
+	public selrizo.Language Language = selrizo.Language.ENGLISH;
 	public double Points;
 	public int MembersCount;
 	public List<CommonUserInfo> Members = new List<CommonUserInfo>();
@@ -161,6 +162,7 @@ public class AllianceInfo
 			Motto = info.motto;
 			MinManagerLevel = info.min_manager_level;
 			Approval = info.approval;
+			Language = info.language;
 			if (info.emblem != null)
 				Emblem = new AllianceEmblem(info.emblem);
 		}
@@ -184,6 +186,7 @@ public class AllianceInfo
 			min_manager_level = MinManagerLevel,
 			approval = Approval,
 			emblem = Emblem.ToServer(),
+			language = Language,
 		};
 	}
 }
@@ -220,6 +223,54 @@ public class AllianceManager
 			case eAllianceRoles.E_MODERATOR: return AllianceRole.A_MODERATOR;
 			default: return AllianceRole.A_MEMEBER;
 		}
+	}
+
+	/// <summary>The player's place in an alliance as the login tells it; a member's alliance is then asked for.</summary>
+	public void InitFromProfile(selrizo.ProfileAlliance alliance)
+	{
+		Local = new AllianceInfo();
+		Role = eAllianceRoles.E_MEMBER;
+		IsInfoRequested = false;
+		if (alliance == null || alliance.alliance_id == 0)
+			return;
+		Local.ID = alliance.alliance_id;
+		Local.WaitingForApprove = alliance.wait_for_approval;
+		Role = ToClientRole(alliance.role);
+		if (!alliance.wait_for_approval)
+			RequestLocalAllianceInfo();
+	}
+
+	/// <summary>
+	/// The player's alliance as the server sends it. Once it is known, who joined, left or asked
+	/// since is told, then that it changed; the player's own role comes from the members.
+	/// </summary>
+	public void OnLocalInfo(selrizo.FullAllianceInfo info)
+	{
+		bool known = Local.IsInited;
+		List<CommonUserInfo> members = Local.Members;
+		List<CommonUserInfo> anticipants = Local.Anticipants;
+		Local.Init(info);
+		CommonUserInfo self = Local.Members.Find(m => m.PlayerId == SFSllxll.Instance.UserData.UserID);
+		eAllianceRoles role = self != null ? self.Role : Role;
+		bool roleChanged = role != Role;
+		Role = role;
+		if (!known)
+			return;
+		Changes(members, Local.Members, InGameEvent.UI_ALLIANCE_MEMBER_ADDED, InGameEvent.UI_ALLIANCE_MEMBER_REMOVED);
+		Changes(anticipants, Local.Anticipants, InGameEvent.UI_ALLIANCE_ANTICIPANT_ADDED, InGameEvent.UI_ALLIANCE_ANTICIPANT_REMOVED);
+		EventManager.Instance.callEvent(InGameEvent.UI_ALLIANCE_UPDATED, Local);
+		if (roleChanged)
+			EventManager.Instance.callEvent(InGameEvent.SFS_MY_ALLIANCE_ROLE_UPDATED_EVENT, Role);
+	}
+
+	private static void Changes(List<CommonUserInfo> before, List<CommonUserInfo> after, InGameEvent added, InGameEvent removed)
+	{
+		foreach (CommonUserInfo user in after)
+			if (!before.Exists(b => b.PlayerId == user.PlayerId))
+				EventManager.Instance.callEvent(added, user);
+		foreach (CommonUserInfo user in before)
+			if (!after.Exists(a => a.PlayerId == user.PlayerId))
+				EventManager.Instance.callEvent(removed, user);
 	}
 
 	public void RequestLocalAllianceInfo()

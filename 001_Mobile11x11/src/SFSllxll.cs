@@ -162,7 +162,7 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		});
 		On<FullAllianceInfo>(info =>
 		{
-			Globals.Instance.State.Alliance.Local.Init(info);
+			Globals.Instance.State.Alliance.OnLocalInfo(info);
 			EventManager.Instance.callEvent(InGameEvent.SFS_LOCAL_ALLIANCE_INFO_WAS_RECIEVED, info);
 		});
 		On("FullAllianceInfo.Remote", info =>
@@ -213,6 +213,7 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		if (login != null)
 			state.LeagueManager.SetSeasonStatusOnLogin(ToClientStatus(login.season_status));
 		state.Quests.InitFromProfile(detailed);
+		state.Alliance.InitFromProfile(detailed.club_info.profile_alliance);
 		state.PvPTournamentManager.InitFromProfile(detailed);
 		TutorialController.Instance.InitFromProfile(detailed.tutorials);
 		EventManager.Instance.callEvent(InGameEvent.SFS_PROFILE_RECIEVED, detailed);

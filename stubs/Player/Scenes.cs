@@ -36,12 +36,8 @@ namespace Player
                 Button(chat, "AllianceButton", "OnClickClanButton");
                 Button(chat, "SendButton", "OnClickSendButton");
             });
-            EngineHost.RegisterPrefab("PlayerProfileContent", prefab =>
-            {
-                Creator(prefab, "_actionBtnCreator", "OnActionClick");
-                Creator(prefab, "_cancelSkillsBtnCreator", "OnCancelSkillsClick");
-                Creator(prefab, "_sellOrBuyBtnCreator", "OnSellOrBuyClick");
-            });
+            EngineHost.RegisterPrefab("PlayerProfileContent", prefab => Taps(prefab,
+                "_actionBtnCreator", "OnActionClick", "_cancelSkillsBtnCreator", "OnCancelSkillsClick", "_sellOrBuyBtnCreator", "OnSellOrBuyClick"));
             EngineHost.RegisterPrefab("PvPPlayerProfileContent", prefab =>
             {
                 prefab.transform.Find("cupsButton").gameObject.AddComponent<Selravex.UI.SelravexUISprite>();
@@ -56,7 +52,15 @@ namespace Player
                 Child(country, "Name").AddComponent<Selravex.UI.SelravexUILabel>();
                 Child(country, "Flag").AddComponent<Flag>();
                 // The chosen country opens the drop-down.
-                prefab.transform.Find("_countryName").gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<ChooseCommandContent>(), "OnCountryClick"));
+                Taps(prefab, "_countryName", "OnCountryClick");
+            });
+            EngineHost.RegisterPrefab("AllianceSelectRoleContent", prefab => Taps(prefab,
+                "_role1", "OnMemberClick", "_role2", "OnAdminClick", "_role3", "OnModerClick"));
+            EngineHost.RegisterPrefab("AllianceSettingsContent", prefab =>
+            {
+                // The background's and the two pattern colours' swatches, each with its selection mark.
+                Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSp", 3);
+                Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSelectedSp", 3);
             });
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
@@ -65,11 +69,29 @@ namespace Player
             });
         }
 
-        /// <summary>A button place of a content's prefab, calling the content's method when its button is clicked.</summary>
-        private static void Creator(GameObject prefab, string name, string method)
+        /// <summary>The parts a content's prefab holds in a list field, each a child carrying T.</summary>
+        private static void Parts<T>(GameObject prefab, string field, int count) where T : Component
+        {
+            T[] parts = new T[count];
+            for (int i = 0; i < count; i++)
+                parts[i] = Child(prefab, field + i).AddComponent<T>();
+            MonoBehaviour content = prefab.GetComponent<MonoBehaviour>();
+            content.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(content, parts);
+        }
+
+        /// <summary>
+        /// Parts of a content's prefab, each with the content's method it calls when tapped: a
+        /// button place hands it to the button it makes, any other part is a button itself.
+        /// </summary>
+        private static void Taps(GameObject prefab, params string[] partsAndMethods)
         {
             MonoBehaviour content = prefab.GetComponent<MonoBehaviour>();
-            prefab.transform.Find(name).GetComponent<DialogButtonCreator>().onClick.Add(new EventDelegate(content, method));
+            for (int i = 0; i < partsAndMethods.Length; i += 2)
+            {
+                GameObject part = prefab.transform.Find(partsAndMethods[i]).gameObject;
+                DialogButtonCreator creator = part.GetComponent<DialogButtonCreator>();
+                (creator != null ? creator.onClick : part.AddComponent<UIButton>().onClick).Add(new EventDelegate(content, partsAndMethods[i + 1]));
+            }
         }
 
         private static GameObject Child(GameObject parent, string name)

@@ -21,6 +21,7 @@ namespace Server
 
         public readonly DetailedProfile Profile;
         public readonly PvPLeague League;
+        public readonly FullAllianceInfo Alliance;
 
         public GameAccount()
         {
@@ -29,6 +30,7 @@ namespace Server
             League.members.Add(Member(ProfileId, Profile.display_name, Profile.pvp_league.points));
             for (int i = 1; i <= 7; i++)
                 League.members.Add(Member(ProfileId + i, "Club " + i, 20 * i));
+            Alliance = NewAlliance();
             _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
             {
                 { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
@@ -46,6 +48,13 @@ namespace Server
                 { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
                 { "GetPvPProfileInfo", body => Rival(Read<ShortProfile>(body).profile_id) },
                 { "UpdateCommonInfo", body => Rename(Read<UpdateCommonInfo>(body)) },
+                { "RequestLocalAllianceInfo", body => Reply("FullAllianceInfo", Alliance) },
+                { "RequestAllianceInfo", body => RemoteAlliance(Read<common.Int64>(body).value) },
+                { "UpdateLocalAlliance", body => UpdateAlliance(Read<AllianceShort>(body)) },
+                { "UpdateRole", body => SetRole(Read<AllianceMemberInfo>(body)) },
+                { "ApproveJoiningToAlliance", body => Approve(Read<ApproveJoiningToAlliance>(body)) },
+                { "LeaveFromAlliance", body => LeaveAlliance() },
+                { "DisbandLocalAlliance", body => LeaveAlliance() },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -321,13 +330,87 @@ namespace Server
             return Reply("UpdateCommonInfo", new UpdateCommonInfo { display_name = Profile.display_name, country_id = Profile.club_info.country_id });
         }
 
-        /// <summary>The alliances of the rating, best first.</summary>
+        /// <summary>The alliances of the rating, best first; the account's own is the first.</summary>
         private AllianceRating Rating()
         {
             AllianceRating rating = new AllianceRating();
-            for (int i = 1; i <= 3; i++)
+            rating.top.Add(Alliance.alliance);
+            for (int i = 2; i <= 3; i++)
                 rating.top.Add(new Alliance { aliance_id = i, level = 1, points = 1000 / i, members = 5, alliance_short = new AllianceShort { title = "Alliance " + i, motto = "", language = Language.ENGLISH, emblem = new AllianceEmblem { type = i } } });
             return rating;
+        }
+
+        /// <summary>
+        /// The account's alliance, which it owns: two rivals of its league are members and a third
+        /// asks to join.
+        /// </summary>
+        private FullAllianceInfo NewAlliance()
+        {
+            Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = 1, role = AllianceRole.A_OWNER };
+            FullAllianceInfo info = new FullAllianceInfo
+            {
+                alliance = new Alliance { aliance_id = 1, level = 1, points = 1000, members = 3, alliance_short = new AllianceShort { title = "Alliance 1", motto = "", min_manager_level = 1, language = Language.ENGLISH, emblem = new AllianceEmblem { type = 1 } } },
+            };
+            info.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_OWNER, 500));
+            info.members.Add(AllianceMember(ProfileId + 1, "Club 1", AllianceRole.A_MEMEBER, 300));
+            info.members.Add(AllianceMember(ProfileId + 2, "Club 2", AllianceRole.A_MEMEBER, 200));
+            info.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId + 3, display_name = "Club 3", country_id = 129, manager_level = 5, level = 1 });
+            return info;
+        }
+
+        private static AllianceMemberInfo AllianceMember(long id, string name, AllianceRole role, int points)
+        {
+            return new AllianceMemberInfo { player_id = id, display_name = name, country_id = 129, manager_level = 5, level = 1, role = role, points = points };
+        }
+
+        /// <summary>Another alliance as anyone sees it: its own in full, the others without their members.</summary>
+        private List<KeyValuePair<string, object>> RemoteAlliance(long id)
+        {
+            if (id == Alliance.alliance.aliance_id)
+                return Reply("FullAllianceInfo.Remote", Alliance);
+            Alliance alliance = Rating().top.Find(a => a.aliance_id == id);
+            return alliance == null ? Reply() : Reply("FullAllianceInfo.Remote", new FullAllianceInfo { alliance = alliance });
+        }
+
+        /// <summary>The leader's settings: title, motto, minimum manager level, approval and emblem.</summary>
+        private List<KeyValuePair<string, object>> UpdateAlliance(AllianceShort settings)
+        {
+            settings.language = Alliance.alliance.alliance_short.language;
+            Alliance.alliance.alliance_short = settings;
+            return Reply("FullAllianceInfo", Alliance);
+        }
+
+        private List<KeyValuePair<string, object>> SetRole(AllianceMemberInfo change)
+        {
+            AllianceMemberInfo member = Alliance.members.Find(m => m.player_id == change.player_id);
+            if (member == null || member.role == AllianceRole.A_OWNER)
+                return Reply();
+            member.role = change.role;
+            return Reply("FullAllianceInfo", Alliance);
+        }
+
+        /// <summary>A request to join, accepted as a new member or refused.</summary>
+        private List<KeyValuePair<string, object>> Approve(ApproveJoiningToAlliance answer)
+        {
+            AllianceAnticipantInfo anticipant = Alliance.anticipants.Find(a => a.player_id == answer.player_id);
+            if (anticipant == null)
+                return Reply();
+            Alliance.anticipants.Remove(anticipant);
+            if (answer.reply == ReplyToJoin.APPROVED)
+            {
+                Alliance.members.Add(AllianceMember(anticipant.player_id, anticipant.display_name, AllianceRole.A_MEMEBER, 0));
+                Alliance.alliance.members = Alliance.members.Count;
+            }
+            return Reply("FullAllianceInfo", Alliance);
+        }
+
+        /// <summary>The account leaves its alliance; the last member leaving disbands it.</summary>
+        private List<KeyValuePair<string, object>> LeaveAlliance()
+        {
+            Alliance.members.RemoveAll(m => m.player_id == ProfileId);
+            Alliance.alliance.members = Alliance.members.Count;
+            Profile.club_info.profile_alliance = null;
+            return Reply();
         }
 
         /// <summary>A chat line as the room hears it, from the account.</summary>
@@ -387,6 +470,7 @@ namespace Server
             profile.buildings.Add(new Building { id = 2, level = 2 });
             profile.buildings.Add(new Building { id = 3, level = 1 });
             profile.buildings.Add(new Building { id = 7, level = 1 });
+            profile.buildings.Add(new Building { id = 11, level = 1 });
             profile.buildings.Add(new Building { id = 14, level = 1 });
             profile.pvp_tournaments.won_tournaments.Add(new WonTournament { id = 1, cnt = 2 });
             profile.specialists.Add(new Specialist { name = "COACH", level = 1 });

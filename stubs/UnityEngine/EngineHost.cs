@@ -371,15 +371,22 @@ namespace UnityEngine
         }
 
         // As Unity's serializer copies a field: objects of the cloned tree become their copies,
-        // lists and [Serializable] data are copied, anything else is shared.
+        // arrays, lists and [Serializable] data are copied, anything else is shared.
         private static object CopyValue(object value, Dictionary<Object, Object> map)
         {
             Object o = value as Object;
             Object mapped;
             if (!ReferenceEquals(o, null)) return map.TryGetValue(o, out mapped) ? mapped : value;
             if (value == null || value is string || value.GetType().IsValueType) return value;
+            Array array = value as Array;
+            if (array != null)
+            {
+                Array copy = Array.CreateInstance(value.GetType().GetElementType(), array.Length);
+                for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map), i);
+                return copy;
+            }
             System.Collections.IList list = value as System.Collections.IList;
-            if (list != null && !value.GetType().IsArray)
+            if (list != null)
             {
                 System.Collections.IList copy = (System.Collections.IList)Activator.CreateInstance(value.GetType());
                 foreach (object item in list) copy.Add(CopyValue(item, map));

@@ -1,0 +1,84 @@
+using System.Linq;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // The account's alliance, which it owns, opened from its guild house on the main screen,
+    // against the server stand-in that keeps it.
+    public class AllianceTests
+    {
+        private static AllianceDialog OpenAlliance(GameServer server)
+        {
+            server.Start();
+            TestGame.Boot();
+            TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.IsInited);
+            TestGame.Click("Building_GUILD_HOUSE");
+            TestGame.Click("Button_MyGuild");
+            AllianceDialog alliance = SelravexUIRoot.Instance.GetModuleComponent<AllianceDialog>();
+            EngineHost.RunFrames(2);
+            return alliance;
+        }
+
+        private static T Tab<T>(AllianceDialog alliance, int index) where T : Component
+        {
+            alliance.SelectTab(index);
+            EngineHost.Frame();
+            return alliance.GetComponentInChildren<T>();
+        }
+
+        private static void Save(AllianceDialog alliance, string title)
+        {
+            AllianceSettingsContent settings = Tab<AllianceSettingsContent>(alliance, 3);
+            settings.transform.Find("_titleLbl").GetComponent<UIInput>().value = title;
+            UICamera.Click(settings.transform.Find("_saveCreator").GetComponentInChildren<DialogButton>().Button.gameObject);
+            EngineHost.Frame();
+        }
+
+        [Fact]
+        public void SavedSettingsComeBackFromTheServerAndATooShortTitleIsRefused()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                AllianceDialog alliance = OpenAlliance(server);
+                Save(alliance, "Lions");
+                TestGame.RunUntil(() => server.Account.Alliance.alliance.alliance_short.title == "Lions");
+                EngineHost.RunFrames(3);
+                Assert.Equal("Lions", Globals.Instance.State.Alliance.Local.Title);
+                Assert.Equal("Lions", alliance.GetComponentInChildren<AllianceSettingsContent>().transform.Find("_titleLbl").GetComponent<UIInput>().value);
+
+                Utils.DestroyAllDialogs(false);
+                EngineHost.Frame();
+                alliance = (AllianceDialog)SelravexUIRoot.Instance.Mount<AllianceDialog>("alliance_dialog");
+                EngineHost.RunFrames(2);
+                Save(alliance, "Li");
+                Assert.Equal("guild_title_is_less", SelravexUIRoot.Instance.GetModulesComponent<MessageDialog>().Last().Title);
+                EngineHost.RunFrames(5);
+                Assert.Equal("Lions", server.Account.Alliance.alliance.alliance_short.title);
+            }
+        }
+
+        [Fact]
+        public void AnAcceptedRequestJoinsTheMembersAndARoleChangeShowsOnTheMembersRow()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                AllianceDialog alliance = OpenAlliance(server);
+                AllianceRequestsContent requests = Tab<AllianceRequestsContent>(alliance, 1);
+                UICamera.Click(requests.GetComponentsInChildren<AllianceUserCell>().Single().AcceptButton.Button.gameObject);
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.Members.Count == 4);
+
+                AllianceMembersContent members = Tab<AllianceMembersContent>(alliance, 2);
+                Assert.Contains(members.GetComponentsInChildren<AllianceUserCell>(), c => c.NameLabel.text == "Club 3");
+                AllianceUserCell club1 = members.GetComponentsInChildren<AllianceUserCell>().First(c => c.NameLabel.text == "Club 1");
+                UICamera.Click(club1.gameObject);
+                AllianceSelectRoleDialog select = SelravexUIRoot.Instance.GetModuleComponent<AllianceSelectRoleDialog>();
+                UICamera.Click(select.transform.GetComponentsInChildren<Transform>().First(t => t.name == "_role2").gameObject);
+                UICamera.Click(select.GetComponentsInChildren<DialogButton>().First(b => b.Label.Alias == "save").Button.gameObject);
+                TestGame.RunUntil(() => server.Account.Alliance.members.Exists(m => m.display_name == "Club 1" && m.role == selrizo.AllianceRole.A_ADMIN));
+                Assert.Equal(eAllianceRoles.E_ADMIN.Alias(), club1.RoleLabel.Alias);
+            }
+        }
+    }
+}
