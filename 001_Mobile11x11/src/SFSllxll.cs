@@ -140,6 +140,8 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			EventManager.Instance.callEvent(InGameEvent.BOOSTER_EXCHANGE_SUCCESS, exchange);
 		});
 		On<LevelUpResponse>(OnLevelUp);
+		// The server takes a purchase's receipt back once it has credited it.
+		On<RestorePayment>(payment => EventManager.Instance.callEvent(InGameEvent.SFS_COMPLETE_PAYMENT, true));
 		On<UpdateCommonInfo>(info =>
 		{
 			UserData.DisplayName = info.display_name;

@@ -53,7 +53,7 @@ namespace Player
             {
                 case "quit": return false;
                 case "wait": Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
-                case "click": UICamera.Click(Find(words[1])); break;
+                case "click": UICamera.Click(Find(string.Join(" ", words.Skip(1)))); break;
                 case "type": Find(words[1]).GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty; break;
                 case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                 case "pause": EngineHost.Pause(true); break;

@@ -62,6 +62,7 @@ namespace Player
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSp", 3);
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSelectedSp", 3);
             });
+            EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();

@@ -55,6 +55,7 @@ namespace Server
                 { "ApproveJoiningToAlliance", body => Approve(Read<ApproveJoiningToAlliance>(body)) },
                 { "LeaveFromAlliance", body => LeaveAlliance() },
                 { "DisbandLocalAlliance", body => LeaveAlliance() },
+                { "RestorePayment", body => Credit(Read<RestorePayment>(body)) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -328,6 +329,34 @@ namespace Server
             Profile.club_info.country_id = info.country_id;
             League.members.Find(m => m.profile_id == ProfileId).team_name = info.display_name;
             return Reply("UpdateCommonInfo", new UpdateCommonInfo { display_name = Profile.display_name, country_id = Profile.club_info.country_id });
+        }
+
+        /// <summary>The store's packs the server credits, by pack id: its product and its boosters with their bonus.</summary>
+        private static readonly Dictionary<long, KeyValuePair<string, long>> Packs = new Dictionary<long, KeyValuePair<string, long>>
+        {
+            { 1, new KeyValuePair<string, long>("boosters_small", 50) },
+            { 2, new KeyValuePair<string, long>("boosters_big", 330) },
+            { 3, new KeyValuePair<string, long>("subscription", 0) },
+        };
+        private const long SubscriptionPack = 3;
+
+        /// <summary>
+        /// A purchase's receipt, credited once and only for the product the pack sells: its
+        /// boosters, or the subscription for thirty days; the receipt comes back as the purchase's
+        /// completion.
+        /// </summary>
+        private List<KeyValuePair<string, object>> Credit(RestorePayment payment)
+        {
+            KeyValuePair<string, long> pack;
+            if (Profile.receipt_id.Contains(payment.receipt_id) || !Packs.TryGetValue(payment.pack_id, out pack) || !payment.receipt_id.StartsWith(pack.Key + ":"))
+                return Reply();
+            Profile.receipt_id.Add(payment.receipt_id);
+            Profile.club_info.boosters += pack.Value;
+            PaymentBoostersChange change = new PaymentBoostersChange { profile_boosters = Profile.club_info.boosters, vip_boosters = pack.Value };
+            if (payment.pack_id != SubscriptionPack)
+                return Reply("PaymentBoostersChange", change, "RestorePayment", payment);
+            Profile.subscription.Add(new Subscription { id = (int)SubscriptionPack, end_date = Now + 30L * 24 * 3600 * 1000 });
+            return Reply("PaymentBoostersChange.Subscription", change, "RestorePayment", payment);
         }
 
         /// <summary>The alliances of the rating, best first; the account's own is the first.</summary>
