@@ -8,6 +8,7 @@ using Selravex.Utils;
 /// Promotion icon with a static and an animated sprite, and an optional countdown for the offer of
 /// its Type.
 /// </summary>
+[RequireComponent(typeof(UIButton))]
 public class PromoIcon : MonoBehaviour
 {
 	public SelravexUISprite			Sprite;

@@ -23,6 +23,9 @@ namespace Server
         public readonly PvPLeague League;
         public readonly FullAllianceInfo Alliance;
 
+        /// <summary>The offers running, sent at login: the Euro offer, for a week.</summary>
+        public readonly PromoNotification Promo = new PromoNotification { euro = new Euro { active = true, end_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 7L * 24 * 3600 * 1000 } };
+
         public GameAccount()
         {
             Profile = NewProfile();
@@ -33,7 +36,7 @@ namespace Server
             Alliance = NewAlliance();
             _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
             {
-                { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
+                { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }, "PromoNotification", Promo) },
                 { "RequestPvpLeague", body => Reply("PvPLeague", League) },
                 { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
                 { "GetAllianceRatingList", body => Reply("AllianceRating", Rating()) },

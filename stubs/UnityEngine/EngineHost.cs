@@ -159,7 +159,15 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in SerializedFields(owner.GetType()))
             {
+                // A field hidden from the inspector is set by code, never in a prefab.
+                if (f.IsDefined(typeof(HideInInspector), true)) continue;
                 Type t = f.FieldType;
+                // As Unity's serializer leaves it, a list or an array is never null.
+                if (t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    if (f.GetValue(owner) == null) f.SetValue(owner, t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : Activator.CreateInstance(t));
+                    continue;
+                }
                 bool isObject = t == typeof(GameObject), isComponent = typeof(Component).IsAssignableFrom(t) && !t.IsAbstract;
                 bool isData = !isObject && !isComponent && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(System.Collections.IEnumerable).IsAssignableFrom(t);
                 if (!isObject && !isComponent && !isData || chain.Contains(t) || f.GetValue(owner) != null) continue;

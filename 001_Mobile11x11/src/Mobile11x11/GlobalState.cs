@@ -76,6 +76,7 @@ namespace Mobile11x11
 		public void Update(int timeSpeed)
 		{
 			Transfer.Update(timeSpeed);
+			PromoManager.Update();
 		}
 	}
 

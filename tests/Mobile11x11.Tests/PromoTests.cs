@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // The offer the server sends at login, on the main screen and in the bottom-left menu.
+    public class PromoTests
+    {
+        private static PromoDialog Promo()
+        {
+            return SelravexUIRoot.Instance.GetModuleComponent<PromoDialog>();
+        }
+
+        private static PromoIcon[] Icons()
+        {
+            return BottomLeftMenu.Instance.GetComponentsInChildren<PromoIcon>();
+        }
+
+        [Fact]
+        public void TheLoginsOfferOpensOnceLeavesItsIconToOpenItAgainAndGoesWhenItEnds()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                TestGame.Boot();
+                EngineHost.RunFrames(3);
+                Promo().DestroyDialog();
+                EngineHost.RunFrames(3);
+                Assert.Null(Promo());
+
+                UICamera.Click(Icons().Single(icon => icon.Type == PromoType.EURO).gameObject);
+                EngineHost.Frame();
+                Assert.NotNull(Promo());
+
+                long soon = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 500;
+                lock (server.Account)
+                    server.Push(new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("PromoNotification", new selrizo.PromoNotification { euro = new selrizo.Euro { active = true, end_time = soon } }) });
+                TestGame.RunUntil(() => Promo() == null && Icons().Length == 0);
+            }
+        }
+    }
+}
