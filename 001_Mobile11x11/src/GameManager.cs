@@ -49,6 +49,8 @@ public class GameManager : Singleton<GameManager>
 		Register(eGameState.E_PVP_LEAGUE, s => LeagueDialog.Show());
 		Register(eGameState.E_MASTERCLASS, s => MasterClassDialog.Show());
 		Register(eGameState.E_CHAMPIONSHIP, s => ChampionshipDialog.ShowWithRequest(0));
+		Register(eGameState.E_PVP_TOURS_LIST, s => PvPToursListDialog.Show());
+		Register(eGameState.E_PVP_TOURNMENT_SCHEDULE, s => PvPTournamentScheduleDialog.Show());
 	}
 
 	/// <summary>A boot state: start does its work, and done (none: at once) lets the next follow.</summary>

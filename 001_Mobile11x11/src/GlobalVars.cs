@@ -86,6 +86,7 @@ public static class GlobalVars
 	public const string TableHeaderPath = Prefabs + "TableHeader.prefab";
 	public const string TableRowPath = Prefabs + "TableRow.prefab";
 	public const string TeamProfileContentPath = Prefabs + "TeamProfileContent.prefab";
+	public const string TournamentPairItemPath = Prefabs + "TournamentPairItem.prefab";
 	public const string TeamsInfoPath = Prefabs + "TeamsInfo.prefab";
 	public const string TechIssueContentPath = Prefabs + "TechIssueContent.prefab";
 	public const string TextCellPath = Prefabs + "TextCell.prefab";

@@ -59,6 +59,10 @@ namespace Server
                 { "LeaveFromAlliance", body => LeaveAlliance() },
                 { "DisbandLocalAlliance", body => LeaveAlliance() },
                 { "RestorePayment", body => Credit(Read<RestorePayment>(body)) },
+                { "SendPvPTournamenList", body => Reply("WaitingPvPTournaments", TournamentList()) },
+                { "SendPvPTournamenJoin", body => JoinTournament(Read<WaitingPvPTournament>(body).id) },
+                { "SendPvPTournamenLeave", body => LeaveTournament() },
+                { "SendPvPTournamenSchedule", body => _schedule == null ? Reply() : Reply("PvPTournamentSchedule", _schedule) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
             };
         }
@@ -332,6 +336,73 @@ namespace Server
             Profile.club_info.country_id = info.country_id;
             League.members.Find(m => m.profile_id == ProfileId).team_name = info.display_name;
             return Reply("UpdateCommonInfo", new UpdateCommonInfo { display_name = Profile.display_name, country_id = Profile.club_info.country_id });
+        }
+
+        /// <summary>The PvP tournaments by id, with the manager levels they take, as the parameters give them.</summary>
+        private static readonly Dictionary<int, KeyValuePair<int, int>> Tournaments = new Dictionary<int, KeyValuePair<int, int>>
+        {
+            { 1, new KeyValuePair<int, int>(4, 10) },
+            { 2, new KeyValuePair<int, int>(10, 20) },
+        };
+        private const int TournamentSize = 8;
+        private const long LeavePenaltyMs = 600 * 1000;
+        private PvPTournamentSchedule _schedule;
+
+        private WaitingPvPTournaments TournamentList()
+        {
+            WaitingPvPTournaments list = new WaitingPvPTournaments();
+            foreach (int id in Tournaments.Keys)
+                list.tournaments.Add(new WaitingPvPTournament { id = id, participants_cnt = _schedule != null && Profile.pvp_tournaments.tournament_id == id ? TournamentSize : 0 });
+            return list;
+        }
+
+        /// <summary>
+        /// The player joins a tournament his manager level fits and that is not cooling down for
+        /// him: the league's rivals fill it at once and it starts, the player against the first.
+        /// </summary>
+        private List<KeyValuePair<string, object>> JoinTournament(int id)
+        {
+            KeyValuePair<int, int> levels;
+            int level = Profile.club_info.manager_level;
+            long now = Now;
+            PvPTournaments tournaments = Profile.pvp_tournaments;
+            if (!Tournaments.TryGetValue(id, out levels) || level < levels.Key || level > levels.Value || tournaments.state != PvPTournaments.PvPTournamentState.NONE
+                || tournaments.cooldowns.Exists(c => c.id == id && c.end_time > now))
+                return Reply("WaitingPvPTournament.Join", new WaitingPvPTournament { id = -1 });
+            tournaments.tournament_id = id;
+            tournaments.state = PvPTournaments.PvPTournamentState.PLAY;
+            _schedule = new PvPTournamentSchedule();
+            List<PvPTournamentMatch> round = new List<PvPTournamentMatch>();
+            for (int i = 0; i < TournamentSize; i++)
+            {
+                PvPLeagueMember member = League.members[i];
+                _schedule.participants.Add(new PvPTournamentParticipant { profile_id = member.profile_id, display_name = member.team_name, tshirt = member.tshirt });
+                if (i % 2 == 1)
+                    round.Add(new PvPTournamentMatch { stage = Stage.QUARTER, state = MatchState.NOT_STARTED, team1 = new TeamScore { profile_id = League.members[i - 1].profile_id }, team2 = new TeamScore { profile_id = member.profile_id } });
+            }
+            while (round.Count > 1)
+            {
+                List<PvPTournamentMatch> next = new List<PvPTournamentMatch>();
+                for (int i = 0; i < round.Count; i += 2)
+                    next.Add(new PvPTournamentMatch { stage = round[i].stage - 1, state = MatchState.NOT_STARTED, first_prev = round[i], second_prev = round[i + 1] });
+                round = next;
+            }
+            _schedule.playoff = round[0];
+            return Reply("WaitingPvPTournament.Join", new WaitingPvPTournament { id = id, participants_cnt = TournamentSize }, "PvPTournamentSchedule.Start", _schedule);
+        }
+
+        /// <summary>The player leaves his tournament, and may not join it again for the leave penalty's time.</summary>
+        private List<KeyValuePair<string, object>> LeaveTournament()
+        {
+            PvPTournaments tournaments = Profile.pvp_tournaments;
+            if (tournaments.state == PvPTournaments.PvPTournamentState.NONE)
+                return Reply();
+            int id = tournaments.tournament_id;
+            tournaments.state = PvPTournaments.PvPTournamentState.NONE;
+            _schedule = null;
+            tournaments.cooldowns.RemoveAll(c => c.id == id);
+            tournaments.cooldowns.Add(new Cooldown { id = id, end_time = Now + LeavePenaltyMs });
+            return Reply("WaitingPvPTournament.Leave", new WaitingPvPTournament { id = id });
         }
 
         /// <summary>The store's packs the server credits, by pack id: its product and its boosters with their bonus.</summary>

@@ -22,7 +22,8 @@ namespace Server
                 Item(2, "all", "Image", from, to, "Image: \"http://127.0.0.1:" + httpPort + "/news_image_{0}.png\"", "", "Close", "DialogGreen", "close", ""),
                 Item(3, "all", "TextLeft", from, to, "Text: news_3_text", "SubTitle: news_3_subtitle", "In_game", "DialogOrange", "news_to_shop", "PAYMENTS"),
                 Item(4, "ru", "TextCenter", from, to, "Text: news_4_text", "SubTitle: news_4_subtitle", "Close", "DialogGreen", "close", ""),
-                Item(5, "all", "TextCenter", from - 7 * 24 * 3600, from, "Text: news_5_text", "SubTitle: news_5_subtitle", "Close", "DialogGreen", "close", ""));
+                Item(5, "all", "TextCenter", from - 7 * 24 * 3600, from, "Text: news_5_text", "SubTitle: news_5_subtitle", "Close", "DialogGreen", "close", ""),
+                Item(6, "all", "TextCenter", from, to, "Text: news_6_text", "SubTitle: news_6_subtitle", "In_game", "DialogOrange", "news_to_tournaments", "PVP_TOURNAMENT"));
         }
 
         private static string Item(int id, string locale, string type, long start, long end, string field1, string field2, string button, string color, string alias, string path)

@@ -69,7 +69,10 @@ namespace UnityEngine
         /// <summary>Destroys every object and forgets the scenes, input and time: a fresh engine.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in gameObjects.ToArray()) if (go.transform._parent == null) DestroyNow(go);
+            // Objects made while others are destroyed (an OnDestroy reaching a singleton) go too.
+            GameObject[] roots;
+            while ((roots = gameObjects.Where(g => !g._destroyed && g.transform._parent == null).ToArray()).Length > 0)
+                foreach (GameObject go in roots) DestroyNow(go);
             gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear();
             scenes.Clear(); sceneOrder.Clear(); prefabs.Clear(); Exceptions.Clear();
             pendingScene = null; ActiveScene = string.Empty;

@@ -11,12 +11,7 @@ namespace Mobile11x11.Tests
         /// <summary>Boots to the main screen and opens the league from the top menu, its eight members shown.</summary>
         private static LeagueDialog OpenLeague(GameServer server)
         {
-            server.Start();
-            TestGame.Boot();
-            TestGame.Click("LeagueButton");
-            LeagueDialog league = SelravexUIRoot.Instance.GetModuleComponent<LeagueDialog>();
-            TestGame.RunUntil(() => league.GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
-            return league;
+            return TestGame.BootAndOpen<LeagueDialog>(server, () => TestGame.Click("LeagueButton"), league => league.GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
         }
 
         [Fact]

@@ -41,6 +41,17 @@ namespace Mobile11x11.Tests
             EngineHost.Frame();
         }
 
+        /// <summary>Boots against the server, does what opens the dialog T, and waits until it is ready.</summary>
+        public static T BootAndOpen<T>(Server.GameServer server, Action open, Func<T, bool> ready) where T : Component
+        {
+            server.Start();
+            Boot();
+            open();
+            T dialog = SelravexUIRoot.Instance.GetModuleComponent<T>();
+            RunUntil(() => ready(dialog));
+            return dialog;
+        }
+
         /// <summary>Logs in to the server stand-in, as the boot would once it has chosen it.</summary>
         public static void LogIn(Server.GameServer server)
         {

@@ -48,9 +48,10 @@ namespace SmartFoxClientAPI
         {
             if (_tcp == null)
                 return;
-            _tcp.Close();
+            TcpClient tcp = _tcp;
             _tcp = null;
             _stream = null;
+            tcp.Close();
         }
 
         public void SendXtMessage(string cmd, byte[] data)
@@ -110,8 +111,14 @@ namespace SmartFoxClientAPI
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
-            if (tcp == _tcp)
-                Enqueue(() => { Disconnect(); OnConnectionLost?.Invoke(); });
+            // Lost only if it is still the connection in use when the event is handed out.
+            Enqueue(() =>
+            {
+                if (tcp != _tcp)
+                    return;
+                Disconnect();
+                OnConnectionLost?.Invoke();
+            });
         }
 
         private void Enqueue(Action action)
