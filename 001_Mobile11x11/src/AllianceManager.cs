@@ -273,6 +273,23 @@ public class AllianceManager
 				EventManager.Instance.callEvent(removed, user);
 	}
 
+	/// <summary>Joined at once: the alliance is the player's, as a member.</summary>
+	public void OnJoined(selrizo.FullAllianceInfo info)
+	{
+		Local = new AllianceInfo();
+		Role = eAllianceRoles.E_MEMBER;
+		IsInfoRequested = true;
+		OnLocalInfo(info);
+	}
+
+	/// <summary>The player waits for the approval of the alliance he asked to join, the one looked at.</summary>
+	public void OnWaiting()
+	{
+		Local = Remote;
+		Local.WaitingForApprove = true;
+		Remote = new AllianceInfo();
+	}
+
 	public void RequestLocalAllianceInfo()
 	{
 		IsInfoRequested = true;

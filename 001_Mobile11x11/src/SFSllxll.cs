@@ -167,6 +167,18 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			Globals.Instance.State.Alliance.OnLocalInfo(info);
 			EventManager.Instance.callEvent(InGameEvent.SFS_LOCAL_ALLIANCE_INFO_WAS_RECIEVED, info);
 		});
+		On("FullAllianceInfo.Joined", info =>
+		{
+			Globals.Instance.State.Alliance.OnJoined((FullAllianceInfo)info);
+			EventManager.Instance.callEvent(InGameEvent.SFS_LOCAL_ALLIANCE_INFO_WAS_RECIEVED, info);
+			EventManager.Instance.callEvent(InGameEvent.UI_YOU_WERE_ACCEPTED_TO_ALLIANCE, info);
+		});
+		On("JoinToAllianceResponse.Waiting", waiting =>
+		{
+			Globals.Instance.State.Alliance.OnWaiting();
+			EventManager.Instance.callEvent(InGameEvent.UI_YOU_WAITING_TO_APPROVE);
+		});
+		Raise("JoinToAllianceResponse.AlreadyInAlliance", InGameEvent.UI_PLAYER_ALREADY_IN_ALLIANCE);
 		On("FullAllianceInfo.Remote", info =>
 		{
 			Globals.Instance.State.Alliance.Remote.Init((FullAllianceInfo)info);

@@ -62,6 +62,7 @@ namespace Player
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSp", 3);
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSelectedSp", 3);
             });
+            EngineHost.RegisterPrefab("AllianceProfileContent", prefab => Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance"));
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {

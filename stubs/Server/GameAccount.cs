@@ -56,6 +56,7 @@ namespace Server
                 { "UpdateLocalAlliance", body => UpdateAlliance(Read<AllianceShort>(body)) },
                 { "UpdateRole", body => SetRole(Read<AllianceMemberInfo>(body)) },
                 { "ApproveJoiningToAlliance", body => Approve(Read<ApproveJoiningToAlliance>(body)) },
+                { "JoinToAlliance", body => JoinAlliance(Read<common.Int64>(body).value) },
                 { "LeaveFromAlliance", body => LeaveAlliance() },
                 { "DisbandLocalAlliance", body => LeaveAlliance() },
                 { "RestorePayment", body => Credit(Read<RestorePayment>(body)) },
@@ -507,9 +508,32 @@ namespace Server
             return Reply("FullAllianceInfo", Alliance);
         }
 
-        /// <summary>The account leaves its alliance; the last member leaving disbands it.</summary>
+        /// <summary>
+        /// The account asks to join the alliance the server keeps: it waits for the leaders'
+        /// approval when the alliance wants it, and is a member at once otherwise.
+        /// </summary>
+        private List<KeyValuePair<string, object>> JoinAlliance(long id)
+        {
+            if (Profile.club_info.profile_alliance != null)
+                return Reply("JoinToAllianceResponse.AlreadyInAlliance", new JoinToAllianceResponse());
+            if (id != Alliance.alliance.aliance_id)
+                return Reply();
+            if (Alliance.alliance.alliance_short.approval)
+            {
+                Alliance.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId, display_name = Profile.display_name, country_id = Profile.club_info.country_id, manager_level = Profile.club_info.manager_level, level = 1 });
+                Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = id, wait_for_approval = true };
+                return Reply("JoinToAllianceResponse.Waiting", new JoinToAllianceResponse());
+            }
+            Alliance.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_MEMEBER, 0));
+            Alliance.alliance.members = Alliance.members.Count;
+            Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = id, role = AllianceRole.A_MEMEBER };
+            return Reply("FullAllianceInfo.Joined", Alliance);
+        }
+
+        /// <summary>The account leaves its alliance, or takes back its request; the last member leaving disbands it.</summary>
         private List<KeyValuePair<string, object>> LeaveAlliance()
         {
+            Alliance.anticipants.RemoveAll(a => a.player_id == ProfileId);
             Alliance.members.RemoveAll(m => m.player_id == ProfileId);
             Alliance.alliance.members = Alliance.members.Count;
             Profile.club_info.profile_alliance = null;

@@ -80,5 +80,25 @@ namespace Mobile11x11.Tests
                 Assert.Equal(eAllianceRoles.E_ADMIN.Alias(), club1.RoleLabel.Alias);
             }
         }
+
+        [Fact]
+        public void APlayerWithoutAnAllianceJoinsOneThatNeedsNoApproval()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
+                server.Account.Profile.club_info.profile_alliance = null;
+                server.Start();
+                TestGame.Boot();
+                AllianceProfileDialog profile = AllianceProfileDialog.Show(1);
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Remote.IsInited);
+                EngineHost.Frame();
+                UICamera.Click(profile.transform.GetComponentsInChildren<Transform>().First(t => t.name == "_action").GetComponentInChildren<DialogButton>().Button.gameObject);
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.IsInited);
+                Assert.Contains(Globals.Instance.State.Alliance.Local.Members, m => m.PlayerId == GameAccount.ProfileId);
+                Assert.Equal(eAllianceRoles.E_MEMBER, Globals.Instance.State.Alliance.Role);
+                Assert.Equal("join_message", SelravexUIRoot.Instance.GetModulesComponent<MessageDialog>().Last().Label.Alias);
+            }
+        }
     }
 }
