@@ -142,9 +142,9 @@ public class TechIssueDialog : MainDialog
 	{
 		Debug.Log("on cont click");
 		// Outside a tournament TOTAL is used, which SetState maps to the league chain.
-		eMatchType eMatchType = ((!Singleton<Globals>.Instance.State.PvPTournamentManager.IsInTournament) ? eMatchType.TOTAL : eMatchType.PVE_TOURNAMENT);
-		eMatchType eMatchType2 = eMatchType;
-		Debug.Log("<color=white>TechIssue: issueType:" + issueType + " matchType:" + eMatchType + " Win:" + _win + " state:" + GameManager.Instance.CurrentState.state + "</color>");
+		eMatchType matchType = ((!Singleton<Globals>.Instance.State.PvPTournamentManager.IsInTournament) ? eMatchType.PVP_LEAGUE : eMatchType.PVP_TOURNAMENT);
+		eMatchType eMatchType2 = matchType;
+		Debug.Log("<color=white>TechIssue: issueType:" + issueType + " matchType:" + matchType + " Win:" + _win + " state:" + GameManager.Instance.CurrentState.state + "</color>");
 		// Match data is cleared before any state change so the next screen does not pick up the
 		// finished match.
 		Clear();
