@@ -141,7 +141,7 @@ public class TechIssueDialog : MainDialog
 	private void ContinueClick()
 	{
 		Debug.Log("on cont click");
-		// Outside a tournament TOTAL is used, which SetState maps to the league chain.
+		// Outside a tournament the league's match type is used, which SetState maps to the league chain.
 		eMatchType matchType = ((!Singleton<Globals>.Instance.State.PvPTournamentManager.IsInTournament) ? eMatchType.PVP_LEAGUE : eMatchType.PVP_TOURNAMENT);
 		eMatchType eMatchType2 = matchType;
 		Debug.Log("<color=white>TechIssue: issueType:" + issueType + " matchType:" + matchType + " Win:" + _win + " state:" + GameManager.Instance.CurrentState.state + "</color>");
