@@ -389,7 +389,8 @@ namespace Server
                 round = next;
             }
             _schedule.playoff = round[0];
-            return Reply("WaitingPvPTournament.Join", new WaitingPvPTournament { id = id, participants_cnt = TournamentSize }, "PvPTournamentSchedule.Start", _schedule);
+            return Reply("WaitingPvPTournaments", TournamentList(), "WaitingPvPTournament.Join", new WaitingPvPTournament { id = id, participants_cnt = TournamentSize },
+                "PvPTournamentSchedule.Start", _schedule);
         }
 
         /// <summary>The player leaves his tournament, and may not join it again for the leave penalty's time.</summary>
@@ -403,7 +404,7 @@ namespace Server
             _schedule = null;
             tournaments.cooldowns.RemoveAll(c => c.id == id);
             tournaments.cooldowns.Add(new Cooldown { id = id, end_time = Now + LeavePenaltyMs });
-            return Reply("WaitingPvPTournament.Leave", new WaitingPvPTournament { id = id });
+            return Reply("WaitingPvPTournaments", TournamentList(), "WaitingPvPTournament.Leave", new WaitingPvPTournament { id = id });
         }
 
         /// <summary>The store's packs the server credits, by pack id: its product and its boosters with their bonus.</summary>
