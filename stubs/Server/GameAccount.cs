@@ -48,6 +48,7 @@ namespace Server
                 { "ExchangeBoosters", body => Exchange(Read<ExchangeBoosters>(body)) },
                 { "PlayerTrainingRequest", body => Train(Read<UpdateKicker>(body).kicker_id) },
                 { "RequestBoostTraining", body => BoostTraining(Read<UpdateKicker>(body).kicker_id) },
+                { "UpdateKicker", body => SpendSkillPoints(Read<UpdateKicker>(body)) },
                 { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
                 { "GetPvPProfileInfo", body => Rival(Read<ShortProfile>(body).profile_id) },
                 { "UpdateCommonInfo", body => Rename(Read<UpdateCommonInfo>(body)) },
@@ -271,6 +272,53 @@ namespace Server
             kicker.level++;
             return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters, delta = -cost },
                 "LevelUpResponse", new LevelUpResponse { id = id, level = kicker.level, end_time = 0, xp_left = Profile.club_info.xp });
+        }
+
+        /// <summary>
+        /// A player's skills as the manager spent his points: a keeper's four and athleticism, an
+        /// outfield player's four and athleticism; a point raises one by one, and none goes down.
+        /// </summary>
+        private List<KeyValuePair<string, object>> SpendSkillPoints(UpdateKicker update)
+        {
+            Kicker kicker = Profile.kickers.Find(k => k.id == update.kicker_id);
+            if (kicker == null || update.skill == null)
+                return Reply();
+            bool keeper = kicker.position == Position.GK;
+            int[] before = SkillValues(kicker.skill, keeper), after = SkillValues(update.skill, keeper);
+            int spent = 0;
+            for (int i = 0; i < before.Length; i++)
+            {
+                if (after[i] < before[i])
+                    return Reply();
+                spent += after[i] - before[i];
+            }
+            if (spent > kicker.skill_points)
+                return Reply();
+            Skill skill = kicker.skill;
+            skill.athleticism = update.skill.athleticism;
+            if (keeper)
+            {
+                skill.one_on_one = update.skill.one_on_one;
+                skill.reaction = update.skill.reaction;
+                skill.gk_technical = update.skill.gk_technical;
+                skill.positioning = update.skill.positioning;
+            }
+            else
+            {
+                skill.tackling = update.skill.tackling;
+                skill.passing = update.skill.passing;
+                skill.shooting = update.skill.shooting;
+                skill.dribbling = update.skill.dribbling;
+            }
+            kicker.skill_points -= spent;
+            return Reply();
+        }
+
+        private static int[] SkillValues(Skill skill, bool keeper)
+        {
+            return keeper
+                ? new[] { skill.one_on_one, skill.reaction, skill.gk_technical, skill.positioning, skill.athleticism }
+                : new[] { skill.tackling, skill.passing, skill.shooting, skill.dribbling, skill.athleticism };
         }
 
         /// <summary>
@@ -592,6 +640,7 @@ namespace Server
             };
             for (int i = 0; i < 16; i++)
                 profile.kickers.Add(Kicker(i));
+            profile.kickers[4].skill_points = 2;
             profile.kickers[15].injury = InjuryType.LIGHT;
             profile.kickers[15].injury_update_time = now + 2 * 3600 * 1000;
             profile.buildings.Add(new Building { id = 1, level = 1 });

@@ -18,8 +18,8 @@ namespace Mobile11x11.Tests
             return Globals.Instance.State;
         }
 
-        /// <summary>Opens the squad, the player's card, and presses the profile's action button.</summary>
-        private static DialogButton PressAction(int row)
+        /// <summary>Opens the squad and the player's card.</summary>
+        private static PlayerProfileContent OpenProfile(int row)
         {
             Utils.DestroyAllDialogs(true);
             EngineHost.Frame();
@@ -28,8 +28,13 @@ namespace Mobile11x11.Tests
             Player player = Globals.Instance.State.Team.TeamList[row];
             UICamera.Click(list.GetComponentsInChildren<PlayersGridCell>().First(c => c.Player == player).gameObject);
             TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>() != null);
-            PlayerProfileDialog profile = SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>();
-            DialogButton action = profile.GetComponentInChildren<PlayerProfileContent>().GetComponentsInChildren<DialogButton>().First();
+            return SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>().GetComponentInChildren<PlayerProfileContent>();
+        }
+
+        /// <summary>Opens the player's profile and presses its action button.</summary>
+        private static DialogButton PressAction(int row)
+        {
+            DialogButton action = OpenProfile(row).GetComponentsInChildren<DialogButton>().First();
             UICamera.Click(action.Button.gameObject);
             EngineHost.Frame();
             return action;
@@ -87,6 +92,28 @@ namespace Mobile11x11.Tests
                 UICamera.Click(Button<HealPlayerDialog>("heal").Button.gameObject);
                 TestGame.RunUntil(() => !injured.HasInjury);
                 Assert.Equal(120, state.Resources.GetResourceCount(eCurrency.E_BOOST));
+            }
+        }
+
+        [Fact]
+        public void SkillPointsSpentInTheProfileAreSavedToTheServerOnceAllAreSpent()
+        {
+            using (GameServer server = new GameServer())
+            {
+                GlobalState state = LogIn(server);
+                selrizo.Kicker kicker = server.Account.Profile.kickers[4];
+                int tackling = kicker.skill.tackling;
+                PlayerProfileContent profile = OpenProfile(4);
+                UIButton plus = profile.GetComponentsInChildren<PlayerProgressBar>().First(bar => bar.Type == PlayerProgressBar.ValueType.Tackling).GetComponentInChildren<UIButton>();
+                // Save waits until both points are spent.
+                UICamera.Click(plus.gameObject);
+                DialogButton save = profile.GetComponentsInChildren<DialogButton>().First();
+                Assert.False(save.ButtonEnabled);
+                UICamera.Click(plus.gameObject);
+                UICamera.Click(save.Button.gameObject);
+                TestGame.RunUntil(() => kicker.skill_points == 0);
+                Assert.Equal(tackling + 2, kicker.skill.tackling);
+                Assert.Equal(0, state.Team.TeamList[4].SkillPoints);
             }
         }
     }
