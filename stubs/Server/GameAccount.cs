@@ -24,7 +24,7 @@ namespace Server
         public readonly FullAllianceInfo Alliance;
 
         /// <summary>The offers running, sent at login: the Euro offer, for a week.</summary>
-        public readonly PromoNotification Promo = new PromoNotification { euro = new Euro { active = true, end_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 7L * 24 * 3600 * 1000 } };
+        public readonly PromoNotification Promo = new PromoNotification { euro = new Euro { active = true, end_time = Now + 7L * 24 * 3600 * 1000 } };
 
         public GameAccount()
         {
@@ -36,7 +36,7 @@ namespace Server
             Alliance = NewAlliance();
             _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
             {
-                { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }, "PromoNotification", Promo) },
+                { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", Boosters(), "PromoNotification", Promo) },
                 { "RequestPvpLeague", body => Reply("PvPLeague", League) },
                 { "ChatRequest", body => Reply("ChatMessage", Chat(Read<ChatRequest>(body))) },
                 { "GetAllianceRatingList", body => Reply("AllianceRating", Rating()) },
@@ -65,7 +65,7 @@ namespace Server
                 { "SendPvPTournamenJoin", body => JoinTournament(Read<WaitingPvPTournament>(body).id) },
                 { "SendPvPTournamenLeave", body => LeaveTournament() },
                 { "SendPvPTournamenSchedule", body => _schedule == null ? Reply() : Reply("PvPTournamentSchedule", _schedule) },
-                { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters }) },
+                { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", Boosters()) },
             };
         }
 
@@ -91,7 +91,7 @@ namespace Server
 
         private Profile Login()
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = Now;
             Profile.activity_info.launches++;
             Profile.activity_info.last_active_date = now;
             foreach (Kicker trained in Profile.kickers.FindAll(k => k.training_end_date > 0 && k.training_end_date <= now))
@@ -156,14 +156,14 @@ namespace Server
             Quests quests = Profile.quests;
             long price = 10L << (quests.dailyPaid + 1);
             if (Profile.club_info.boosters < price)
-                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+                return Reply("BoostersChange", Boosters());
             Profile.club_info.boosters -= price;
             quests.paid++;
             quests.dailyPaid++;
             quests.quests.Add(new Quest { id = 47, type = QuestType.DAILY, show = true, current_progress = 0, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 20 } } });
             quests.quests[quests.quests.Count - 1].description_param.Add("700");
             return Reply("Quests", quests, "PurchaseQuest", new PurchaseQuest { id = 47, boosters = new Int64ValueAndDelta { value = Profile.club_info.boosters, delta = -price } },
-                "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+                "BoostersChange", Boosters());
         }
 
         private int _nextKickerId = 100;
@@ -179,7 +179,7 @@ namespace Server
                 kicker.current_position = Position.UNDEFINED_POSITION;
                 Profile.transfer.kickers.Add(new TransferKicker { id = kicker.id, price = 1500 + 500 * i, price_type = ResourceType.MONEY, kicker = kicker });
             }
-            Profile.transfer.transfer_meta.update_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3600 * 1000;
+            Profile.transfer.transfer_meta.update_time = Now + 3600 * 1000;
             return Profile.transfer;
         }
 
@@ -189,7 +189,7 @@ namespace Server
             TransferMeta meta = Profile.transfer.transfer_meta;
             meta.quantity++;
             Profile.club_info.boosters -= meta.quantity;
-            return Reply("Transfer", NewTransfer(), "BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+            return Reply("Transfer", NewTransfer(), "BoostersChange", Boosters());
         }
 
         /// <summary>A player bought joins the team for his price; the list loses him.</summary>
@@ -226,10 +226,10 @@ namespace Server
             int cost = Math.Max(1, (int)(ratio * exchange.currency));
             cost = (int)(cost * Math.Max((float)Math.Log10(cost) - 1, 1));
             if (ratio == 0f || Profile.club_info.boosters < cost)
-                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+                return Reply("BoostersChange", Boosters());
             Profile.club_info.boosters -= cost;
             long total = exchange.type == ResourceType.MONEY ? Profile.club_info.money += exchange.currency : Profile.club_info.xp += exchange.currency;
-            return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters, delta = -cost },
+            return Reply("BoostersChange", Boosters(-cost),
                 "ExchangeBoosters", new ExchangeBoosters { type = exchange.type, currency = total });
         }
 
@@ -237,6 +237,18 @@ namespace Server
         private const int BoostSeconds = 600;
 
         private static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); } }
+
+        /// <summary>What ends a wait at once: a booster for each ten minutes left, begun or not.</summary>
+        private static long BoostCost(long endTime)
+        {
+            return (long)Math.Ceiling(Math.Max(0, endTime - Now) / 1000.0 / BoostSeconds);
+        }
+
+        /// <summary>The account's boosters, as the client is told them after a change of delta.</summary>
+        private BoostersChange Boosters(long delta = 0)
+        {
+            return new BoostersChange { boosters = Profile.club_info.boosters, delta = delta };
+        }
 
         /// <summary>
         /// A training costs XP by the player's level and talent, kept to its first three digits,
@@ -246,12 +258,12 @@ namespace Server
         {
             Kicker kicker = Profile.kickers.Find(k => k.id == id);
             int coaches = Profile.specialists.Find(s => s.name == "COACH").level;
-            if (kicker == null || kicker.level >= Profile.club_info.manager_level || Profile.kickers.FindAll(k => k.training_end_date > Now).Count >= coaches)
+            if (kicker == null || kicker.training_end_date > Now || kicker.level >= Profile.club_info.manager_level || Profile.kickers.FindAll(k => k.training_end_date > Now).Count >= coaches)
                 return Reply();
             float price = 100 * kicker.level * (1f + kicker.talent * 0.1f);
             float unit = (float)Math.Pow(10, (int)Math.Log10(price) - 2);
             long cost = (long)(Math.Floor(price / unit) * unit);
-            if (kicker.training_end_date > Now || Profile.club_info.xp < cost)
+            if (Profile.club_info.xp < cost)
                 return Reply();
             Profile.club_info.xp -= cost;
             kicker.training_end_date = Now + TrainingMs;
@@ -264,13 +276,13 @@ namespace Server
             Kicker kicker = Profile.kickers.Find(k => k.id == id);
             if (kicker == null || kicker.training_end_date <= Now)
                 return Reply();
-            long cost = (long)Math.Ceiling((kicker.training_end_date - Now) / 1000.0 / BoostSeconds);
+            long cost = BoostCost(kicker.training_end_date);
             if (Profile.club_info.boosters < cost)
-                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+                return Reply("BoostersChange", Boosters());
             Profile.club_info.boosters -= cost;
             kicker.training_end_date = 0;
             kicker.level++;
-            return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters, delta = -cost },
+            return Reply("BoostersChange", Boosters(-cost),
                 "LevelUpResponse", new LevelUpResponse { id = id, level = kicker.level, end_time = 0, xp_left = Profile.club_info.xp });
         }
 
@@ -331,9 +343,9 @@ namespace Server
             if (kicker == null || kicker.injury == InjuryType.NONE)
                 return Reply();
             string specialist = kicker.injury == InjuryType.HEAVY ? "SURGEON" : "DOCTOR";
-            long cost = Profile.specialists.Exists(s => s.name == specialist && s.level > 0) ? 0 : (long)Math.Ceiling(Math.Max(0, kicker.injury_update_time - Now) / 1000.0 / BoostSeconds);
+            long cost = Profile.specialists.Exists(s => s.name == specialist && s.level > 0) ? 0 : BoostCost(kicker.injury_update_time);
             if (Profile.club_info.boosters < cost)
-                return Reply("BoostersChange", new BoostersChange { boosters = Profile.club_info.boosters });
+                return Reply("BoostersChange", Boosters());
             Profile.club_info.boosters -= cost;
             kicker.injury = InjuryType.NONE;
             kicker.injury_update_time = 0;
@@ -597,7 +609,7 @@ namespace Server
                 sender_id = ProfileId,
                 sender_display_name = Profile.display_name,
                 text = request.message,
-                date = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                date = Now,
                 tshirt = Profile.tshirt,
             };
             return request.type == ChatMessageType.ALLIANCE
@@ -623,7 +635,7 @@ namespace Server
 
         private static DetailedProfile NewProfile()
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            long now = Now;
             DetailedProfile profile = new DetailedProfile
             {
                 profile_id = ProfileId,
