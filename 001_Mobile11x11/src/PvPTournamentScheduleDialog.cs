@@ -6,37 +6,29 @@ using Selravex;
 /// The schedule of the player's PvP tournament: its matches as pairs, the widest stage first,
 /// with the scores of those played. Each schedule from the server redraws it.
 /// </summary>
-public class PvPTournamentScheduleDialog : MainDialog
+public class PvPTournamentScheduleDialog : ListDialog
 {
-	private UIGrid _grid;
-
 	public static PvPTournamentScheduleDialog Show()
 	{
-		return SelravexUIRoot.Instance.Mount<PvPTournamentScheduleDialog>("pvp_tournament_schedule_dialog");
+		return Open<PvPTournamentScheduleDialog>("pvp_tournament_schedule_dialog");
 	}
 
 	protected override void Awake()
 	{
 		base.Awake();
-		CreateDialog();
-		Title = "pvp_tournament_schedule";
-		_grid = NGUITools.AddChild<UIGrid>(dlgScript.ContentPanel.gameObject);
-		_grid.arrangement = UIGrid.Arrangement.Vertical;
-		_grid.cellHeight = 120f;
-		_content = _grid.gameObject;
-		SetContentPad(40, 40, 40, 40);
-		Fill(Globals.Instance.State.PvPTournamentManager.TournamentData);
 		EventManager.Instance.addEventListener(InGameEvent.SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE, OnSchedule);
 		Globals.Instance.State.PvPTournamentManager.UpdateTournamentSchedule();
 	}
 
-	private void Fill(PVPTournamentData data)
+	protected override void Fill()
 	{
+		Title = "pvp_tournament_schedule";
 		foreach (TournamentPairItem item in _grid.GetComponentsInChildren<TournamentPairItem>())
 		{
 			item.transform.parent = null;
 			Destroy(item.gameObject);
 		}
+		PVPTournamentData data = Globals.Instance.State.PvPTournamentManager.TournamentData;
 		if (data == null || data.Schedule == null)
 			return;
 		System.Collections.Generic.List<PvPTournamentMatch> matches = data.Schedule.Matches;
@@ -51,7 +43,7 @@ public class PvPTournamentScheduleDialog : MainDialog
 
 	private void OnSchedule(ExtentionBehaviour.CallEventArgs args)
 	{
-		Fill(args.Content as PVPTournamentData);
+		Fill();
 	}
 
 	protected override void OnDestroy()
