@@ -114,9 +114,7 @@ namespace Player
         /// <summary>A button of the view, calling its method as the scene's button would.</summary>
         private static void Button(MonoBehaviour view, string name, string method)
         {
-            GameObject button = new GameObject(name);
-            button.transform.SetParent(view.transform, false);
-            button.AddComponent<UIButton>().onClick.Add(new EventDelegate(view, method));
+            Child(view.gameObject, name).AddComponent<UIButton>().onClick.Add(new EventDelegate(view, method));
         }
     }
 }
