@@ -109,8 +109,8 @@ namespace UnityEngine
         private static GameObject prefabHolder;
 
         // The prefab stand-in: a prefab named like a component type is an object carrying that
-        // component (with the parts it refers to), and what the host registered for it, kept under an inactive holder so that it never
-        // wakes; Instantiate makes live copies of it.
+        // component (with the parts it refers to), and what the host registered for it, kept
+        // under an inactive holder so that it never wakes; Instantiate makes live copies of it.
         private static GameObject Prefab(string path)
         {
             GameObject prefab;
