@@ -2,6 +2,7 @@ using Selravex.UI;
 using UnityEngine;
 using System;
 using Mobile11x11;
+using Library11x11;
 
 /// <summary>
 /// Side-by-side summary of the player's team and the current opponent, with both squads listed in

@@ -46,7 +46,9 @@ public class GameManager : Singleton<GameManager>
 		Register(eGameState.E_TRANSFER, s => TransferDialog.Show(s.data is int ? (int)s.data : 0));
 		Register(eGameState.E_PAYMENT, s => PaymentsDialog.Show());
 		Register(eGameState.E_PLAYER_LIST, s => PlayerListDialog.Show());
-		Register(eGameState.E_PVP_LEAGUE, s => LeagueDialog.Show());
+		Register(eGameState.E_PVP_LEAGUE, s => BuilderDialog.Show(eGameState.E_PVP_LEAGUE));
+		Register(eGameState.E_PVP_TOURNMENT, s => BuilderDialog.Show(eGameState.E_PVP_TOURNMENT));
+		Register(eGameState.E_TEAM_BUILDER, s => BuilderDialog.Show(s.data is eGameState ? (eGameState)s.data : eGameState.E_TEAM_TACTICS));
 		Register(eGameState.E_MASTERCLASS, s => MasterClassDialog.Show());
 		Register(eGameState.E_CHAMPIONSHIP, s => ChampionshipDialog.ShowWithRequest(0));
 		Register(eGameState.E_PVP_TOURS_LIST, s => PvPToursListDialog.Show());

@@ -41,6 +41,7 @@ public static class GlobalVars
 	public const string LeagueInfoContentPath = Prefabs + "LeagueInfoContent.prefab";
 	public const string LeagueRatingContentPath = Prefabs + "LeagueRatingContent.prefab";
 	public const string LeagueUpContentPath = Prefabs + "LeagueUpContent.prefab";
+	public const string MatchPlayerRowPath = Prefabs + "MatchPlayerRow.prefab";
 	public const string MaxPlayerSlotsContentPath = Prefabs + "MaxPlayerSlotsContent.prefab";
 	public const string MyLeagueListContentPath = Prefabs + "MyLeagueListContent.prefab";
 	public const string MyLeagueUserCellPath = Prefabs + "MyLeagueUserCell.prefab";
@@ -56,7 +57,9 @@ public static class GlobalVars
 	public const string PlayerAvatarSmallPath = Prefabs + "PlayerAvatarSmall.prefab";
 	public const string PlayerFlagBigPath = Prefabs + "PlayerFlagBig.prefab";
 	public const string PlayerHintContentPath = Prefabs + "PlayerHintContent.prefab";
+	public const string PlayerLevelCellPath = Prefabs + "PlayerLevelCell.prefab";
 	public const string PlayerLevelPath = Prefabs + "PlayerLevel.prefab";
+	public const string PlayerNameCellPath = Prefabs + "PlayerNameCell.prefab";
 	public const string PlayerPerksPath = Prefabs + "PlayerPerks.prefab";
 	public const string PlayerPositionBigPath = Prefabs + "PlayerPositionBig.prefab";
 	public const string PlayerProfileAvatarPath = Prefabs + "PlayerProfileAvatar.prefab";

@@ -16,6 +16,13 @@ public class Flag : MonoBehaviour
 	public bool HintInverseY;
 	private int _countryId;
 
+	private void Awake()
+	{
+		// A flag added to a sprite at run time shows on that sprite.
+		if (FlagSprite == null)
+			FlagSprite = GetComponent<SelravexUISprite>();
+	}
+
 	public int CountryID
 	{
 		get { return _countryId; }

@@ -29,4 +29,13 @@ public class PlayersGridSmallCell : PlayersGridCell {
 		_flag.transform.localPosition = new Vector3(right + 20 + _flag.FlagSprite.width * 0.5f, 90);
 		_name.text = _player.LastName;
 	}
+
+	/// <summary>The card grows with the builder's pitch.</summary>
+	public void ScaleUI(float scale) {
+		transform.localScale = new Vector3(scale, scale, 1f);
+	}
+
+	public void ScaleName(float scale) {
+		_name.transform.localScale = new Vector3(scale, scale, 1f);
+	}
 }

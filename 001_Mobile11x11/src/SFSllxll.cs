@@ -98,6 +98,17 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		_sfs.SendXtMessage(command, body.ToArray());
 	}
 
+	/// <summary>Both sides are ready: the builder waiting for the start closes and the match is shown.</summary>
+	private void OnMatchTime(PvPTimeView view)
+	{
+		if (view.state != PvPState.FIRST_TIME)
+			return;
+		BuilderDialog builder = SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>();
+		if (builder != null)
+			builder.Close();
+		GameManager.Instance.SetState(eGameState.E_MATCH_VIEW);
+	}
+
 	public void Send(object message)
 	{
 		Send(message.GetType().Name, message);
@@ -126,7 +137,15 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		On("WaitingPvPTournament.Leave", leave => Globals.Instance.State.PvPTournamentManager.OnLeaveTournament());
 		On<PvPTournamentSchedule>(schedule => Globals.Instance.State.PvPTournamentManager.UpdateTournamentScheduleData(schedule));
 		On("PvPTournamentSchedule.Start", schedule => Globals.Instance.State.PvPTournamentManager.OnTournamentStart((PvPTournamentSchedule)schedule));
-		On<PvPTimeOrder>(order => Globals.Instance.State.PvPTournamentManager.OnPvPMatchEvent(order));
+		On<PvPTimeOrder>(order =>
+		{
+			// A league match the search found; a tournament's comes through its manager.
+			if (Globals.Instance.State.PvPTournamentManager.IsInTournament)
+				Globals.Instance.State.PvPTournamentManager.OnPvPMatchEvent(order);
+			else
+				EventManager.Instance.callEvent(InGameEvent.PVP_MATCH_WAS_FOUND, order);
+		});
+		On<PvPTimeView>(OnMatchTime);
 		On<Transfer>(transfer =>
 		{
 			Globals.Instance.State.Transfer.Init(transfer);
@@ -392,6 +411,19 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		roles.corner_kicker_ids.AddRange(Ids(corner));
 		roles.free_kick_kicker_ids.AddRange(Ids(freeKick));
 		Send(new UpdateTeamRolesRequest { roles = roles });
+	}
+
+	/// <summary>Each player's default and saved position.</summary>
+	public void SaveArrangement(PlayerList team)
+	{
+		SaveArrangementRequest request = new SaveArrangementRequest();
+		request.arrangement.AddRange(team.ConvertAll(p => new KickerArrangement { kicker_id = p.PlayerId, default_position = p.DefaultPosition, saved_position = p.SavedPosition }));
+		Send(request);
+	}
+
+	public void UpdateTactics(Tactic tactic)
+	{
+		Send(new UpdateTacticsRequest { strategy = new Strategy { general_tactic = (int)tactic.GeneralTactic, attack_style = (int)tactic.AttackStyle, tackling_style = (int)tactic.TacklingStyle } });
 	}
 
 	public void StartLookingForMatch()

@@ -64,6 +64,34 @@ namespace Player
             });
             EngineHost.RegisterPrefab("AllianceProfileContent", prefab => Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance"));
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
+            EngineHost.RegisterPrefab("BuilderContent", prefab =>
+            {
+                Taps(prefab, "btnScheme", "SetSchemePanel", "btnTactics", "SetTacticsPanel", "btnRole", "SetRolePanel", "btnOpponent", "SetOpponentPanel",
+                    "btnFindOpponent", "OnFindOpponentClick", "btnClose", "OnCloseClick", "btnBack", "OnBackClick", "btnInfo", "OnInfoClick");
+                // The players grid sits in its place on the screen, which builds it.
+                Transform place = prefab.transform.Find("_playerGrid");
+                prefab.transform.Find("_playerGridControl").SetParent(place, false);
+                place.gameObject.AddComponent<BuilderGridContent>().Grid = place.GetComponentInChildren<PlayersGrid>(true);
+                // The opponent's name in the tabs carries his flag.
+                Child(prefab.transform.Find("opponentLabel").gameObject, "Flag").AddComponent<Selravex.UI.SelravexUISprite>();
+                Child(prefab.transform.Find("opponentPressedLabel").gameObject, "Flag").AddComponent<Selravex.UI.SelravexUISprite>();
+                foreach (string tactic in new[] { "_generalTactic", "_attackStyle", "_tacklingStyle" })
+                    Child(prefab.transform.Find("_tactics/" + tactic).gameObject, "Label").AddComponent<Selravex.UI.SelravexUILabel>();
+                // The set-piece takers' places: two for free kicks and corners, five for penalties.
+                Transform roles = prefab.transform.Find("_rolesContent");
+                roles.gameObject.AddComponent<BoxCollider>();
+                roles.Find("_freeKickGrid").GetComponent<UIGrid>().maxPerLine = 2;
+                roles.Find("_cornerGrid").GetComponent<UIGrid>().maxPerLine = 2;
+                roles.Find("_penaltyGrid").GetComponent<UIGrid>().maxPerLine = 5;
+            });
+            EngineHost.RegisterPrefab("PlayersGridSmallCell", prefab =>
+            {
+                // The builder's card: its shirt is what is pressed.
+                ShirtInteraction shirt = prefab.GetComponent<PlayersGridSmallCell>().ShirtInteraction;
+                shirt.Shirt = shirt.gameObject;
+                shirt.gameObject.AddComponent<BoxCollider>();
+            });
+            EngineHost.RegisterPrefab("RolePlayerCell", prefab => prefab.AddComponent<BoxCollider>());
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();
@@ -92,7 +120,8 @@ namespace Player
             {
                 GameObject part = prefab.transform.Find(partsAndMethods[i]).gameObject;
                 DialogButtonCreator creator = part.GetComponent<DialogButtonCreator>();
-                (creator != null ? creator.onClick : part.AddComponent<UIButton>().onClick).Add(new EventDelegate(content, partsAndMethods[i + 1]));
+                UIButton button = part.GetComponent<UIButton>() ?? part.AddComponent<UIButton>();
+                (creator != null ? creator.onClick : button.onClick).Add(new EventDelegate(content, partsAndMethods[i + 1]));
             }
         }
 

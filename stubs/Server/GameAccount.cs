@@ -66,6 +66,11 @@ namespace Server
                 { "SendPvPTournamenLeave", body => LeaveTournament() },
                 { "SendPvPTournamenSchedule", body => _schedule == null ? Reply() : Reply("PvPTournamentSchedule", _schedule) },
                 { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", Boosters()) },
+                { "JoinLeagueMatcher", body => Reply("PvPTimeOrder", FindMatch(Read<JoinLeagueMatcher>(body).team)) },
+                { "SaveArrangementRequest", body => SaveArrangement(Read<SaveArrangementRequest>(body)) },
+                { "UpdateTacticsRequest", body => { Profile.club_info.strategy = Read<UpdateTacticsRequest>(body).strategy; return Reply(); } },
+                { "RequestStartTime", body => _match == null || Read<PvPTimeView>(body).state != PvPState.PVP_READY ? Reply()
+                    : Reply("PvPTimeView", new PvPTimeView { match_id = _match.match_id, state = PvPState.FIRST_TIME, time_length_sec = HalfSeconds }) },
             };
         }
 
@@ -397,6 +402,38 @@ namespace Server
             Profile.club_info.country_id = info.country_id;
             League.members.Find(m => m.profile_id == ProfileId).team_name = info.display_name;
             return Reply("UpdateCommonInfo", new UpdateCommonInfo { display_name = Profile.display_name, country_id = Profile.club_info.country_id });
+        }
+
+        private const long LineUpMs = 60 * 1000;
+        private const int HalfSeconds = 45 * 60;
+        private PvPTimeOrder _match;
+
+        /// <summary>
+        /// The league search pairs the team with the first rival of its league at once; both have
+        /// a minute to line up.
+        /// </summary>
+        private PvPTimeOrder FindMatch(Team team)
+        {
+            PvPLeagueMember rival = League.members.Find(m => m.profile_id != ProfileId);
+            team.profile_id = ProfileId;
+            Team second = new Team { profile_id = rival.profile_id, name = rival.team_name, country_id = Profile.club_info.country_id, tshirt = rival.tshirt,
+                strategy = new Strategy(), manager_level = rival.manager_level, vip_level = rival.vip_level };
+            for (int i = 0; i < 16; i++)
+                (i < Positions ? second.main_kickers : second.reserve_kickers).Add(Kicker(i));
+            _match = new PvPTimeOrder { match_id = (_match != null ? _match.match_id : 0) + 1, state = PvPState.LINE_UP, timeout_end = Now + LineUpMs, first = team, second = second };
+            return _match;
+        }
+
+        /// <summary>Each player the arrangement names takes his saved position on the field.</summary>
+        private List<KeyValuePair<string, object>> SaveArrangement(SaveArrangementRequest request)
+        {
+            foreach (KickerArrangement arrangement in request.arrangement)
+            {
+                Kicker kicker = Profile.kickers.Find(k => k.id == arrangement.kicker_id);
+                kicker.saved_position = arrangement.saved_position;
+                kicker.current_position = arrangement.saved_position;
+            }
+            return Reply();
         }
 
         /// <summary>The PvP tournaments by id, with the manager levels they take, as the parameters give them.</summary>

@@ -27,6 +27,8 @@ namespace Mobile11x11
 		public SubscriptionsState Subscriptions = new SubscriptionsState();
 		public PvPHelper PvPHelper = new PvPHelper();
 		public MatchRestoreManager MatchRestore = new MatchRestoreManager();
+		public SchemesCombination SchemesCombination = new SchemesCombination();
+		public ReplayController ReplayController = new ReplayController();
 		public PromoManager PromoManager = new PromoManager();
 		public NewsMgr NewsMgr = new NewsMgr();
 		public Quests Quests = new Quests();
@@ -53,6 +55,8 @@ namespace Mobile11x11
 			Team.ManagerLevel = club.manager_level;
 			Team.TeamList = new PlayerList(profile.kickers, profile.tshirt);
 			Team.MaxTeamSize = Globals.Instance.Parms.MaxTeamSize;
+			if (club.strategy != null)
+				Team.Tactic = new Tactic { GeneralTactic = (GeneralTactic)club.strategy.general_tactic, AttackStyle = (AttackStyle)club.strategy.attack_style, TacklingStyle = (TacklingStyle)club.strategy.tackling_style };
 			ManagerLevel = club.manager_level;
 			ManagerXp = club.manager_xp;
 			StaminaRefreshCount = club.stamina_refresh_count;

@@ -96,9 +96,15 @@ namespace Mobile11x11
 
         private void SetTacticsReplacement(string param)
         {
+            var tacticName = GetTacticName(long.Parse(param));
+            _nameReplacement = new object[] { tacticName };
+            _descriptionReplacement = new object[] { tacticName };
+        }
+
+        public static string GetTacticName(long paramLong)
+        {
             // Ranges pick the enum: up to 500 is GeneralTactic, 501 to 800 is AttackStyle, and
             // above that is TacklingStyle. A value that matches no case leaves the name empty.
-            long paramLong = long.Parse(param);
             var tacticName = string.Empty;
             if (paramLong <= 500)
             {
@@ -133,8 +139,7 @@ namespace Mobile11x11
                 }
             }
 
-            _nameReplacement = new object[] { tacticName };
-            _descriptionReplacement = new object[] { tacticName };
+            return tacticName;
         }
 
         private void SetPvPLeagueReplacement(string leagueString, string divisionString)

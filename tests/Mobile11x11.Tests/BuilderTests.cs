@@ -1,0 +1,100 @@
+using System.Linq;
+using Library11x11;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Mobile11x11.Tests
+{
+    // The team builder before a PvP league match, against the server stand-in that finds the
+    // opponent and starts the match.
+    public class BuilderTests
+    {
+        private static BuilderContent OpenBuilder(GameServer server)
+        {
+            return TestGame.BootAndOpen<BuilderDialog>(server, () => GameManager.Instance.SetState(eGameState.E_PVP_LEAGUE),
+                builder => builder.GetComponentInChildren<BuilderBotButtonCntr>().BuilderType == eGameState.E_PVP_LEAGUE).GetComponentInChildren<BuilderContent>();
+        }
+
+        private static BuilderContent FindMatch(GameServer server)
+        {
+            BuilderContent builder = OpenBuilder(server);
+            TestGame.Click("_searchButton");
+            TestGame.RunUntil(() => Globals.Instance.State.CurrentMatch.Opponent != null);
+            return builder;
+        }
+
+        /// <summary>The minute to line up is over.</summary>
+        private static void RunOutOfTime()
+        {
+            Globals.Instance.TimeInfo.SetPvPStartTime(0);
+            EngineHost.Frame();
+        }
+
+        private static void PressShirt(BuilderContent builder, Player player)
+        {
+            UICamera.Click(builder.GetComponentsInChildren<PlayersGridCell>(true).First(c => c.Player == player).ShirtInteraction.gameObject);
+            EngineHost.Frame();
+        }
+
+        [Fact]
+        public void TheSearchFindsTheServersOpponentAndTheLineUpReadiedIsWhatTheServerKeeps()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                BuilderContent builder = FindMatch(server);
+                Assert.Equal("Club 1", Globals.Instance.State.CurrentMatch.Opponent.UIName);
+
+                // The eleventh player off, and a player from the bench on in his place.
+                PlayerList team = Globals.Instance.State.Team.TeamList;
+                Player off = team[10], on = team[12];
+                Positions place = off.CurrentPositionOnField;
+                PressShirt(builder, off);
+                PressShirt(builder, on);
+                Assert.Equal(place, on.CurrentPositionOnField);
+
+                TestGame.Click("_readyButton");
+                TestGame.RunUntil(() => GameManager.Instance.CurrentState.state == eGameState.E_MATCH_VIEW);
+                Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>());
+                foreach (Player player in team)
+                    Assert.Equal((int)player.CurrentPositionOnField, (int)server.Account.Profile.kickers.Find(k => k.id == player.PlayerId).saved_position);
+            }
+        }
+    
+        [Fact]
+        public void ATeamWithoutAKeeperWhenTimeRunsOutIsArrangedAndPlays()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                BuilderContent builder = FindMatch(server);
+                Player keeper = Globals.Instance.State.Team.TeamList[0];
+                PressShirt(builder, keeper);
+                Assert.Equal(Positions.NONE, keeper.CurrentPositionOnField);
+
+                RunOutOfTime();
+                TestGame.RunUntil(() => GameManager.Instance.CurrentState.state == eGameState.E_MATCH_VIEW);
+                Assert.Equal(Positions.GOALKEEPER, keeper.CurrentPositionOnField);
+                Assert.True(Utils.CheckTeamArrangementValidity(FieldInScheme.ValidPlayersCount));
+                Assert.Equal((int)Positions.GOALKEEPER, (int)server.Account.Profile.kickers[0].saved_position);
+            }
+        }
+
+        [Fact]
+        public void ATeamThatCannotBeArrangedWhenTimeRunsOutLosesTechnically()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                BuilderContent builder = FindMatch(server);
+                Player keeper = Globals.Instance.State.Team.TeamList[0];
+                PressShirt(builder, keeper);
+                keeper.Injury = selrizo.InjuryType.HEAVY;
+
+                RunOutOfTime();
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<TechIssueDialog>() != null);
+                EngineHost.Frame();
+                Assert.Contains("0:3", global::Player.Program.Tree());
+                Assert.NotEqual(eGameState.E_MATCH_VIEW, GameManager.Instance.CurrentState.state);
+            }
+        }
+    }
+}
