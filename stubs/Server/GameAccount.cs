@@ -414,13 +414,18 @@ namespace Server
         /// </summary>
         private PvPTimeOrder FindMatch(Team team)
         {
-            PvPLeagueMember rival = League.members.Find(m => m.profile_id != ProfileId);
+            return NewMatch(team, League.members.Find(m => m.profile_id != ProfileId), Now + LineUpMs);
+        }
+
+        /// <summary>The team against a league rival's eleven and bench, to start at timeoutEnd.</summary>
+        private PvPTimeOrder NewMatch(Team team, PvPLeagueMember rival, long timeoutEnd)
+        {
             team.profile_id = ProfileId;
             Team second = new Team { profile_id = rival.profile_id, name = rival.team_name, country_id = Profile.club_info.country_id, tshirt = rival.tshirt,
                 strategy = new Strategy(), manager_level = rival.manager_level, vip_level = rival.vip_level };
             for (int i = 0; i < 16; i++)
                 (i < Positions ? second.main_kickers : second.reserve_kickers).Add(Kicker(i));
-            _match = new PvPTimeOrder { match_id = (_match != null ? _match.match_id : 0) + 1, state = PvPState.LINE_UP, timeout_end = Now + LineUpMs, first = team, second = second };
+            _match = new PvPTimeOrder { match_id = (_match != null ? _match.match_id : 0) + 1, state = PvPState.LINE_UP, timeout_end = timeoutEnd, first = team, second = second };
             return _match;
         }
 
@@ -443,6 +448,8 @@ namespace Server
             { 2, new KeyValuePair<int, int>(10, 20) },
         };
         private const int TournamentSize = 8;
+        // The first match starts two seconds after the tournament's 30 seconds in the builder.
+        private const long TournamentMatchDelayMs = 32 * 1000;
         private const long LeavePenaltyMs = 600 * 1000;
         private PvPTournamentSchedule _schedule;
 
@@ -456,7 +463,8 @@ namespace Server
 
         /// <summary>
         /// The player joins a tournament his manager level fits and that is not cooling down for
-        /// him: the league's rivals fill it at once and it starts, the player against the first.
+        /// him: the league's rivals fill it at once and it starts, the player against the first,
+        /// whose match is ordered at once.
         /// </summary>
         private List<KeyValuePair<string, object>> JoinTournament(int id)
         {
@@ -486,8 +494,11 @@ namespace Server
                 round = next;
             }
             _schedule.playoff = round[0];
+            Team team = new Team { name = Profile.display_name, country_id = Profile.club_info.country_id, tshirt = Profile.tshirt, strategy = Profile.club_info.strategy ?? new Strategy() };
+            foreach (Kicker kicker in Profile.kickers)
+                (kicker.current_position != Position.UNDEFINED_POSITION ? team.main_kickers : team.reserve_kickers).Add(kicker);
             return Reply("WaitingPvPTournaments", TournamentList(), "WaitingPvPTournament.Join", new WaitingPvPTournament { id = id, participants_cnt = TournamentSize },
-                "PvPTournamentSchedule.Start", _schedule);
+                "PvPTournamentSchedule.Start", _schedule, "PvPTimeOrder", NewMatch(team, League.members[1], Now + TournamentMatchDelayMs));
         }
 
         /// <summary>The player leaves his tournament, and may not join it again for the leave penalty's time.</summary>

@@ -63,5 +63,23 @@ namespace Mobile11x11.Tests
                 Assert.InRange(manager.GetCooldownById(1), penalty - 10, penalty + 1);
             }
         }
+
+        [Fact]
+        public void BeforeHisMatchThePlayerIsTakenIntoTheBuilderAgainstHisPairAndReadyStartsIt()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                PvPToursListDialog list = OpenList(server);
+                UICamera.Click(Row(list, "pvp_tournament_1").Button.gameObject);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>() != null);
+                EngineHost.RunFrames(2);
+
+                Assert.Equal(eGameState.E_PVP_TOURNMENT, GameManager.Instance.CurrentState.state);
+                Assert.Equal("Club 1", Globals.Instance.State.CurrentMatch.Opponent.UIName);
+                Assert.Equal(eMatchType.PVP_TOURNAMENT, Globals.Instance.State.CurrentMatch.Type);
+                TestGame.Click("_readyButton");
+                TestGame.RunUntil(() => GameManager.Instance.CurrentState.state == eGameState.E_MATCH_VIEW);
+            }
+        }
     }
 }
