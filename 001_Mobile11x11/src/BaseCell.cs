@@ -11,6 +11,7 @@ public class BaseCell : ExtentionBehaviour
 	public CellDataAlign Align;
 	public bool Resizable;
 	public int PosInRow;
+	[System.NonSerialized]
 	public BaseRow Row;
 	public object Param;
 

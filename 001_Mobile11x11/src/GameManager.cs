@@ -16,6 +16,7 @@ using UnityEngine.SceneManagement;
 public class GameManager : Singleton<GameManager>
 {
 	public const string MainScene = "main_gui";
+	public const string ViewerScene = "Viewer";
 
 	private readonly Dictionary<eGameState, Action<GameStateData>> _screens = new Dictionary<eGameState, Action<GameStateData>>();
 	private readonly Dictionary<eGameState, Func<bool>> _bootDone = new Dictionary<eGameState, Func<bool>>();
@@ -48,6 +49,15 @@ public class GameManager : Singleton<GameManager>
 		Register(eGameState.E_PLAYER_LIST, s => PlayerListDialog.Show());
 		Register(eGameState.E_PVP_LEAGUE, s => BuilderDialog.Show(eGameState.E_PVP_LEAGUE));
 		Register(eGameState.E_PVP_TOURNMENT, s => BuilderDialog.Show(eGameState.E_PVP_TOURNMENT));
+		Register(eGameState.E_MATCH_VIEW, s => SceneManager.LoadScene(ViewerScene));
+		Register(eGameState.E_REPLAY_VIEW, s => SceneManager.LoadScene(ViewerScene));
+		// The match centre lists the replays, with the league over them when asked for.
+		Register(eGameState.E_MATCH_CENTRE, s =>
+		{
+			ReplaysDialog.Show();
+			if (s.data is eMCState && (eMCState)s.data == eMCState.MC_LEAGUE_OPEN)
+				LeagueDialog.Show();
+		});
 		Register(eGameState.E_TEAM_BUILDER, s => BuilderDialog.Show(s.data is eGameState ? (eGameState)s.data : eGameState.E_TEAM_TACTICS));
 		Register(eGameState.E_MASTERCLASS, s => MasterClassDialog.Show());
 		Register(eGameState.E_CHAMPIONSHIP, s => ChampionshipDialog.ShowWithRequest(0));
@@ -124,6 +134,9 @@ public class GameManager : Singleton<GameManager>
 
 	private void Open(GameStateData state)
 	{
+		// A main-screen dialog's state opens on the main screen, as after a match.
+		if (state.type == eStateType.E_MAIN_DIALOG && SceneManager.GetActiveScene().name != MainScene)
+			SceneManager.LoadScene(MainScene);
 		Action<GameStateData> open;
 		if (_screens.TryGetValue(state.state, out open))
 			open(state);

@@ -42,6 +42,8 @@ public static class GlobalVars
 	public const string LeagueRatingContentPath = Prefabs + "LeagueRatingContent.prefab";
 	public const string LeagueUpContentPath = Prefabs + "LeagueUpContent.prefab";
 	public const string MatchPlayerRowPath = Prefabs + "MatchPlayerRow.prefab";
+	public const string MatchResultContentPath = Prefabs + "MatchResultContent.prefab";
+	public const string MatchStatisticContentPath = Prefabs + "MatchStatisticContent.prefab";
 	public const string MaxPlayerSlotsContentPath = Prefabs + "MaxPlayerSlotsContent.prefab";
 	public const string MyLeagueListContentPath = Prefabs + "MyLeagueListContent.prefab";
 	public const string MyLeagueUserCellPath = Prefabs + "MyLeagueUserCell.prefab";

@@ -497,12 +497,12 @@ public class MatchResultContent : MonoBehaviour
 	/// </summary>
 	public void OnHomeStaminaChange()
 	{
-		_homeStaminaLabel.text = Mathf.RoundToInt(_homeStaminaBar.CurrentValue).ToString() + "%";
+		_homeStaminaLabel.text = Mathf.RoundToInt((float)_homeStaminaBar.CurrentValue).ToString() + "%";
 	}
 	
 	public void OnOpponentStaminaChange()
 	{
-		_opponentStaminaLabel.text = Mathf.RoundToInt(_opponentStaminaBar.CurrentValue).ToString() + "%";
+		_opponentStaminaLabel.text = Mathf.RoundToInt((float)_opponentStaminaBar.CurrentValue).ToString() + "%";
 	}
 
 	/// <summary>

@@ -48,9 +48,10 @@ public class PlayerFlag : MonoBehaviour
 }
 
 /// <summary>
-/// A kit drawn as a shirt in the kit's colours and pattern.
+/// A kit drawn as a shirt in the kit's colours and pattern; as a replays table's cell, the
+/// opponent's kit of its replay.
 /// </summary>
-public class ShirtCell : MonoBehaviour
+public class ShirtCell : BaseCell
 {
 	public enum eDataType
 	{
@@ -74,6 +75,16 @@ public class ShirtCell : MonoBehaviour
 			SetPrimaryColor(_kit.PrimaryColor);
 			SetSecondaryColor(_kit.SecondaryColor);
 			SetThirdColor(_kit.ThirdColor);
+		}
+	}
+
+	public override object Data
+	{
+		set
+		{
+			base.Data = value;
+			if (DataType == eDataType.REPLAY)
+				KitInfo = ((ReplayData)value).OpponentTeam.KitInfo;
 		}
 	}
 

@@ -106,6 +106,19 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		BuilderDialog builder = SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>();
 		if (builder != null)
 			builder.Close();
+		// The viewer takes the match from here: its kind, and both sides as they kick off.
+		MatchKeeper match = Globals.Instance.State.CurrentMatch;
+		PVPTournamentManager tournament = Globals.Instance.State.PvPTournamentManager;
+		Viewer.DataController data = Viewer.DataController.Instance;
+		data.Clear();
+		data.MatchType = match.Type;
+		data.MatchInfo1 = match.Type == eMatchType.PVP_TOURNAMENT ? tournament.CurrentTournamentsID : Globals.Instance.State.LeagueManager.CurrentLeague;
+		data.MatchInfo2 = match.Type == eMatchType.PVP_TOURNAMENT ? (int)tournament.TournamentData.UserCurrentState.userStage : 0;
+		foreach (TeamInfo team in new[] { Globals.Instance.State.Team, match.Opponent })
+		{
+			team.StartMatchTop11 = team.GetSkillOnField();
+			team.StartMatchStamina = team.GetAverageStaminaOnField();
+		}
 		GameManager.Instance.SetState(eGameState.E_MATCH_VIEW);
 	}
 
@@ -146,6 +159,7 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 				EventManager.Instance.callEvent(InGameEvent.PVP_MATCH_WAS_FOUND, order);
 		});
 		On<PvPTimeView>(OnMatchTime);
+		On<PvPTimeResult>(result => Viewer.DataController.Instance.AddTime(result));
 		On<Transfer>(transfer =>
 		{
 			Globals.Instance.State.Transfer.Init(transfer);

@@ -36,6 +36,13 @@ namespace Player
                 Button(chat, "AllianceButton", "OnClickClanButton");
                 Button(chat, "SendButton", "OnClickSendButton");
             });
+            // The match viewer's scene: its controller and its messages' banner; the pitch is drawn by
+            // the renderer, which is not rebuilt.
+            EngineHost.RegisterScene(GameManager.ViewerScene, () =>
+            {
+                new GameObject("ViewerController").AddComponent<Viewer.ViewerController>();
+                new GameObject("ViewerGameMessage").AddComponent<Viewer.UI.ViewerGameMessage>();
+            });
             EngineHost.RegisterPrefab("PlayerProfileContent", prefab => Taps(prefab,
                 "_actionBtnCreator", "OnActionClick", "_cancelSkillsBtnCreator", "OnCancelSkillsClick", "_sellOrBuyBtnCreator", "OnSellOrBuyClick"));
             EngineHost.RegisterPrefab("PvPPlayerProfileContent", prefab =>
@@ -62,7 +69,11 @@ namespace Player
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSp", 3);
                 Parts<Selravex.UI.SelravexUISprite>(prefab, "_colorsSelectedSp", 3);
             });
-            EngineHost.RegisterPrefab("AllianceProfileContent", prefab => Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance"));
+            EngineHost.RegisterPrefab("AllianceProfileContent", prefab =>
+            {
+                Child(prefab, "PlayButton");
+                Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance", "PlayButton", "OnPlayButton");
+            });
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
             EngineHost.RegisterPrefab("BuilderContent", prefab =>
             {
@@ -92,6 +103,21 @@ namespace Player
                 shirt.gameObject.AddComponent<BoxCollider>();
             });
             EngineHost.RegisterPrefab("RolePlayerCell", prefab => prefab.AddComponent<BoxCollider>());
+            EngineHost.RegisterPrefab("MatchResultContent", prefab =>
+            {
+                // The rewards are rows of the reward table, and each manager level sits in its box.
+                foreach (string reward in new[] { "_xpLbl", "_moneyLbl", "_mgrLbl", "_ratingLbl" })
+                    Boxed(prefab, reward, "_rewardTable");
+                Boxed(prefab, "_homeManagerLevel", null);
+                Boxed(prefab, "_opponentManagerLevel", null);
+            });
+            EngineHost.RegisterPrefab("ReplaysDialogContent", prefab => Taps(prefab, "_playButtonCreator", "StartReplay"));
+            // An alliance's row of the rating: its background is the row's sprite.
+            EngineHost.RegisterPrefab("AllianceRatingCell", prefab =>
+            {
+                prefab.AddComponent<UISprite>();
+                prefab.AddComponent<RatingCell>();
+            });
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();
@@ -123,6 +149,14 @@ namespace Player
                 UIButton button = part.GetComponent<UIButton>() ?? part.AddComponent<UIButton>();
                 (creator != null ? creator.onClick : button.onClick).Add(new EventDelegate(content, partsAndMethods[i + 1]));
             }
+        }
+
+        /// <summary>A part of a prefab put in a widget of its own, in the part named box or the prefab.</summary>
+        private static void Boxed(GameObject prefab, string part, string box)
+        {
+            GameObject holder = Child(box != null ? prefab.transform.Find(box).gameObject : prefab, part + "Box");
+            holder.AddComponent<UIWidget>();
+            prefab.transform.Find(part).SetParent(holder.transform, false);
         }
 
         private static GameObject Child(GameObject parent, string name)

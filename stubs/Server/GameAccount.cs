@@ -69,8 +69,7 @@ namespace Server
                 { "JoinLeagueMatcher", body => Reply("PvPTimeOrder", FindMatch(Read<JoinLeagueMatcher>(body).team)) },
                 { "SaveArrangementRequest", body => SaveArrangement(Read<SaveArrangementRequest>(body)) },
                 { "UpdateTacticsRequest", body => { Profile.club_info.strategy = Read<UpdateTacticsRequest>(body).strategy; return Reply(); } },
-                { "RequestStartTime", body => _match == null || Read<PvPTimeView>(body).state != PvPState.PVP_READY ? Reply()
-                    : Reply("PvPTimeView", new PvPTimeView { match_id = _match.match_id, state = PvPState.FIRST_TIME, time_length_sec = HalfSeconds }) },
+                { "RequestStartTime", body => _match == null || Read<PvPTimeView>(body).state != PvPState.PVP_READY ? Reply() : Play() },
             };
         }
 
@@ -427,6 +426,33 @@ namespace Server
                 (i < Positions ? second.main_kickers : second.reserve_kickers).Add(Kicker(i));
             _match = new PvPTimeOrder { match_id = (_match != null ? _match.match_id : 0) + 1, state = PvPState.LINE_UP, timeout_end = timeoutEnd, first = team, second = second };
             return _match;
+        }
+
+        /// <summary>
+        /// Both sides are ready: the match starts and is played at once, half by half. In each half
+        /// the side whose eleven has the higher levels scores a goal; equal elevens share one each.
+        /// </summary>
+        private List<KeyValuePair<string, object>> Play()
+        {
+            int first = Power(_match.first), second = Power(_match.second);
+            List<KeyValuePair<string, object>> replies = Reply("PvPTimeView", new PvPTimeView { match_id = _match.match_id, state = PvPState.FIRST_TIME, time_length_sec = HalfSeconds });
+            foreach (PvPState half in new[] { PvPState.FIRST_TIME, PvPState.SECOND_TIME })
+                replies.AddRange(Reply("PvPTimeResult", new PvPTimeResult
+                {
+                    state = half,
+                    match_id = _match.match_id,
+                    first_team_score = new TeamScore { profile_id = _match.first.profile_id, score = first >= second ? 1 : 0 },
+                    second_team_score = new TeamScore { profile_id = _match.second.profile_id, score = second >= first ? 1 : 0 },
+                }));
+            _match = null;
+            return replies;
+        }
+
+        private static int Power(Team team)
+        {
+            int power = 0;
+            team.main_kickers.ForEach(k => power += k.level);
+            return power;
         }
 
         /// <summary>Each player the arrangement names takes his saved position on the field.</summary>

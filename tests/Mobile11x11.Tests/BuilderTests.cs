@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Mobile11x11.Tests
 {
-    // The team builder before a PvP league match, against the server stand-in that finds the
-    // opponent and starts the match.
+    // The team builder before a PvP league match, the match and its replay, against the server
+    // stand-in that finds the opponent and plays the match.
     public class BuilderTests
     {
         private static BuilderContent OpenBuilder(GameServer server)
@@ -94,6 +94,50 @@ namespace Mobile11x11.Tests
                 EngineHost.Frame();
                 Assert.Contains("0:3", global::Player.Program.Tree());
                 Assert.NotEqual(eGameState.E_MATCH_VIEW, GameManager.Instance.CurrentState.state);
+            }
+        }
+
+        /// <summary>Plays the match found to its end.</summary>
+        private static void PlayMatch(GameServer server)
+        {
+            FindMatch(server);
+            TestGame.Click("_readyButton");
+            TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<MatchStatisticDialog>() != null);
+            EngineHost.Frame();
+        }
+
+        [Fact]
+        public void AfterTheMatchTheResultShowsItsScoreAndTheRewardTheAwardsGive()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                PlayMatch(server);
+                int points, money, xp;
+                AwardManager.Instance.AwardPlayerFriendlies(out points, out money, out xp, false);
+                string screen = global::Player.Program.Tree();
+                Assert.Contains("_scoreLbl \"2:2\"", screen);
+                Assert.Contains("_xpLbl \"" + xp + "\"", screen);
+                Assert.Contains("_ratingLbl \"" + points + "\"", screen);
+            }
+        }
+
+        [Fact]
+        public void AReplayChosenFromTheListPlaysItsGoalsAndEndsOnItsScore()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                PlayMatch(server);
+                TestGame.Click("DialogButton(Clone)");
+                GameManager.Instance.SetState(eGameState.E_MATCH_CENTRE);
+                EngineHost.RunFrames(2);
+                Assert.Contains("\"Club 1\"", global::Player.Program.Tree());
+
+                UICamera.Click(SelravexUIRoot.Instance.GetModuleComponent<ReplaysDialog>().GetComponentInChildren<DialogButton>().Button.gameObject);
+                TestGame.RunUntil(() => global::Player.Program.Tree().Contains("goal_message"));
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<MatchStatisticDialog>() != null);
+                EngineHost.Frame();
+                Assert.Equal(eGameState.E_REPLAY_VIEW, GameManager.Instance.CurrentState.state);
+                Assert.Contains("_scoreLbl \"2:2\"", global::Player.Program.Tree());
             }
         }
     }

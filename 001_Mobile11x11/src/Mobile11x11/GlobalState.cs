@@ -387,6 +387,33 @@ namespace Mobile11x11
 		public DivisionData CurrentDivision;
 	}
 
+	/// <summary>A team of a championship's division, with its standing.</summary>
+	public class ChampionshipParticipant
+	{
+		public string UIName;
+		public int GamesPlayed;
+		public int Wins;
+		public int Draws;
+		public int Loses;
+		public int ScoredGoals;
+		public int AllowedGoals;
+		public int Score;
+	}
+
+	/// <summary>A championship match between two of its teams, and the goals each scored.</summary>
+	public class ChampionshipPod
+	{
+		public ChampionshipParticipant Team0;
+		public ChampionshipParticipant Team1;
+		public int Score0;
+		public int Score1;
+
+		public int GetScore(ChampionshipParticipant team)
+		{
+			return team == Team0 ? Score0 : Score1;
+		}
+	}
+
 	/// <summary>
 	/// A championship division from the server: the next match's time, and the prizes by
 	/// division number (lower divisions pay more).

@@ -102,8 +102,11 @@ public class EventDelegate
 
     public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
 
+    /// <summary>A callback already in the list is not added twice, as in NGUI.</summary>
     public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
     {
+        EventDelegate existing = list.Find(d => d != null && (d.mCallback == callback || (d.mCallback == null && callback != null && ReferenceEquals(d.mTarget, callback.Target) && d.mMethodName == callback.Method.Name)));
+        if (existing != null) return existing;
         EventDelegate del = new EventDelegate(callback) { oneShot = oneShot };
         list.Add(del);
         return del;

@@ -19,6 +19,12 @@ namespace Viewer.GameEvents
 			get { return _instance ?? (_instance = new GameEventObserver()); }
 		}
 
+		/// <summary>The observer the viewer's listeners join, such as a replay's.</summary>
+		public static void Use(GameEventObserver observer)
+		{
+			_instance = observer;
+		}
+
 		public static void Delete()
 		{
 			if (_instance != null)
