@@ -38,7 +38,7 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
-        public void TheSearchFindsTheServersOpponentAndTheLineUpReadiedIsWhatTheServerKeeps()
+        public void TheSearchFindsTheServersOpponentAndTheLineUpAndTacticsReadiedAreWhatTheServerKeeps()
         {
             using (GameServer server = new GameServer(0, 8931))
             {
@@ -52,15 +52,43 @@ namespace Mobile11x11.Tests
                 PressShirt(builder, off);
                 PressShirt(builder, on);
                 Assert.Equal(place, on.CurrentPositionOnField);
+                // From the normal general tactic to the next, attack.
+                TestGame.Click("btnTactics");
+                TestGame.Click("_generalTactic");
 
                 TestGame.Click("_readyButton");
                 TestGame.RunUntil(() => GameManager.Instance.CurrentState.state == eGameState.E_MATCH_VIEW);
                 Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>());
                 foreach (Player player in team)
                     Assert.Equal((int)player.CurrentPositionOnField, (int)server.Account.Profile.kickers.Find(k => k.id == player.PlayerId).saved_position);
+                Assert.Equal((int)GeneralTactic.E_Attack, server.Account.Profile.club_info.strategy.general_tactic);
             }
         }
     
+        [Fact]
+        public void TheFieldTakesNoTwelfthNorInjuredPlayerAndOnTheRolesTabTwoShirtsSwapPlaces()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                BuilderContent builder = OpenBuilder(server);
+                PlayerList team = Globals.Instance.State.Team.TeamList;
+                PressShirt(builder, team[12]);
+                Assert.Equal(Positions.NONE, team[12].CurrentPositionOnField);
+
+                PressShirt(builder, team[10]);
+                PressShirt(builder, team[15]);
+                Assert.Equal(selrizo.InjuryType.LIGHT, team[15].Injury);
+                Assert.Equal(Positions.NONE, team[15].CurrentPositionOnField);
+
+                Positions first = team[1].CurrentPositionOnField, second = team[2].CurrentPositionOnField;
+                TestGame.Click("btnRole");
+                TestGame.Click(team[1].LastName);
+                TestGame.Click(team[2].LastName);
+                Assert.Equal(second, team[1].CurrentPositionOnField);
+                Assert.Equal(first, team[2].CurrentPositionOnField);
+            }
+        }
+
         [Fact]
         public void ATeamWithoutAKeeperWhenTimeRunsOutIsArrangedAndPlays()
         {
