@@ -24,6 +24,15 @@ namespace Mobile11x11.Tests
             return builder;
         }
 
+        /// <summary>Finds a match and takes the team's only keeper off the field.</summary>
+        private static Player KeeperOff(GameServer server)
+        {
+            BuilderContent builder = FindMatch(server);
+            Player keeper = Globals.Instance.State.Team.TeamList[0];
+            PressShirt(builder, keeper);
+            return keeper;
+        }
+
         /// <summary>The minute to line up is over.</summary>
         private static void RunOutOfTime()
         {
@@ -94,9 +103,7 @@ namespace Mobile11x11.Tests
         {
             using (GameServer server = new GameServer(0, 8931))
             {
-                BuilderContent builder = FindMatch(server);
-                Player keeper = Globals.Instance.State.Team.TeamList[0];
-                PressShirt(builder, keeper);
+                Player keeper = KeeperOff(server);
                 Assert.Equal(Positions.NONE, keeper.CurrentPositionOnField);
 
                 RunOutOfTime();
@@ -112,10 +119,7 @@ namespace Mobile11x11.Tests
         {
             using (GameServer server = new GameServer(0, 8931))
             {
-                BuilderContent builder = FindMatch(server);
-                Player keeper = Globals.Instance.State.Team.TeamList[0];
-                PressShirt(builder, keeper);
-                keeper.Injury = selrizo.InjuryType.HEAVY;
+                KeeperOff(server).Injury = selrizo.InjuryType.HEAVY;
 
                 RunOutOfTime();
                 TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<TechIssueDialog>() != null);
