@@ -61,7 +61,11 @@ namespace Viewer
 			System.Collections.Generic.List<Frame> frames = DataController.Instance.AllFrames;
 			TimeController.Instance.TottalCountGameFrame = frames.Count;
 			if (matchReplay)
+			{
+				// The replay's whistles get their messages before it plays, as rewinding shows them.
+				UI.ViewerGameMessage.Instance.OnReplayStart();
 				return;
+			}
 			for (int i = 0; i < frames.Count; i++)
 				frames[i].GameEvents.ForEach(e => GameEventObserver.Instance.AddEvent(i, e));
 		}
