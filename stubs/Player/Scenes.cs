@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's scenes: the root objects each scene of the build holds.
 // Prefabs are not written: the engine stand-in fills each object's serialized references.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Player
@@ -146,8 +147,8 @@ namespace Player
             {
                 GameObject part = prefab.transform.Find(partsAndMethods[i]).gameObject;
                 DialogButtonCreator creator = part.GetComponent<DialogButtonCreator>();
-                UIButton button = part.GetComponent<UIButton>() ?? part.AddComponent<UIButton>();
-                (creator != null ? creator.onClick : button.onClick).Add(new EventDelegate(content, partsAndMethods[i + 1]));
+                List<EventDelegate> onClick = creator != null ? creator.onClick : (part.GetComponent<UIButton>() ?? part.AddComponent<UIButton>()).onClick;
+                onClick.Add(new EventDelegate(content, partsAndMethods[i + 1]));
             }
         }
 

@@ -105,7 +105,7 @@ public class EventDelegate
     /// <summary>A callback already in the list is not added twice, as in NGUI.</summary>
     public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
     {
-        EventDelegate existing = list.Find(d => d != null && (d.mCallback == callback || (d.mCallback == null && callback != null && ReferenceEquals(d.mTarget, callback.Target) && d.mMethodName == callback.Method.Name)));
+        EventDelegate existing = list.Find(d => d != null && Calls(d, callback));
         if (existing != null) return existing;
         EventDelegate del = new EventDelegate(callback) { oneShot = oneShot };
         list.Add(del);
@@ -126,7 +126,13 @@ public class EventDelegate
 
     public static bool Remove(List<EventDelegate> list, Callback callback)
     {
-        return list.RemoveAll(d => d.mCallback == callback || (d.mCallback == null && callback != null && ReferenceEquals(d.mTarget, callback.Target) && d.mMethodName == callback.Method.Name)) > 0;
+        return list.RemoveAll(d => Calls(d, callback)) > 0;
+    }
+
+    /// <summary>Whether the delegate calls callback, held as itself or as its target and method name.</summary>
+    private static bool Calls(EventDelegate d, Callback callback)
+    {
+        return d.mCallback == callback || (d.mCallback == null && callback != null && ReferenceEquals(d.mTarget, callback.Target) && d.mMethodName == callback.Method.Name);
     }
 
     public static bool Remove(List<EventDelegate> list, EventDelegate ev) { return list.Remove(ev); }
