@@ -70,8 +70,7 @@ public class FieldInScheme : MonoBehaviour
 		Player player = cell.Player;
 		if (player.CurrentPositionOnField != Positions.NONE)
 		{
-			_freePositions.Add(player.CurrentPositionOnField);
-			player.CurrentPositionOnField = Positions.NONE;
+			TakeOff(player);
 		}
 		else if (player.CanBeOnField() && !IsCountValid())
 		{
@@ -85,18 +84,18 @@ public class FieldInScheme : MonoBehaviour
 		OnLineUpChanged();
 	}
 
-	private void OnFieldShirtClick(GameObject shirt)
+	/// <summary>The player leaves the field, his place left free for the next one put on.</summary>
+	private void TakeOff(Player player)
 	{
-		Player player = null;
-		foreach (KeyValuePair<Player, BigShirt> pair in _shirts)
-		{
-			if (pair.Value.gameObject == shirt)
-				player = pair.Key;
-		}
+		_freePositions.Add(player.CurrentPositionOnField);
+		player.CurrentPositionOnField = Positions.NONE;
+	}
+
+	private void OnFieldShirtClick(Player player)
+	{
 		if (EnableShirtInteraction && !InteractionOnFieldOnly)
 		{
-			_freePositions.Add(player.CurrentPositionOnField);
-			player.CurrentPositionOnField = Positions.NONE;
+			TakeOff(player);
 		}
 		else if (_selected == null)
 		{
@@ -133,7 +132,8 @@ public class FieldInScheme : MonoBehaviour
 			BigShirt shirt = Selravex.SelravexUtils.AddChild<BigShirt>(gameObject, GlobalVars.ShirtCellPath);
 			shirt.name = player.LastName;
 			shirt.KitInfo = Globals.Instance.State.Team.Kit;
-			UIEventListener.Get(shirt.gameObject).onClick += OnFieldShirtClick;
+			Player onField = player;
+			UIEventListener.Get(shirt.gameObject).onClick += go => OnFieldShirtClick(onField);
 			_shirts[player] = shirt;
 		}
 		UpdateShirtsPosition();

@@ -35,8 +35,7 @@ namespace Mobile11x11
 			data.Clear();
 			data.MatchType = replay.MatchType;
 			data.LocalTeamIsHome = replay.LocalTeamIsHome;
-			foreach (KeyValuePair<TimeNumber, List<Frame>> period in replay.Periods)
-				data.gameFrames[period.Key] = period.Value;
+			data.gameFrames = new SortedDictionary<TimeNumber, List<Frame>>(replay.Periods);
 			onLoaded(null);
 		}
 

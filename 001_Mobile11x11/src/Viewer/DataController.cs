@@ -38,8 +38,8 @@ namespace Viewer
 			TeamScore home = result.first_team_score, guest = result.second_team_score;
 			if (result.state == PvPState.PENALTY)
 			{
-				_homePenalties = new List<bool>(new bool[home.penalty]).ConvertAll(k => true);
-				_guestPenalties = new List<bool>(new bool[guest.penalty]).ConvertAll(k => true);
+				_homePenalties = new List<bool>(System.Linq.Enumerable.Repeat(true, home.penalty));
+				_guestPenalties = new List<bool>(System.Linq.Enumerable.Repeat(true, guest.penalty));
 				return;
 			}
 			List<Frame> frames = new List<Frame>();
