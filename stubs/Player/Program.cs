@@ -53,7 +53,7 @@ namespace Player
             {
                 case "quit": return false;
                 case "wait": Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
-                case "click": UICamera.Click(Find(string.Join(" ", words.Skip(1)))); break;
+                case "click": UICamera.Click(Pressed(Find(string.Join(" ", words.Skip(1))))); break;
                 case "type": Find(words[1]).GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty; break;
                 case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                 case "pause": EngineHost.Pause(true); break;
@@ -77,7 +77,14 @@ namespace Player
             }
         }
 
-        /// <summary>The active object so named.</summary>
+        /// <summary>What a touch on the object presses: the button a button's place made, or the object itself.</summary>
+        private static GameObject Pressed(GameObject target)
+        {
+            DialogButtonCreator place = target != null ? target.GetComponent<DialogButtonCreator>() : null;
+            DialogButton made = place != null ? place.GetComponentInChildren<DialogButton>() : null;
+            return made != null ? made.gameObject : target;
+        }
+
         /// <summary>
         /// The active object so named, or else the button showing that text; of several, the last
         /// made, which lies on top where a touch lands.

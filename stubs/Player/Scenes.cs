@@ -76,6 +76,12 @@ namespace Player
                 Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance", "PlayButton", "OnPlayButton");
             });
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
+            EngineHost.RegisterPrefab("PaymentsContent", prefab => Taps(prefab, "_bonusesButtonCreator", "OnBonusesClick", "_freeBoostersButtonCreator", "OnFreeBoostersClick"));
+            EngineHost.RegisterPrefab("PromoEuro2016Content", prefab => Taps(prefab, "_transferBtnCreator", "OnTransferClick"));
+            // A transfer player's discount sits in a widget of its own, on the card.
+            EngineHost.RegisterPrefab("TransferDiscountLabel", prefab => prefab.AddComponent<UIWidget>());
+            // A players grid's scroll area is dragged by its collider.
+            EngineHost.RegisterPrefab("PlayersGrid", prefab => prefab.AddComponent<PlayersGridScript>().ScrollViewMover.gameObject.AddComponent<BoxCollider>());
             EngineHost.RegisterPrefab("BuilderContent", prefab =>
             {
                 Taps(prefab, "btnScheme", "SetSchemePanel", "btnTactics", "SetTacticsPanel", "btnRole", "SetRolePanel", "btnOpponent", "SetOpponentPanel",
@@ -102,6 +108,8 @@ namespace Player
                 ShirtInteraction shirt = prefab.GetComponent<PlayersGridSmallCell>().ShirtInteraction;
                 shirt.Shirt = shirt.gameObject;
                 shirt.gameObject.AddComponent<BoxCollider>();
+                // The card itself is touched through its collider, as its event trigger needs.
+                prefab.AddComponent<BoxCollider>();
             });
             EngineHost.RegisterPrefab("RolePlayerCell", prefab => prefab.AddComponent<BoxCollider>());
             EngineHost.RegisterPrefab("MatchResultContent", prefab =>
@@ -119,6 +127,12 @@ namespace Player
                 prefab.AddComponent<UISprite>();
                 prefab.AddComponent<RatingCell>();
             });
+            // The ladder: a stage for each league of the parameters, and the panel of a league's three divisions.
+            EngineHost.RegisterPrefab("LeagueInfoContent", prefab =>
+            {
+                Entries(prefab, "nodeList", 3);
+                Entries(prefab, "divisions", 3, "divisionContainer");
+            });
             EngineHost.RegisterPrefab("PlusButton", prefab =>
             {
                 prefab.AddComponent<Selravex.UI.SelravexUISprite>();
@@ -134,6 +148,15 @@ namespace Player
                 parts[i] = Child(prefab, field + i).AddComponent<T>();
             MonoBehaviour content = prefab.GetComponent<MonoBehaviour>();
             content.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(content, parts);
+        }
+
+        /// <summary>The entries a content's prefab holds in a list of [Serializable] data, each with its parts under a child of its own.</summary>
+        private static void Entries(GameObject prefab, string field, int count, string under = null)
+        {
+            MonoBehaviour content = prefab.GetComponent<MonoBehaviour>();
+            System.Collections.IList list = (System.Collections.IList)content.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(content);
+            for (int i = 0; i < count; i++)
+                list.Add(EngineHost.NewEntry(list.GetType().GetGenericArguments()[0], Child(under != null ? prefab.transform.Find(under).gameObject : prefab, field + i).transform));
         }
 
         /// <summary>

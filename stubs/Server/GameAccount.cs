@@ -29,7 +29,7 @@ namespace Server
         public GameAccount()
         {
             Profile = NewProfile();
-            League = new PvPLeague { league_id = 1, league_level = 1, division_level = 2 };
+            League = new PvPLeague { league_id = 1, league_level = 1, division_level = 1 };
             League.members.Add(Member(ProfileId, Profile.display_name, Profile.pvp_league.points));
             for (int i = 1; i <= 7; i++)
                 League.members.Add(Member(ProfileId + i, "Club " + i, 20 * i));
@@ -720,7 +720,7 @@ namespace Server
                 transfer = new Transfer { transfer_meta = new TransferMeta { update_time = now + 3600 * 1000, daily_time = now, quantity = 0 } },
                 quests = new Quests { update_time = now + 24 * 3600 * 1000 },
                 tshirt = Shirt(0),
-                pvp_league = new ProfilePvPLeague { season_id = 1, league_id = 1, league_level = 1, division_level = 2, points = 80 },
+                pvp_league = new ProfilePvPLeague { season_id = 1, league_id = 1, league_level = 1, division_level = 1, points = 80 },
                 world_tour = new WorldTour(),
                 pvp_tournaments = new PvPTournaments(),
             };

@@ -158,6 +158,14 @@ namespace UnityEngine
             FillFields(c, c.transform, chain);
         }
 
+        /// <summary>A new [Serializable] entry of a prefab's list, its parts made under parent as the prefab holds them.</summary>
+        public static object NewEntry(Type type, Transform parent)
+        {
+            object entry = Activator.CreateInstance(type, true);
+            FillFields(entry, parent, new HashSet<Type> { type });
+            return entry;
+        }
+
         private static void FillFields(object owner, Transform parent, HashSet<Type> chain)
         {
             foreach (FieldInfo f in SerializedFields(owner.GetType()))

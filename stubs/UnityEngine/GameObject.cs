@@ -57,21 +57,23 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
-        public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return includeInactive || activeInHierarchy ? GetComponentsInChildren<T>(includeInactive).FirstOrDefault() : default(T); }
 
-        public Component GetComponentInChildren(Type type) { return (Component)GetComponentsInChildren(type, false).FirstOrDefault(); }
+        public Component GetComponentInChildren(Type type) { return activeInHierarchy ? (Component)GetComponentsInChildren(type, false).FirstOrDefault() : null; }
 
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
 
+        // As Unity searches: the object itself always, then the children that are active themselves,
+        // or all of them when inactive ones are asked for too.
         internal IEnumerable<object> GetComponentsInChildren(Type type, bool includeInactive)
         {
-            if (!includeInactive && !activeInHierarchy) yield break;
             foreach (Component c in _components.ToArray())
                 if (type.IsInstanceOfType(c) && !c._destroyed) yield return c;
             foreach (Transform child in _transform._children.ToArray())
-                foreach (object c in child._gameObject.GetComponentsInChildren(type, includeInactive)) yield return c;
+                if (includeInactive || child._gameObject._activeSelf)
+                    foreach (object c in child._gameObject.GetComponentsInChildren(type, includeInactive)) yield return c;
         }
 
         public T GetComponentInParent<T>()
@@ -109,7 +111,7 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
-            foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>().ToArray())
+            foreach (MonoBehaviour b in activeInHierarchy ? GetComponentsInChildren<MonoBehaviour>() : new MonoBehaviour[0])
                 received |= EngineHost.Send(b, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver under " + _name);

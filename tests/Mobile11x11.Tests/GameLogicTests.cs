@@ -32,7 +32,7 @@ namespace Mobile11x11.Tests
         {
             NewGame();
             LeagueManager league = Globals.Instance.State.LeagueManager;
-            PvPLeague data = new PvPLeague { league_id = 5, league_level = 1, division_level = 2 };
+            PvPLeague data = new PvPLeague { league_id = 5, league_level = 1, division_level = 1 };
             data.members.AddRange(new[] { Member(1, 50), Member(3, 80), Member(UserId, 80) });
             EventManager.Instance.callEvent(InGameEvent.SFS_PVP_LEAGUE_RESPONSE, data);
 

@@ -53,6 +53,28 @@ namespace Mobile11x11.Tests
                 PvPUserTeamListContent squad = profile.GetComponentInChildren<PvPUserTeamListContent>(true);
                 TestGame.RunUntil(() => squad.playerGrid.Cells != null && squad.playerGrid.Cells.Count == 16);
                 Assert.Equal("Club 7", profile.GetComponentInChildren<PvPPlayerProfileContent>(true).teamNameValue.text);
+
+                // His squad is read-only: a card tapped opens nothing that trains or sells.
+                TestGame.Click("pvp_profile_tab_players");
+                TestGame.Click("000");
+                EngineHost.RunSeconds(1);
+                Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>());
+                Assert.Empty(EngineHost.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void LeagueInfoShowsTheParametersLeaguesWithThePlayersOwnLit()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                OpenLeague(server);
+                TestGame.Click("leagueInfoIcon");
+                string ladder = global::Player.Program.Tree();
+                Assert.Contains("stageName \"league_3\"", ladder);
+                Assert.Contains("cup [cupGlow-1]", ladder);
+                Assert.Contains("countCups \"100\"", ladder);
+                Assert.Empty(EngineHost.Exceptions);
             }
         }
     }

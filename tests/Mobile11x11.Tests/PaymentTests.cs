@@ -52,6 +52,18 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
+        public void TheBonusesButtonShowsTheVipLevels()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                OpenShop(server);
+                global::Player.Program.Run("click _bonusesButtonCreator");
+                EngineHost.Frame();
+                Assert.Equal(3, SelravexUIRoot.Instance.GetModuleComponent<VipInfoDialog>().GetComponentsInChildren<DialogButton>().Length);
+            }
+        }
+
+        [Fact]
         public void ABoughtSubscriptionIsNotOfferedAgain()
         {
             using (GameServer server = new GameServer(0, 8931))

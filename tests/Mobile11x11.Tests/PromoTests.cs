@@ -42,5 +42,25 @@ namespace Mobile11x11.Tests
                 TestGame.RunUntil(() => Promo() == null && Icons().Length == 0);
             }
         }
+
+        [Fact]
+        public void TheEuroOffersButtonOpensTheMarketWhoseListShowsItsDiscountAndCountsDown()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                TestGame.Boot();
+                TestGame.RunUntil(() => Promo() != null);
+                UICamera.Click(Promo().GetComponentInChildren<PromoEuro2016Content>().GetComponentInChildren<DialogButton>().gameObject);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<TransferDialog>() != null && Globals.Instance.State.Transfer.Players.Count == 6);
+                EngineHost.Frame();
+                string before = global::Player.Program.Tree();
+                EngineHost.RunSeconds(2);
+                Assert.Contains("\"-50%\"", before);
+                Assert.NotEqual(before, global::Player.Program.Tree());
+                Assert.Null(Promo());
+                Assert.Empty(EngineHost.Exceptions);
+            }
+        }
     }
 }
