@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// A dialog mounted on the UI root. Dialogs mounted later lie above earlier ones
-/// (DialogPanelDepth); closing one raises DIALOG_CLOSED.
+/// (DialogPanelDepth); closing one raises DIALOG_CLOSED with the dialog.
 /// </summary>
 public class BaseDialog : SelravexUIDialog
 {
@@ -13,7 +13,6 @@ public class BaseDialog : SelravexUIDialog
 	public bool CloseOnBack = true;
 
 	private bool _silentClose;
-	private GameObject _closedBy;
 
 	/// <summary>The module the dialog is mounted as.</summary>
 	public SelravexUIModule Module
@@ -34,10 +33,9 @@ public class BaseDialog : SelravexUIDialog
 		DestroyDialog(null);
 	}
 
-	/// <summary>Closes the dialog at the end of the frame; go, what closed it, goes with DIALOG_CLOSED.</summary>
+	/// <summary>Closes the dialog at the end of the frame; go is what closed it.</summary>
 	public virtual void DestroyDialog(GameObject go = null)
 	{
-		_closedBy = go;
 		Destroy(gameObject);
 	}
 
@@ -71,7 +69,7 @@ public class BaseDialog : SelravexUIDialog
 	{
 		if (!_silentClose)
 		{
-			EventManager.Instance.callEvent(InGameEvent.DIALOG_CLOSED, _closedBy);
+			EventManager.Instance.callEvent(InGameEvent.DIALOG_CLOSED, this);
 		}
 	}
 }

@@ -2,11 +2,13 @@ using Mobile11x11;
 using System.Collections.Generic;
 
 /// <summary>
-/// After a season the players still injured are offered healing, one dialog each.
+/// After a season the players still injured are offered healing, one dialog each, each player
+/// once.
 /// </summary>
 public class HealPlayersManager : Singleton<HealPlayersManager>
 {
 	private int _open;
+	private readonly HashSet<int> _offered = new HashSet<int>();
 
 	public bool NeedToShow
 	{
@@ -19,6 +21,7 @@ public class HealPlayersManager : Singleton<HealPlayersManager>
 		EventManager.Instance.addEventListener(InGameEvent.DIALOG_CLOSED, OnDialogClosed);
 		foreach (Player player in Injured())
 		{
+			_offered.Add(player.PlayerId);
 			if (HealPlayerDialog.Show(player) != null)
 				_open++;
 		}
@@ -32,8 +35,9 @@ public class HealPlayersManager : Singleton<HealPlayersManager>
 		EventManager.Instance.callEvent(InGameEvent.HEAL_DIALOGS_CLOSED);
 	}
 
-	private static List<Player> Injured()
+	/// <summary>The injured players not offered healing yet.</summary>
+	private List<Player> Injured()
 	{
-		return Globals.Instance.State.Team.TeamList.FindAll(p => p.HasInjury);
+		return Globals.Instance.State.Team.TeamList.FindAll(p => p.HasInjury && !_offered.Contains(p.PlayerId));
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Selravex;
 using Selravex.UI;
@@ -146,15 +147,25 @@ public class MainDialog : BaseDialog
 		UpdateSize();
 	}
 
+	/// <summary>
+	/// The dialog shows at once and takes its size at the end of its first frame, so that a
+	/// dialog that builds its content after base.Start() has built it.
+	/// </summary>
 	protected virtual void Start()
 	{
-		UpdateSize();
-		OnRefresh();
+		StartCoroutine(Refresh());
 		if (!string.IsNullOrEmpty(openSound))
 		{
 			MonoBehaviourSingleton<SoundManager>.Instance.PlayFX(openSound);
 		}
 		OnShow();
+	}
+
+	private IEnumerator Refresh()
+	{
+		yield return new WaitForEndOfFrame();
+		UpdateSize();
+		OnRefresh();
 	}
 
 	/// <summary>Called once the dialog has taken its size.</summary>

@@ -120,6 +120,14 @@ namespace Player
                 Boxed(prefab, "_homeManagerLevel", null);
                 Boxed(prefab, "_opponentManagerLevel", null);
             });
+            // The season's end: each reward a row of the reward's box, the record's outcome in the total's.
+            EngineHost.RegisterPrefab("LeagueFinishContent", prefab =>
+            {
+                foreach (string reward in new[] { "rewardBoostersLabel", "rewardMoneyLabel", "rewardXpLabel" })
+                    Boxed(prefab, reward, "rewardContainer");
+                prefab.transform.Find("brokeRecordLabel").SetParent(prefab.transform.Find("totalContainer"), false);
+                prefab.transform.Find("notBrokeRecordLabel").SetParent(prefab.transform.Find("totalContainer"), false);
+            });
             EngineHost.RegisterPrefab("ReplaysDialogContent", prefab => Taps(prefab, "_playButtonCreator", "StartReplay"));
             // An alliance's row of the rating: its background is the row's sprite.
             EngineHost.RegisterPrefab("AllianceRatingCell", prefab =>

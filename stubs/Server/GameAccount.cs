@@ -31,8 +31,7 @@ namespace Server
             Profile = NewProfile();
             League = new PvPLeague { league_id = 1, league_level = 1, division_level = 1 };
             League.members.Add(Member(ProfileId, Profile.display_name, Profile.pvp_league.points));
-            for (int i = 1; i <= 7; i++)
-                League.members.Add(Member(ProfileId + i, "Club " + i, 20 * i));
+            AddRivals(20);
             Alliance = NewAlliance();
             _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
             {
@@ -65,7 +64,7 @@ namespace Server
                 { "SendPvPTournamenJoin", body => JoinTournament(Read<WaitingPvPTournament>(body).id) },
                 { "SendPvPTournamenLeave", body => LeaveTournament() },
                 { "SendPvPTournamenSchedule", body => _schedule == null ? Reply() : Reply("PvPTournamentSchedule", _schedule) },
-                { "RequestSeasonReward", body => Reply("SeasonReward", SeasonReward(), "BoostersChange", Boosters()) },
+                { "RequestSeasonReward", body => ClaimSeasonReward() },
                 { "JoinLeagueMatcher", body => Reply("PvPTimeOrder", FindMatch(Read<JoinLeagueMatcher>(body).team)) },
                 { "SaveArrangementRequest", body => SaveArrangement(Read<SaveArrangementRequest>(body)) },
                 { "UpdateTacticsRequest", body => { Profile.club_info.strategy = Read<UpdateTacticsRequest>(body).strategy; return Reply(); } },
@@ -110,45 +109,85 @@ namespace Server
                 login_notifications = new LoginNotifications
                 {
                     server_timestamp = now,
-                    season_status = SeasonStatus.PLAYABLE_SEASON_STAGE,
+                    season_status = _reward != null ? SeasonStatus.READY_FOR_REWARD : SeasonStatus.PLAYABLE_SEASON_STAGE,
                     global_map_status = SeasonStatus.PLAYABLE_SEASON_STAGE,
-                    season_end_date = now + 7L * 24 * 3600 * 1000,
+                    season_end_date = _seasonEnd,
                 },
             };
         }
 
+        private const long SeasonMs = 7L * 24 * 3600 * 1000;
+        private long _seasonStart = Now, _seasonEnd = Now + SeasonMs;
+        // The ended season's reward, until the client asks for it.
+        private SeasonReward _reward;
+
         /// <summary>
-        /// Ends the season: the league's points go into the reward the client asks for next, and
-        /// a new season starts at once.
+        /// Ends the season: the standings give the player's place, a record when it is his best,
+        /// and ten boosters for each rival ranked below; his points give the division he reaches,
+        /// which he plays the next season in (a change of league or division), carrying the points
+        /// its parameters give. The next season starts at once.
         /// </summary>
         public List<KeyValuePair<string, object>> EndSeason()
         {
-            _seasonEnded = true;
-            return Reply("SeasonEnd", null, "SeasonStart", null);
-        }
-
-        private bool _seasonEnded;
-
-        /// <summary>The reward of the season ended: ten boosters for each rival ranked below.</summary>
-        private SeasonReward SeasonReward()
-        {
-            if (!_seasonEnded)
-                return new SeasonReward { points = Profile.pvp_league.points };
-            _seasonEnded = false;
+            ProfilePvPLeague mine = Profile.pvp_league;
             List<PvPLeagueMember> ranked = new List<PvPLeagueMember>(League.members);
             ranked.Sort((a, b) => a.league_points == b.league_points ? b.profile_id.CompareTo(a.profile_id) : b.league_points.CompareTo(a.league_points));
             int position = ranked.FindIndex(m => m.profile_id == ProfileId) + 1;
+            PvPLeagueRecord record = new PvPLeagueRecord { league_level = League.league_level, division_level = League.division_level, position = position };
+            bool better = Above(record, mine.pvp_league_record);
+            if (better)
+                mine.pvp_league_record = record;
             int boosters = 10 * (ranked.Count - position);
             Profile.club_info.boosters += boosters;
-            Profile.pvp_league.points = 0;
-            League.members.ForEach(m => m.league_points = 0);
-            return new SeasonReward
+
+            Parameters.Division division = Parameters.DivisionFor(mine.points);
+            bool changed = division.League != League.league_level || division.Id != League.division_level;
+            mine.season_id++;
+            mine.league_id = ++League.league_id;
+            mine.league_level = League.league_level = division.League;
+            mine.division_level = League.division_level = division.Id;
+            mine.points = division.PointsForNextSeason;
+            League.members.RemoveAll(m => m.profile_id != ProfileId);
+            League.members[0].league_points = mine.points;
+            AddRivals(0);
+            _reward = new SeasonReward { points = mine.points, boosters = boosters, current_position = position, new_record = better ? record : null };
+            // Dated a minute back, so that a client whose clock runs a little behind sees it begun.
+            _seasonStart = Now - 60 * 1000;
+            _seasonEnd = _seasonStart + SeasonMs;
+            return changed ? Reply("SeasonEnd", null, "PvPLeague.Change", League, "SeasonStart", null) : Reply("SeasonEnd", null, "SeasonStart", null);
+        }
+
+        /// <summary>Whether a record ranks above another, or none: a higher league, then a higher division (a lower id), then a better place.</summary>
+        private static bool Above(PvPLeagueRecord record, PvPLeagueRecord other)
+        {
+            if (other == null)
+                return true;
+            if (record.league_level != other.league_level)
+                return record.league_level > other.league_level;
+            if (record.division_level != other.division_level)
+                return record.division_level < other.division_level;
+            return record.position < other.position;
+        }
+
+        /// <summary>The league's seven rivals, each with points times his number: the first league's "Club 1"..., another's "Club 2.1"...</summary>
+        private void AddRivals(int points)
+        {
+            for (int i = 1; i <= 7; i++)
             {
-                points = 0,
-                boosters = boosters,
-                current_position = position,
-                new_record = new PvPLeagueRecord { league_level = League.league_level, division_level = League.division_level, position = position },
-            };
+                int number = (League.league_level - 1) * 10 + i;
+                League.members.Add(Member(ProfileId + number, League.league_level == 1 ? "Club " + i : "Club " + League.league_level + "." + i, points * i));
+            }
+        }
+
+        /// <summary>The ended season's reward, once, and the player's assignment to the season begun.</summary>
+        private List<KeyValuePair<string, object>> ClaimSeasonReward()
+        {
+            if (_reward == null)
+                return Reply("SeasonReward", new SeasonReward { points = Profile.pvp_league.points });
+            SeasonReward reward = _reward;
+            _reward = null;
+            return Reply("SeasonReward", reward, "BoostersChange", Boosters(),
+                "PvpSeason", new PvpSeason { season_id = Profile.pvp_league.season_id, start_date = _seasonStart, finish_date = _seasonEnd });
         }
 
         /// <summary>

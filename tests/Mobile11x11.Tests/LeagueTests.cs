@@ -40,6 +40,53 @@ namespace Mobile11x11.Tests
             }
         }
 
+        private static T Dialog<T>() where T : BaseDialog
+        {
+            return SelravexUIRoot.Instance.GetModuleComponent<T>();
+        }
+
+        [Fact]
+        public void ASeasonEndedInAPromotionPlaceShowsItsRewardThenThePromotionThenOneHealOfferAndTheNewSeason()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                // 120 points reach the second league's third division.
+                server.Account.Profile.pvp_league.points = 120;
+                server.Account.League.members[0].league_points = 120;
+                server.Start();
+                TestGame.Boot();
+                lock (server.Account)
+                    server.Push(server.Account.EndSeason());
+                TestGame.RunUntil(() => Globals.Instance.State.LeagueManager.SeasonStatus == SeasonStatus.ON_UPDATE);
+
+                TestGame.Click("LeagueButton");
+                TestGame.RunUntil(() => Dialog<LeagueFinishDialog>() != null);
+                EngineHost.Frame();
+                Assert.Contains("league_new_record_take_reward", global::Player.Program.Tree());
+                TestGame.Click("league_new_record_take_reward");
+                Dialog<LeagueDialog>().DestroyDialog();
+                EngineHost.Frame();
+
+                // The promotion shows with the league opened again, then the injured player's heal offer.
+                TestGame.Click("LeagueButton");
+                TestGame.RunUntil(() => Dialog<LeagueUpDialog>() != null);
+                Assert.Null(Dialog<HealPlayerDialog>());
+                Dialog<LeagueUpDialog>().DestroyDialog();
+                TestGame.RunUntil(() => Dialog<HealPlayerDialog>() != null);
+                Dialog<HealPlayerDialog>().DestroyDialog();
+                Dialog<LeagueDialog>().DestroyDialog();
+                EngineHost.Frame();
+
+                TestGame.Click("LeagueButton");
+                TestGame.RunUntil(() => Dialog<LeagueDialog>().GetComponentsInChildren<MyLeagueUserCell>().Length == 8);
+                Assert.Contains("Club 2.7", global::Player.Program.Tree());
+                Assert.Equal(2, Globals.Instance.State.LeagueManager.CurrentLeague);
+                Assert.Equal(1, Globals.Instance.State.LeagueManager.Position);
+                Assert.Null(Dialog<HealPlayerDialog>());
+                Assert.Empty(EngineHost.Exceptions);
+            }
+        }
+
         [Fact]
         public void TappingALeagueMemberOpensHisProfileWithTheNameAndSquadTheServerSent()
         {

@@ -17,6 +17,7 @@ namespace Mobile11x11.Tests
             LobbyBalancer.Delete();
             LocalNotificationController.Delete();
             Singleton<Globals>.Delete();
+            HealPlayersManager.Delete();
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             PermissionsManager.Current.Reset();
             if (loadParameters)

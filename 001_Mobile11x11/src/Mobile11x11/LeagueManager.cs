@@ -295,6 +295,7 @@ namespace Mobile11x11
 			Debug.Log("League::EndSeason");
 			Debug.Log("CurrentLeagueID " + CurrentLeagueID);
 			_seasonStatus = SeasonStatus.FINISHED;
+			_seasonIsEnd = true;
 			Debug.Log($"_seasonStatus = {_seasonStatus}");
 			// Drops the league id and members, so Position and IsInActiveSeason reflect that there
 			// is no league.

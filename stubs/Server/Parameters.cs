@@ -1,0 +1,58 @@
+// Stand-in for the game server's rules: it reads the client's own parameters file, so that the
+// server ranks, prices and rewards by the same figures the client shows.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using YamlDotNet.RepresentationModel;
+
+namespace Server
+{
+    public static class Parameters
+    {
+        private static readonly YamlMappingNode Root = Load();
+
+        private static YamlMappingNode Load()
+        {
+            YamlStream stream = new YamlStream();
+            using (StreamReader reader = File.OpenText(Path.Combine(AppContext.BaseDirectory, "Resources", "Parameters", "parameters.yaml")))
+                stream.Load(reader);
+            return (YamlMappingNode)stream.Documents[0].RootNode;
+        }
+
+        private static YamlNode Node(YamlNode node, string key)
+        {
+            return ((YamlMappingNode)node).Children[new YamlScalarNode(key)];
+        }
+
+        private static IEnumerable<YamlNode> Rows(YamlNode node, string key)
+        {
+            return (YamlSequenceNode)Node(node, key);
+        }
+
+        private static int Int(YamlNode node, string key)
+        {
+            return int.Parse(((YamlScalarNode)Node(node, key)).Value);
+        }
+
+        /// <summary>A league's division: its league, its id (1 the highest), the points it takes and those it carries into the next season.</summary>
+        public class Division
+        {
+            public int League, Id, Minimum, PointsForNextSeason;
+        }
+
+        public static readonly List<Division> Divisions = Rows(Root, "Leagues").SelectMany(league => Rows(league, "Divisions").Select(division => new Division
+        {
+            League = Int(league, "Number"),
+            Id = Int(division, "Id"),
+            Minimum = Int(division, "Minimum"),
+            PointsForNextSeason = Int(Node(division, "Reward"), "PointsForNextSeason"),
+        })).ToList();
+
+        /// <summary>The division a season's points reach: the one with the highest minimum not above them.</summary>
+        public static Division DivisionFor(long points)
+        {
+            return Divisions.Where(d => d.Minimum <= points).OrderBy(d => d.Minimum).Last();
+        }
+    }
+}
