@@ -33,6 +33,13 @@ public class AllianceProfileDialog : MainDialog
 		Title = "alliance_profile";
 		_content = AddContent<AllianceProfileContent>(GlobalVars.AllianceProfileContentPath);
 		SetContentPad(12, 12, 40, 15);
+		// Leaving the alliance, or taking back the request to join it, closes its profile.
+		EventManager.Instance.addEventListener(InGameEvent.UI_YOU_LEAVE_ALLIANCE, OnLeft);
+	}
+
+	private void OnLeft(ExtentionBehaviour.CallEventArgs args)
+	{
+		DestroyDialogNow();
 	}
 
 	private void OnInfoReceived(ExtentionBehaviour.CallEventArgs args)
@@ -42,8 +49,10 @@ public class AllianceProfileDialog : MainDialog
 		_content.Init(false);
 	}
 
-	private void OnDestroy()
+	protected override void OnDestroy()
 	{
+		base.OnDestroy();
 		EventManager.Instance.removeEventListener(InGameEvent.SFS_ALLIANCE_INFO_WAS_RECIEVED, OnInfoReceived);
+		EventManager.Instance.removeEventListener(InGameEvent.UI_YOU_LEAVE_ALLIANCE, OnLeft);
 	}
 }

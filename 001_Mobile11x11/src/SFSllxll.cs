@@ -210,6 +210,13 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		{
 			Globals.Instance.State.Alliance.OnWaiting();
 			EventManager.Instance.callEvent(InGameEvent.UI_YOU_WAITING_TO_APPROVE);
+			EventManager.Instance.callEvent(InGameEvent.UI_ALLIANCE_UPDATED, Globals.Instance.State.Alliance.Local);
+		});
+		// The player's place once he has left his alliance or taken back his request: none.
+		On<ProfileAlliance>(place =>
+		{
+			Globals.Instance.State.Alliance.InitFromProfile(place);
+			EventManager.Instance.callEvent(InGameEvent.UI_YOU_LEAVE_ALLIANCE);
 		});
 		Raise("JoinToAllianceResponse.AlreadyInAlliance", InGameEvent.UI_PLAYER_ALREADY_IN_ALLIANCE);
 		On("FullAllianceInfo.Remote", info =>

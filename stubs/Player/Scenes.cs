@@ -73,7 +73,7 @@ namespace Player
             EngineHost.RegisterPrefab("AllianceProfileContent", prefab =>
             {
                 Child(prefab, "PlayButton");
-                Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "LeaveFromAlliance", "PlayButton", "OnPlayButton");
+                Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "OnTopButtonClick", "_LeaveButton", "LeaveFromAlliance", "PlayButton", "OnPlayButton");
             });
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
             EngineHost.RegisterPrefab("PaymentsContent", prefab => Taps(prefab, "_bonusesButtonCreator", "OnBonusesClick", "_freeBoostersButtonCreator", "OnFreeBoostersClick"));
@@ -129,11 +129,19 @@ namespace Player
                 prefab.transform.Find("notBrokeRecordLabel").SetParent(prefab.transform.Find("totalContainer"), false);
             });
             EngineHost.RegisterPrefab("ReplaysDialogContent", prefab => Taps(prefab, "_playButtonCreator", "StartReplay"));
-            // An alliance's row of the rating: its background is the row's sprite.
+            // An alliance's row of the rating: its background is the row's sprite, and a tap opens the alliance.
             EngineHost.RegisterPrefab("AllianceRatingCell", prefab =>
             {
                 prefab.AddComponent<UISprite>();
-                prefab.AddComponent<RatingCell>();
+                prefab.AddComponent<UIButton>().onClick.Add(new EventDelegate(prefab.AddComponent<RatingCell>(), "OnCellClick"));
+            });
+            // A filter's tab is a button that takes its clicks on its own object.
+            EngineHost.RegisterPrefab("AllianceGridFilterButton", prefab =>
+            {
+                prefab.AddComponent<UIButton>();
+                TabFilterButton button = prefab.AddComponent<TabFilterButton>();
+                Object.DestroyImmediate(button.EventListener.gameObject);
+                button.EventListener = UIEventListener.Get(prefab);
             });
             // The ladder: a stage for each league of the parameters, and the panel of a league's three divisions.
             EngineHost.RegisterPrefab("LeagueInfoContent", prefab =>

@@ -21,6 +21,8 @@ namespace Server
 
         public readonly DetailedProfile Profile;
         public readonly PvPLeague League;
+        public readonly List<FullAllianceInfo> Alliances;
+        /// <summary>The alliance the account owns at first.</summary>
         public readonly FullAllianceInfo Alliance;
 
         /// <summary>The offers running, sent at login: the Euro offer, for a week.</summary>
@@ -32,7 +34,8 @@ namespace Server
             League = new PvPLeague { league_id = 1, league_level = 1, division_level = 1 };
             League.members.Add(Member(ProfileId, Profile.display_name, Profile.pvp_league.points));
             AddRivals(20);
-            Alliance = NewAlliance();
+            Alliances = NewAlliances();
+            Alliance = Alliances[0];
             _handlers = new Dictionary<string, Func<byte[], List<KeyValuePair<string, object>>>>
             {
                 { "LoginRequest", body => Reply("Profile", Login(), "PvPLeague", League, "BoostersChange", Boosters(), "PromoNotification", Promo) },
@@ -51,7 +54,7 @@ namespace Server
                 { "HealInjuryRequest", body => Heal(Read<HealInjuryRequest>(body).kicker_id) },
                 { "GetPvPProfileInfo", body => Rival(Read<ShortProfile>(body).profile_id) },
                 { "UpdateCommonInfo", body => Rename(Read<UpdateCommonInfo>(body)) },
-                { "RequestLocalAllianceInfo", body => Reply("FullAllianceInfo", Alliance) },
+                { "RequestLocalAllianceInfo", body => LocalAlliance() },
                 { "RequestAllianceInfo", body => RemoteAlliance(Read<common.Int64>(body).value) },
                 { "UpdateLocalAlliance", body => UpdateAlliance(Read<AllianceShort>(body)) },
                 { "UpdateRole", body => SetRole(Read<AllianceMemberInfo>(body)) },
@@ -137,6 +140,14 @@ namespace Server
             bool better = Above(record, mine.pvp_league_record);
             if (better)
                 mine.pvp_league_record = record;
+            // The alliances' members keep the league points they ended the season with.
+            foreach (FullAllianceInfo alliance in Alliances)
+                foreach (AllianceMemberInfo member in alliance.members)
+                {
+                    PvPLeagueMember rival = League.members.Find(m => m.profile_id == member.player_id);
+                    if (rival != null)
+                        member.prev_season_points = (int)rival.league_points;
+                }
             int boosters = 10 * (ranked.Count - position);
             Profile.club_info.boosters += boosters;
 
@@ -608,110 +619,136 @@ namespace Server
             return Reply("PaymentBoostersChange.Subscription", change, "RestorePayment", payment);
         }
 
-        /// <summary>The alliances of the rating, best first; the account's own is the first.</summary>
+        /// <summary>The alliances of the rating, best first.</summary>
         private AllianceRating Rating()
         {
             AllianceRating rating = new AllianceRating();
-            rating.top.Add(Alliance.alliance);
-            for (int i = 2; i <= 3; i++)
-                rating.top.Add(new Alliance { aliance_id = i, level = 1, points = 1000 / i, members = 5, alliance_short = new AllianceShort { title = "Alliance " + i, motto = "", language = Language.ENGLISH, emblem = new AllianceEmblem { type = i } } });
+            rating.top.AddRange(Alliances.ConvertAll(a => a.alliance));
+            rating.top.Sort((a, b) => b.points.CompareTo(a.points));
             return rating;
         }
 
         /// <summary>
-        /// The account's alliance, which it owns: two rivals of its league are members and a third
-        /// asks to join.
+        /// The alliances the server keeps: the account's own, which it owns, with two rivals of
+        /// its league as members and a third asking to join; an open one, and one that wants its
+        /// leaders' approval. Each member has points for all days, today, yesterday and the last
+        /// season.
         /// </summary>
-        private FullAllianceInfo NewAlliance()
+        private List<FullAllianceInfo> NewAlliances()
         {
             Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = 1, role = AllianceRole.A_OWNER };
-            FullAllianceInfo info = new FullAllianceInfo
-            {
-                alliance = new Alliance { aliance_id = 1, level = 1, points = 1000, members = 3, alliance_short = new AllianceShort { title = "Alliance 1", motto = "", min_manager_level = 1, language = Language.ENGLISH, emblem = new AllianceEmblem { type = 1 } } },
-            };
-            info.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_OWNER, 500));
-            info.members.Add(AllianceMember(ProfileId + 1, "Club 1", AllianceRole.A_MEMEBER, 300));
-            info.members.Add(AllianceMember(ProfileId + 2, "Club 2", AllianceRole.A_MEMEBER, 200));
-            info.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId + 3, display_name = "Club 3", country_id = 129, manager_level = 5, level = 1 });
-            return info;
+            FullAllianceInfo own = NewAlliance(1, 1000, false);
+            own.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_OWNER, 500, 0, 30, 100));
+            own.members.Add(AllianceMember(ProfileId + 1, "Club 1", AllianceRole.A_MEMEBER, 300, 5, 40, 250));
+            own.members.Add(AllianceMember(ProfileId + 2, "Club 2", AllianceRole.A_MEMEBER, 200, 20, 10, 300));
+            own.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId + 3, display_name = "Club 3", country_id = 129, manager_level = 5, level = 1 });
+            FullAllianceInfo open = NewAlliance(2, 500, false);
+            open.members.Add(AllianceMember(ProfileId + 4, "Club 4", AllianceRole.A_OWNER, 300, 10, 20, 200));
+            open.members.Add(AllianceMember(ProfileId + 5, "Club 5", AllianceRole.A_MEMEBER, 200, 15, 5, 150));
+            FullAllianceInfo approving = NewAlliance(3, 333, true);
+            approving.members.Add(AllianceMember(ProfileId + 6, "Club 6", AllianceRole.A_OWNER, 333, 0, 15, 120));
+            List<FullAllianceInfo> alliances = new List<FullAllianceInfo> { own, open, approving };
+            alliances.ForEach(a => a.alliance.members = a.members.Count);
+            return alliances;
         }
 
-        private static AllianceMemberInfo AllianceMember(long id, string name, AllianceRole role, int points)
+        private static FullAllianceInfo NewAlliance(int id, int points, bool approval)
         {
-            return new AllianceMemberInfo { player_id = id, display_name = name, country_id = 129, manager_level = 5, level = 1, role = role, points = points };
+            return new FullAllianceInfo { alliance = new Alliance { aliance_id = id, level = 1, points = points, alliance_short = new AllianceShort { title = "Alliance " + id, motto = "", min_manager_level = 1, approval = approval, language = Language.ENGLISH, emblem = new AllianceEmblem { type = id } } } };
         }
 
-        /// <summary>Another alliance as anyone sees it: its own in full, the others without their members.</summary>
+        private static AllianceMemberInfo AllianceMember(long id, string name, AllianceRole role, int points, int today, int yesterday, int lastSeason)
+        {
+            return new AllianceMemberInfo { player_id = id, display_name = name, country_id = 129, manager_level = 5, level = 1, role = role, points = points, today_points = today, yesterday_points = yesterday, prev_season_points = lastSeason };
+        }
+
+        /// <summary>The alliance the account is in or asks to join, or null.</summary>
+        private FullAllianceInfo Mine
+        {
+            get { return Profile.club_info.profile_alliance == null ? null : Alliances.Find(a => a.alliance.aliance_id == Profile.club_info.profile_alliance.alliance_id); }
+        }
+
+        /// <summary>The account's alliance, when it has one.</summary>
+        private List<KeyValuePair<string, object>> LocalAlliance(string command = "FullAllianceInfo")
+        {
+            return Mine == null ? Reply() : Reply(command, Mine);
+        }
+
+        /// <summary>Any alliance of the rating, as anyone sees it.</summary>
         private List<KeyValuePair<string, object>> RemoteAlliance(long id)
         {
-            if (id == Alliance.alliance.aliance_id)
-                return Reply("FullAllianceInfo.Remote", Alliance);
-            Alliance alliance = Rating().top.Find(a => a.aliance_id == id);
-            return alliance == null ? Reply() : Reply("FullAllianceInfo.Remote", new FullAllianceInfo { alliance = alliance });
+            FullAllianceInfo alliance = Alliances.Find(a => a.alliance.aliance_id == id);
+            return alliance == null ? Reply() : Reply("FullAllianceInfo.Remote", alliance);
         }
 
         /// <summary>The leader's settings: title, motto, minimum manager level, approval and emblem.</summary>
         private List<KeyValuePair<string, object>> UpdateAlliance(AllianceShort settings)
         {
-            settings.language = Alliance.alliance.alliance_short.language;
-            Alliance.alliance.alliance_short = settings;
-            return Reply("FullAllianceInfo", Alliance);
+            if (Mine == null)
+                return Reply();
+            settings.language = Mine.alliance.alliance_short.language;
+            Mine.alliance.alliance_short = settings;
+            return LocalAlliance();
         }
 
         private List<KeyValuePair<string, object>> SetRole(AllianceMemberInfo change)
         {
-            AllianceMemberInfo member = Alliance.members.Find(m => m.player_id == change.player_id);
+            AllianceMemberInfo member = Mine == null ? null : Mine.members.Find(m => m.player_id == change.player_id);
             if (member == null || member.role == AllianceRole.A_OWNER)
                 return Reply();
             member.role = change.role;
-            return Reply("FullAllianceInfo", Alliance);
+            return LocalAlliance();
         }
 
         /// <summary>A request to join, accepted as a new member or refused.</summary>
         private List<KeyValuePair<string, object>> Approve(ApproveJoiningToAlliance answer)
         {
-            AllianceAnticipantInfo anticipant = Alliance.anticipants.Find(a => a.player_id == answer.player_id);
+            AllianceAnticipantInfo anticipant = Mine == null ? null : Mine.anticipants.Find(a => a.player_id == answer.player_id);
             if (anticipant == null)
                 return Reply();
-            Alliance.anticipants.Remove(anticipant);
+            Mine.anticipants.Remove(anticipant);
             if (answer.reply == ReplyToJoin.APPROVED)
             {
-                Alliance.members.Add(AllianceMember(anticipant.player_id, anticipant.display_name, AllianceRole.A_MEMEBER, 0));
-                Alliance.alliance.members = Alliance.members.Count;
+                Mine.members.Add(AllianceMember(anticipant.player_id, anticipant.display_name, AllianceRole.A_MEMEBER, 0, 0, 0, 0));
+                Mine.alliance.members = Mine.members.Count;
             }
-            return Reply("FullAllianceInfo", Alliance);
+            return LocalAlliance();
         }
 
         /// <summary>
-        /// The account asks to join the alliance the server keeps: it waits for the leaders'
-        /// approval when the alliance wants it, and is a member at once otherwise.
+        /// The account asks to join an alliance: it waits for the leaders' approval when the
+        /// alliance wants it, and is a member at once otherwise.
         /// </summary>
         private List<KeyValuePair<string, object>> JoinAlliance(long id)
         {
             if (Profile.club_info.profile_alliance != null)
                 return Reply("JoinToAllianceResponse.AlreadyInAlliance", new JoinToAllianceResponse());
-            if (id != Alliance.alliance.aliance_id)
+            FullAllianceInfo alliance = Alliances.Find(a => a.alliance.aliance_id == id);
+            if (alliance == null)
                 return Reply();
-            if (Alliance.alliance.alliance_short.approval)
+            if (alliance.alliance.alliance_short.approval)
             {
-                Alliance.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId, display_name = Profile.display_name, country_id = Profile.club_info.country_id, manager_level = Profile.club_info.manager_level, level = 1 });
+                alliance.anticipants.Add(new AllianceAnticipantInfo { player_id = ProfileId, display_name = Profile.display_name, country_id = Profile.club_info.country_id, manager_level = Profile.club_info.manager_level, level = 1 });
                 Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = id, wait_for_approval = true };
                 return Reply("JoinToAllianceResponse.Waiting", new JoinToAllianceResponse());
             }
-            Alliance.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_MEMEBER, 0));
-            Alliance.alliance.members = Alliance.members.Count;
+            alliance.members.Add(AllianceMember(ProfileId, Profile.display_name, AllianceRole.A_MEMEBER, 0, 0, 0, 0));
+            alliance.alliance.members = alliance.members.Count;
             Profile.club_info.profile_alliance = new ProfileAlliance { alliance_id = id, role = AllianceRole.A_MEMEBER };
-            return Reply("FullAllianceInfo.Joined", Alliance);
+            return LocalAlliance("FullAllianceInfo.Joined");
         }
 
-        /// <summary>The account leaves its alliance, or takes back its request; the last member leaving disbands it.</summary>
+        /// <summary>The account leaves its alliance, or takes back its request, and is told its place: none.</summary>
         private List<KeyValuePair<string, object>> LeaveAlliance()
         {
-            Alliance.anticipants.RemoveAll(a => a.player_id == ProfileId);
-            Alliance.members.RemoveAll(m => m.player_id == ProfileId);
-            Alliance.alliance.members = Alliance.members.Count;
+            FullAllianceInfo alliance = Mine;
+            if (alliance == null)
+                return Reply();
+            alliance.anticipants.RemoveAll(a => a.player_id == ProfileId);
+            alliance.members.RemoveAll(m => m.player_id == ProfileId);
+            alliance.alliance.members = alliance.members.Count;
             Profile.club_info.profile_alliance = null;
-            return Reply();
+            return Reply("ProfileAlliance", new ProfileAlliance());
         }
 
         /// <summary>A chat line as the room hears it, from the account.</summary>

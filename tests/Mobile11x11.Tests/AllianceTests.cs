@@ -81,6 +81,64 @@ namespace Mobile11x11.Tests
             }
         }
 
+        private static string[] Ratings(AllianceDialog alliance)
+        {
+            return alliance.GetComponentsInChildren<AllianceProfileUserCell>().Select(c => c.transform.Find("_rating").GetComponent<UILabel>().text).ToArray();
+        }
+
+        [Fact]
+        public void EachFilterShowsItsPeriodsPointsAndLeavingClosesTheWindow()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                AllianceDialog alliance = OpenAlliance(server);
+                Assert.Equal(new[] { "500", "300", "200" }, Ratings(alliance));
+                global::Player.Program.Run("click alliance_filter_today");
+                EngineHost.Frame();
+                Assert.Equal(new[] { "20", "5", "0" }, Ratings(alliance));
+                global::Player.Program.Run("click alliance_filter_last_season");
+                EngineHost.Frame();
+                Assert.Equal(new[] { "300", "250", "100" }, Ratings(alliance));
+
+                global::Player.Program.Run("click _action");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<AllianceDialog>() == null);
+                Assert.False(Globals.Instance.State.Alliance.Local.IsInited);
+                Assert.DoesNotContain(server.Account.Alliance.members, m => m.player_id == GameAccount.ProfileId);
+            }
+        }
+
+        [Fact]
+        public void FromTheRatingARequestIsSentAndTakenBackAndAnOpenAllianceJoined()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
+                server.Account.Profile.club_info.profile_alliance = null;
+                server.Start();
+                TestGame.Boot();
+                LeagueDialog.Show();
+                EngineHost.Frame();
+                TestGame.Click("Tab_menu_guild");
+                TestGame.RunUntil(() => global::Player.Program.Find("Alliance 3") != null);
+
+                TestGame.Click("Alliance 3");
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Remote.IsInited);
+                global::Player.Program.Run("click _JoinButtonAction");
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.WaitingForApprove);
+                Assert.Contains(server.Account.Alliances[2].anticipants, a => a.player_id == GameAccount.ProfileId);
+                EngineHost.Frame();
+                global::Player.Program.Run("click _JoinButtonAction");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<AllianceProfileDialog>() == null);
+                Assert.Empty(server.Account.Alliances[2].anticipants);
+
+                TestGame.Click("Alliance 2");
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Remote.ID == 2);
+                global::Player.Program.Run("click _JoinButtonAction");
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.ID == 2 && !Globals.Instance.State.Alliance.Local.WaitingForApprove);
+                Assert.Contains(server.Account.Alliances[1].members, m => m.player_id == GameAccount.ProfileId);
+            }
+        }
+
         [Fact]
         public void APlayerWithoutAnAllianceJoinsOneThatNeedsNoApproval()
         {
