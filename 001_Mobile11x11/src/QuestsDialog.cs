@@ -11,6 +11,25 @@ public class QuestsDialog : ListDialog
 		return Open<QuestsDialog>("quests_dialog");
 	}
 
+	/// <summary>A paid quest bought shows at once, with the next one's price.</summary>
+	protected override void Awake()
+	{
+		base.Awake();
+		EventManager.Instance.addEventListener(InGameEvent.QUEST_UPDATE, OnQuestUpdate);
+	}
+
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+		EventManager.Instance.removeEventListener(InGameEvent.QUEST_UPDATE, OnQuestUpdate);
+	}
+
+	private void OnQuestUpdate(ExtentionBehaviour.CallEventArgs args)
+	{
+		ClearRows();
+		Fill();
+	}
+
 	protected override void Fill()
 	{
 		Title = "quests_title";

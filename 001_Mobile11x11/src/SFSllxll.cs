@@ -281,15 +281,21 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		player.UpdateFromKicker(purchase.kicker, false);
 		player.KitInfo = state.Team.Kit;
 		state.Team.TeamList.Add(player);
-		state.Transfer.Players.RemoveAll(slot => slot.Id == purchase.id);
+		TransferSlot bought = state.Transfer.Players.Find(slot => slot.Id == purchase.id);
+		state.Transfer.Players.Remove(bought);
 		state.Resources.SetResourceCount(ToCurrency(purchase.currency_type), purchase.currency.value);
+		if (bought != null)
+			EventManager.Instance.callEvent(InGameEvent.PLAYER_BOUGHT, bought);
 	}
 
 	private void OnSellKicker(SellKickerResponse sale)
 	{
 		GlobalState state = Globals.Instance.State;
-		state.Team.TeamList.RemoveAll(p => p.PlayerId == sale.kicker_id);
+		Mobile11x11.Player sold = state.Team.TeamList.Find(p => p.PlayerId == sale.kicker_id);
+		state.Team.TeamList.Remove(sold);
 		state.Resources.SetResourceCount(eCurrency.E_MONEY, sale.money.value);
+		if (sold != null)
+			EventManager.Instance.callEvent(InGameEvent.PLAYER_SOLD, sold);
 	}
 
 	/// <summary>A training started, or ended at once for boosters: the player's level and end, and the XP left.</summary>

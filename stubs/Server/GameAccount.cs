@@ -202,36 +202,51 @@ namespace Server
         }
 
         /// <summary>
-        /// A paid quest bought for boosters: twenty for the first of the day, doubling after; it
-        /// joins the quests, which go back whole.
+        /// A paid quest bought for boosters, at the parameters' price for the day's purchase
+        /// number: the first of the parameters' paid quests not held yet; it joins the quests,
+        /// which go back whole.
         /// </summary>
         private List<KeyValuePair<string, object>> BuyPaidQuest()
         {
             Quests quests = Profile.quests;
-            long price = 10L << (quests.dailyPaid + 1);
-            if (Profile.club_info.boosters < price)
+            long price = Parameters.PaidQuestPrice(quests.dailyPaid + 1);
+            int id = Parameters.PaidQuestIds.Find(paid => !quests.quests.Exists(q => q.id == paid));
+            if (Profile.club_info.boosters < price || id == 0)
                 return Reply("BoostersChange", Boosters());
             Profile.club_info.boosters -= price;
             quests.paid++;
             quests.dailyPaid++;
-            quests.quests.Add(new Quest { id = 47, type = QuestType.DAILY, show = true, current_progress = 0, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 20 } } });
-            quests.quests[quests.quests.Count - 1].description_param.Add("700");
-            return Reply("Quests", quests, "PurchaseQuest", new PurchaseQuest { id = 47, boosters = new Int64ValueAndDelta { value = Profile.club_info.boosters, delta = -price } },
+            Quest quest = new Quest { id = id, type = QuestType.DAILY, show = true, current_progress = 0, total_progress = 3, reward = new Reward { boosters = new Int64ValueAndDelta { delta = 20 } } };
+            // The tactics quest names the tactic to win with.
+            if (id == 47)
+                quest.description_param.Add("700");
+            quests.quests.Add(quest);
+            return Reply("Quests", quests, "PurchaseQuest", new PurchaseQuest { id = id, boosters = new Int64ValueAndDelta { value = Profile.club_info.boosters, delta = -price } },
                 "BoostersChange", Boosters());
         }
 
         private int _nextKickerId = 100;
 
-        /// <summary>Six players for sale for money, dearer the better they are.</summary>
+        // The Euro offer's discount, in percent, as the client shows it.
+        private const int EuroDiscount = 50;
+
+        /// <summary>
+        /// Six players for sale for money, dearer the better they are; while the Euro offer runs,
+        /// those of its countries for its discount.
+        /// </summary>
         private Transfer NewTransfer()
         {
             Profile.transfer.kickers.Clear();
+            bool euro = Promo.euro != null && Promo.euro.active && Promo.euro.end_time > Now;
             for (int i = 0; i < 6; i++)
             {
                 Kicker kicker = Kicker(i + 5);
                 kicker.id = _nextKickerId++;
                 kicker.current_position = Position.UNDEFINED_POSITION;
-                Profile.transfer.kickers.Add(new TransferKicker { id = kicker.id, price = 1500 + 500 * i, price_type = ResourceType.MONEY, kicker = kicker });
+                long price = 1500 + 500 * i;
+                if (euro && Parameters.EuroCountries.Contains(kicker.country_id))
+                    price = price * (100 - EuroDiscount) / 100;
+                Profile.transfer.kickers.Add(new TransferKicker { id = kicker.id, price = price, price_type = ResourceType.MONEY, kicker = kicker });
             }
             Profile.transfer.transfer_meta.update_time = Now + 3600 * 1000;
             return Profile.transfer;

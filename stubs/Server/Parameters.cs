@@ -49,6 +49,29 @@ namespace Server
             PointsForNextSeason = Int(Node(division, "Reward"), "PointsForNextSeason"),
         })).ToList();
 
+        /// <summary>The paid quests' prices by the count of the day's purchase they price.</summary>
+        private static readonly List<KeyValuePair<int, int>> PaidQuestStages = Rows(Node(Root, "Quests"), "PaidStages")
+            .Select(stage => new KeyValuePair<int, int>(Int(stage, "Count"), Int(stage, "Price"))).ToList();
+
+        /// <summary>
+        /// The price of the day's purchase number count: its own stage, else the first stage
+        /// after it, else the last, as the client reads them.
+        /// </summary>
+        public static int PaidQuestPrice(int count)
+        {
+            int index = PaidQuestStages.FindIndex(s => s.Key == count);
+            if (index < 0)
+                index = PaidQuestStages.FindIndex(s => s.Key > count);
+            return (index < 0 ? PaidQuestStages.Last() : PaidQuestStages[index]).Value;
+        }
+
+        /// <summary>The paid quests' ids.</summary>
+        public static readonly List<int> PaidQuestIds = Rows(Node(Root, "Quests"), "Infos")
+            .Where(info => ((YamlScalarNode)Node(info, "IsPaid")).Value == "true").Select(info => Int(info, "Id")).ToList();
+
+        /// <summary>The countries whose players the Euro offer discounts.</summary>
+        public static readonly HashSet<int> EuroCountries = new HashSet<int>(Rows(Node(Node(Root, "Promos"), "EURO"), "Countries").Select(country => Int(country, "id")));
+
         /// <summary>The division a season's points reach: the one with the highest minimum not above them.</summary>
         public static Division DivisionFor(long points)
         {

@@ -84,8 +84,8 @@ namespace Mobile11x11.Tests
             Assert.False(quests.IsPaidQuestsAvailable());
             Globals.Instance.State.ManagerLevel = 3;
             Assert.True(quests.IsPaidQuestsAvailable());
-            // The next purchase of the day is the second: its stage costs 40.
-            Assert.Equal(40, quests.GetCurrentPaidQuestPrice());
+            // The next purchase of the day is the second: its stage costs 20.
+            Assert.Equal(20, quests.GetCurrentPaidQuestPrice());
         }
 
         private static PvPTournamentSchedule Final(long winner, long loser)

@@ -43,11 +43,13 @@ namespace Mobile11x11.Tests
                 Buy(Pack(shop, 1));
                 Assert.Equal("purchase_error", LastMessage());
                 Assert.Equal(120, Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST));
+                Assert.False(Preloader.Instance.gameObject.activeSelf);
 
                 AppStore.PayNextPurchaseForTest();
                 Buy(Pack(shop, 1));
                 TestGame.RunUntil(() => Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST) == 170);
                 TestGame.RunUntil(() => LastMessage() == "purchase_complete");
+                Assert.False(Preloader.Instance.gameObject.activeSelf);
             }
         }
 

@@ -59,6 +59,15 @@ namespace Mobile11x11.Tests
                 Assert.Contains("\"-50%\"", before);
                 Assert.NotEqual(before, global::Player.Program.Tree());
                 Assert.Null(Promo());
+
+                // The discounted price shown is what the server takes.
+                TransferSlot slot = Globals.Instance.State.Transfer.Players[0];
+                Assert.Equal(750, slot.Price);
+                Utils.TryBuyPlayer(slot);
+                EngineHost.Frame();
+                TestGame.Click("buy");
+                TestGame.RunUntil(() => Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_MONEY) == 4250);
+                Assert.Equal(4250, server.Account.Profile.club_info.money);
                 Assert.Empty(EngineHost.Exceptions);
             }
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Server;
 using Xunit;
 
@@ -27,14 +28,21 @@ namespace Mobile11x11.Tests
                 Globals.Instance.State.ManagerLevel = 3;
                 TestGame.Click("QuestsButton");
                 dialog = SelravexUIRoot.Instance.GetModuleComponent<QuestsDialog>();
-                DialogButton buy = dialog.GetComponentsInChildren<DialogButton>()[2];
-                Assert.Equal("quests_buy_paid", buy.Label.text);
-
-                // The server takes the day's first price, 20 of the 120 boosters, and adds the quest.
-                UICamera.Click(buy.Button.gameObject);
-                TestGame.RunUntil(() => Globals.Instance.State.Quests.ActiveDailyQuests.Count == 2);
-                Assert.Equal(47, Globals.Instance.State.Quests.ActiveDailyQuests[1].Id);
-                TestGame.RunUntil(() => Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST) == 100);
+                // Each purchase costs what the dialog shows, 10, 20 and 40 of the 120 boosters, and
+                // its quest shows at once; then no more are offered.
+                long boosters = 120;
+                int[] prices = { 10, 20, 40 };
+                for (int i = 0; i < prices.Length; i++)
+                {
+                    DialogButton buy = dialog.GetComponentsInChildren<DialogButton>().Last();
+                    Assert.Equal("Buy a quest for " + prices[i] + " boosters", buy.Label.text);
+                    UICamera.Click(buy.Button.gameObject);
+                    boosters -= prices[i];
+                    TestGame.RunUntil(() => Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST) == boosters);
+                    UnityEngine.EngineHost.Frame();
+                    Assert.Contains(dialog.GetComponentsInChildren<DialogButton>(), b => b.Label.text.StartsWith("quest_" + (47 + i)));
+                }
+                Assert.DoesNotContain(dialog.GetComponentsInChildren<DialogButton>(), b => b.Label.text.StartsWith("Buy"));
             }
         }
     }

@@ -36,6 +36,8 @@ namespace Mobile11x11.Tests
         {
             using (GameServer server = new GameServer())
             {
+                // Full prices: no Euro offer runs.
+                server.Account.Promo.euro.active = false;
                 ActionButton[] offers = OpenMarket(server);
                 GlobalState state = Globals.Instance.State;
                 Press(offers.First(b => ((TransferSlot)b.Player).Price == 1500));
@@ -43,6 +45,8 @@ namespace Mobile11x11.Tests
                 TestGame.RunUntil(() => state.Team.TeamList.Count == 17);
                 Assert.Equal(3500, state.Resources.GetResourceCount(eCurrency.E_MONEY));
                 Assert.Equal(5, state.Transfer.Players.Count);
+                EngineHost.Frame();
+                Assert.Equal(5, SelravexUIRoot.Instance.GetModuleComponent<TransferDialog>().GetComponentInChildren<TransferContent>().GetComponentsInChildren<PlayersGridCell>().Length);
 
                 // 4000 is more than the 3500 left.
                 offers = SelravexUIRoot.Instance.GetModuleComponent<TransferDialog>().GetComponentsInChildren<ActionButton>();
@@ -58,6 +62,29 @@ namespace Mobile11x11.Tests
                 Confirm("buy");
                 TestGame.RunUntil(() => state.Team.TeamList.Count == 18);
                 Assert.Equal(0, state.Resources.GetResourceCount(eCurrency.E_MONEY));
+            }
+        }
+
+        [Fact]
+        public void APlayerSoldFromHisProfileLeavesTheSquadAndTheProfileCloses()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Start();
+                TestGame.Boot();
+                TestGame.Click("TeamButton");
+                PlayerListDialog squad = SelravexUIRoot.Instance.GetModuleComponent<PlayerListDialog>();
+                TestGame.Click("005");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>() != null);
+                Player sold = SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>().GetComponentInChildren<PlayerProfileContent>().Player;
+                global::Player.Program.Run("click _sellOrBuyBtnCreator");
+                EngineHost.Frame();
+                TestGame.Click("sell");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PlayerProfileDialog>() == null);
+                EngineHost.Frame();
+                Assert.Equal(15, squad.GetComponentsInChildren<PlayersGridCell>().Length);
+                Assert.DoesNotContain(squad.GetComponentsInChildren<PlayersGridCell>(), c => c.Player == sold);
+                Assert.DoesNotContain(server.Account.Profile.kickers, k => k.id == sold.PlayerId);
             }
         }
 
