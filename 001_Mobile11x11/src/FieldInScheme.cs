@@ -160,11 +160,12 @@ public class FieldInScheme : MonoBehaviour
 		}
 	}
 
-	/// <summary>The power of the eleven on the field, and the opponent's beside it.</summary>
+	/// <summary>The power of the eleven on the field, and the opponent's beside it once there is one.</summary>
 	public void ShowTop11Info()
 	{
 		_top11.text = Globals.Instance.State.Team.GetSkillOnField().ToString();
-		_opponentTop11.text = Globals.Instance.State.CurrentMatch.OpponentTop11.ToString();
+		MatchKeeper match = Globals.Instance.State.CurrentMatch;
+		_opponentTop11.text = match.Opponent != null ? match.OpponentTop11.ToString() : string.Empty;
 	}
 
 	public void OnReady()

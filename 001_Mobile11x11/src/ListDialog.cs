@@ -36,7 +36,7 @@ public class ListDialog : MainDialog
 		SetContentPad(40, 40, 40, 40);
 	}
 
-	/// <summary>Adds a row showing text; a row whose click is null can't be pressed.</summary>
+	/// <summary>Adds a row showing text; a row whose click is null can't be pressed, and a row that closes the dialog does so after its click.</summary>
 	protected DialogButton AddRow(string text, Action onClick, bool closeOnClick = false)
 	{
 		DialogButton row = Utils.CreateDialogButton();
@@ -45,7 +45,12 @@ public class ListDialog : MainDialog
 		row.CloseDialogOnClick = closeOnClick;
 		row.ButtonEnabled = onClick != null;
 		if (onClick != null)
-			EventDelegate.Add(row.Button.onClick, () => onClick());
+			EventDelegate.Add(row.Button.onClick, () =>
+			{
+				onClick();
+				if (row.CloseDialogOnClick)
+					DestroyDialog();
+			});
 		_rows.Add(row);
 		_grid.Reposition();
 		return row;

@@ -420,9 +420,13 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		Send(new UpdateKicker { kicker_id = player.PlayerId, skill = team.main_kickers[0].skill });
 	}
 
+	/// <summary>The side is ready: its team goes with it as it was readied, with the match's set-piece takers.</summary>
 	public void RequestStartTime(PvPState state)
 	{
-		Send("RequestStartTime", new PvPTimeView { state = state });
+		TeamInfo team = Globals.Instance.State.Team;
+		Team ready = Utils.GetPvPTeamFromInfo(team, false);
+		ready.roles = Roles(team.CurrentMatchFreeKickList, team.CurrentMatchCornerList, team.CurrentMatchPenaltyList);
+		Send("RequestStartTime", new PvPTimeOrder { state = state, first = ready });
 	}
 
 	public void SendServerMessage(string text, ChatMessageType type)
@@ -431,13 +435,18 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 	}
 
 	/// <summary>The set-piece takers go by their players' ids.</summary>
-	public void SendUpdatedTeamRoles(List<Footballer> penalty, List<Footballer> corner, List<Footballer> freeKick)
+	public void SendUpdatedTeamRoles(List<Footballer> freeKick, List<Footballer> corner, List<Footballer> penalty)
+	{
+		Send(new UpdateTeamRolesRequest { roles = Roles(freeKick, corner, penalty) });
+	}
+
+	private static TeamRoles Roles(List<Footballer> freeKick, List<Footballer> corner, List<Footballer> penalty)
 	{
 		TeamRoles roles = new TeamRoles();
 		roles.penalty_kicker_ids.AddRange(Ids(penalty));
 		roles.corner_kicker_ids.AddRange(Ids(corner));
 		roles.free_kick_kicker_ids.AddRange(Ids(freeKick));
-		Send(new UpdateTeamRolesRequest { roles = roles });
+		return roles;
 	}
 
 	/// <summary>Each player's default and saved position.</summary>

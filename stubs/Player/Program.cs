@@ -86,14 +86,21 @@ namespace Player
         }
 
         /// <summary>
-        /// The active object so named, or else the button showing that text; of several, the last
-        /// made, which lies on top where a touch lands.
+        /// The active object so named, or else the button showing that text, or else the object
+        /// at the path PARENT/CHILD from the object so named; of several, the last made, which
+        /// lies on top where a touch lands.
         /// </summary>
         public static GameObject Find(string name)
         {
             GameObject[] active = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.activeInHierarchy).ToArray();
-            return active.LastOrDefault(g => g.name == name)
+            GameObject found = active.LastOrDefault(g => g.name == name)
                 ?? active.LastOrDefault(g => g.GetComponent<UIButton>() != null && g.GetComponentsInChildren<UILabel>().Any(l => l.text == name));
+            int slash = name.IndexOf('/');
+            if (found != null || slash <= 0)
+                return found;
+            GameObject parent = Find(name.Substring(0, slash));
+            Transform child = parent != null ? parent.transform.Find(name.Substring(slash + 1)) : null;
+            return child != null ? child.gameObject : null;
         }
 
         /// <summary>The active objects, each with its label's text or its sprite's name.</summary>

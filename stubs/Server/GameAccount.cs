@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using selrizo;
 
 namespace Server
@@ -71,7 +72,7 @@ namespace Server
                 { "JoinLeagueMatcher", body => Reply("PvPTimeOrder", FindMatch(Read<JoinLeagueMatcher>(body).team)) },
                 { "SaveArrangementRequest", body => SaveArrangement(Read<SaveArrangementRequest>(body)) },
                 { "UpdateTacticsRequest", body => { Profile.club_info.strategy = Read<UpdateTacticsRequest>(body).strategy; return Reply(); } },
-                { "RequestStartTime", body => _match == null || Read<PvPTimeView>(body).state != PvPState.PVP_READY ? Reply() : Play() },
+                { "RequestStartTime", body => Ready(Read<PvPTimeOrder>(body)) },
             };
         }
 
@@ -472,6 +473,9 @@ namespace Server
         private const int HalfSeconds = 45 * 60;
         private PvPTimeOrder _match;
 
+        /// <summary>The last match played, with the sides as they played it.</summary>
+        public PvPTimeOrder LastMatch { get; private set; }
+
         /// <summary>
         /// The league search pairs the team with the first rival of its league at once; both have
         /// a minute to line up.
@@ -494,12 +498,39 @@ namespace Server
         }
 
         /// <summary>
+        /// The account's team as it stands: the line-up it saved, its tactics, and the set-piece
+        /// takers given.
+        /// </summary>
+        private Team AccountTeam(TeamRoles roles)
+        {
+            Team team = new Team { profile_id = ProfileId, name = Profile.display_name, country_id = Profile.club_info.country_id, tshirt = Profile.tshirt,
+                strategy = Profile.club_info.strategy ?? new Strategy(), roles = roles, manager_level = Profile.club_info.manager_level };
+            foreach (Kicker kicker in Profile.kickers)
+                (kicker.current_position != Position.UNDEFINED_POSITION ? team.main_kickers : team.reserve_kickers).Add(kicker);
+            return team;
+        }
+
+        /// <summary>The account is ready: its match is played with the line-up it saved and the takers it sent.</summary>
+        private List<KeyValuePair<string, object>> Ready(PvPTimeOrder ready)
+        {
+            if (_match == null || ready.state != PvPState.PVP_READY)
+                return Reply();
+            _match.first = AccountTeam(ready.first != null ? ready.first.roles : null);
+            return Play();
+        }
+
+        /// <summary>
         /// Both sides are ready: the match starts and is played at once, half by half. In each half
         /// the side whose eleven has the higher levels scores a goal; equal elevens share one each.
+        /// What it earns the account is kept.
         /// </summary>
         private List<KeyValuePair<string, object>> Play()
         {
             int first = Power(_match.first), second = Power(_match.second);
+            TeamRoles roles = _match.first.roles ?? new TeamRoles();
+            Console.WriteLine("Match {0}: {1} (power {2}; penalties {3}; corners {4}; free kicks {5}) against {6} (power {7})", _match.match_id, _match.first.name, first,
+                string.Join(",", roles.penalty_kicker_ids), string.Join(",", roles.corner_kicker_ids), string.Join(",", roles.free_kick_kicker_ids), _match.second.name, second);
+            Earn(Math.Sign(first - second), _match.second);
             List<KeyValuePair<string, object>> replies = Reply("PvPTimeView", new PvPTimeView { match_id = _match.match_id, state = PvPState.FIRST_TIME, time_length_sec = HalfSeconds });
             foreach (PvPState half in new[] { PvPState.FIRST_TIME, PvPState.SECOND_TIME })
                 replies.AddRange(Reply("PvPTimeResult", new PvPTimeResult
@@ -509,6 +540,7 @@ namespace Server
                     first_team_score = new TeamScore { profile_id = _match.first.profile_id, score = first >= second ? 1 : 0 },
                     second_team_score = new TeamScore { profile_id = _match.second.profile_id, score = second >= first ? 1 : 0 },
                 }));
+            LastMatch = _match;
             _match = null;
             return replies;
         }
@@ -518,6 +550,42 @@ namespace Server
             int power = 0;
             team.main_kickers.ForEach(k => power += k.level);
             return power;
+        }
+
+        private DateTime _pointsDay = DateTime.UtcNow.Date;
+
+        /// <summary>
+        /// What a match earns the account, by the rule the result screen shows: league points by
+        /// the rival's eleven (the client holds only those), XP by its power, money for a win, each with the VIP level's
+        /// bonus (the server keeps no stadium upgrades); a draw half, a loss nothing. The league
+        /// points count for the account's alliance today too.
+        /// </summary>
+        private void Earn(int result, Team rival)
+        {
+            if (result < 0)
+                return;
+            List<int> levels = rival.main_kickers.Select(k => k.level).OrderByDescending(l => l).Take(Positions).ToList();
+            int top11 = levels.Sum() / Math.Max(1, levels.Count);
+            Parameters.VipLevel vip = Parameters.Vip(Profile.club_info.vip_level);
+            float share = result > 0 ? 1f : 0.5f;
+            int points = (int)Math.Ceiling(Parameters.RewardPoints(top11) * vip.PvPBonusFactor * share);
+            long xp = (long)Math.Ceiling((float)Math.Ceiling((float)Math.Pow(top11, 1.6f) * vip.ExpBonusFactor / 10f * share));
+            Profile.pvp_league.points += points;
+            League.members.Find(m => m.profile_id == ProfileId).league_points = Profile.pvp_league.points;
+            Profile.club_info.xp += xp;
+            if (result > 0)
+                Profile.club_info.money += vip.MoneyBonus;
+            if (_pointsDay != DateTime.UtcNow.Date)
+            {
+                _pointsDay = DateTime.UtcNow.Date;
+                Alliances.ForEach(a => a.members.ForEach(m => { m.yesterday_points = m.today_points; m.today_points = 0; }));
+            }
+            AllianceMemberInfo member = Mine == null ? null : Mine.members.Find(m => m.player_id == ProfileId);
+            if (member != null)
+            {
+                member.today_points += points;
+                member.points += points;
+            }
         }
 
         /// <summary>Each player the arrangement names takes his saved position on the field.</summary>
@@ -585,11 +653,8 @@ namespace Server
                 round = next;
             }
             _schedule.playoff = round[0];
-            Team team = new Team { name = Profile.display_name, country_id = Profile.club_info.country_id, tshirt = Profile.tshirt, strategy = Profile.club_info.strategy ?? new Strategy() };
-            foreach (Kicker kicker in Profile.kickers)
-                (kicker.current_position != Position.UNDEFINED_POSITION ? team.main_kickers : team.reserve_kickers).Add(kicker);
             return Reply("WaitingPvPTournaments", TournamentList(), "WaitingPvPTournament.Join", new WaitingPvPTournament { id = id, participants_cnt = TournamentSize },
-                "PvPTournamentSchedule.Start", _schedule, "PvPTimeOrder", NewMatch(team, League.members[1], Now + TournamentMatchDelayMs));
+                "PvPTournamentSchedule.Start", _schedule, "PvPTimeOrder", NewMatch(AccountTeam(null), League.members[1], Now + TournamentMatchDelayMs));
         }
 
         /// <summary>The player leaves his tournament, and may not join it again for the leave penalty's time.</summary>

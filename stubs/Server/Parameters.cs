@@ -35,6 +35,11 @@ namespace Server
             return int.Parse(((YamlScalarNode)Node(node, key)).Value);
         }
 
+        private static float Float(YamlNode node, string key)
+        {
+            return float.Parse(((YamlScalarNode)Node(node, key)).Value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         /// <summary>A league's division: its league, its id (1 the highest), the points it takes and those it carries into the next season.</summary>
         public class Division
         {
@@ -71,6 +76,43 @@ namespace Server
 
         /// <summary>The countries whose players the Euro offer discounts.</summary>
         public static readonly HashSet<int> EuroCountries = new HashSet<int>(Rows(Node(Node(Root, "Promos"), "EURO"), "Countries").Select(country => Int(country, "id")));
+
+        /// <summary>The league points a win against a side of the power earns, by power, lowest first.</summary>
+        private static readonly List<KeyValuePair<int, int>> PowerPoints = Rows(Root, "PvPPowerPoints")
+            .Select(row => new KeyValuePair<int, int>(Int(row, "Power"), Int(row, "Points"))).OrderBy(p => p.Key).ToList();
+
+        /// <summary>
+        /// The points for a win against a side of the power: between the parameters' two powers
+        /// around it, beyond them along the nearest two.
+        /// </summary>
+        public static float RewardPoints(int power)
+        {
+            int index = PowerPoints.FindIndex(p => p.Key >= power);
+            int low = index < 0 ? PowerPoints.Count - 2 : Math.Max(index - 1, 0);
+            KeyValuePair<int, int> from = PowerPoints[low], to = PowerPoints[low + 1];
+            float share = (float)(power - from.Key) / (to.Key - from.Key);
+            return from.Value + (to.Value - from.Value) * share;
+        }
+
+        /// <summary>A VIP level's bonuses; a level the parameters do not list has none.</summary>
+        public class VipLevel
+        {
+            public int Level, MoneyBonus;
+            public float ExpBonusFactor = 1f, PvPBonusFactor = 1f;
+        }
+
+        private static readonly List<VipLevel> VipLevels = Rows(Root, "VipLevels").Select(row => new VipLevel
+        {
+            Level = Int(row, "Level"),
+            MoneyBonus = Int(row, "MoneyBonus"),
+            ExpBonusFactor = Float(row, "ExpBonusFactor"),
+            PvPBonusFactor = Float(row, "PvPBonusFactor"),
+        }).ToList();
+
+        public static VipLevel Vip(int level)
+        {
+            return VipLevels.Find(v => v.Level == level) ?? new VipLevel { Level = level };
+        }
 
         /// <summary>The division a season's points reach: the one with the highest minimum not above them.</summary>
         public static Division DivisionFor(long points)

@@ -150,6 +150,42 @@ namespace Mobile11x11.Tests
                 Assert.Contains("_scoreLbl \"2:2\"", screen);
                 Assert.Contains("_xpLbl \"" + xp + "\"", screen);
                 Assert.Contains("_ratingLbl \"" + points + "\"", screen);
+                // The server keeps what the result screen gives.
+                Assert.Equal(Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_XP), server.Account.Profile.club_info.xp);
+                Assert.Equal(Globals.Instance.State.LeagueManager.CurrentPoints, server.Account.Profile.pvp_league.points);
+            }
+        }
+
+        [Fact]
+        public void TheTakersChosenAndAStrongerPlayerBroughtInAfterTheSearchAreWhatTheServerPlays()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                BuilderContent builder = OpenBuilder(server);
+                PlayerList team = Globals.Instance.State.Team.TeamList;
+                // The line-up changed before there is an opponent.
+                PressShirt(builder, team[10]);
+                PressShirt(builder, team[10]);
+                TestGame.Click("btnRole");
+                TestGame.Click("RolePlayerCell");
+                TestGame.Click("Player No5  7");
+                EngineHost.Frame();
+                Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<ChoosePlayerDialog>());
+                TestGame.Click("btnScheme");
+                TestGame.Click("_searchButton");
+                TestGame.RunUntil(() => Globals.Instance.State.CurrentMatch.Opponent != null);
+
+                // Level 3 off, level 7 on: the eleven now outplays the rival's.
+                PressShirt(builder, team[10]);
+                PressShirt(builder, team[14]);
+                TestGame.Click("_readyButton");
+                TestGame.RunUntil(() => server.Account.LastMatch != null);
+                Assert.Equal(new[] { 5 }, server.Account.LastMatch.first.roles.penalty_kicker_ids);
+                Assert.Contains(server.Account.LastMatch.first.main_kickers, k => k.id == team[14].PlayerId);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<MatchStatisticDialog>() != null);
+                EngineHost.Frame();
+                Assert.Contains("_scoreLbl \"2:0\"", global::Player.Program.Tree());
+                Assert.Empty(EngineHost.Exceptions);
             }
         }
 
