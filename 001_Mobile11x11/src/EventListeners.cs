@@ -45,6 +45,15 @@ public class EventListeners<TKey>
 		}
 	}
 
+	/// <summary>Drops every listener that matches, whatever its event.</summary>
+	public void RemoveWhere(Predicate<Action<ExtentionBehaviour.CallEventArgs>> match)
+	{
+		foreach (List<Action<ExtentionBehaviour.CallEventArgs>> list in _listeners.Values)
+		{
+			list.RemoveAll(match);
+		}
+	}
+
 	public void Clear()
 	{
 		_listeners.Clear();

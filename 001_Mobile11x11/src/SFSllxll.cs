@@ -1,3 +1,4 @@
+using System.Collections;
 using Library11x11;
 using Mobile11x11;
 using selrizo;
@@ -6,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>What the alliance rating is sorted by.</summary>
 public enum AllianceSortProperty
@@ -232,11 +234,34 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 			_sfs.ProcessEvents();
 	}
 
+	/// <summary>
+	/// Once connected, logs in; a connection that could not be made offers the reconnect dialog,
+	/// as a lost one does, once the frame has closed the dialog that tried it. With no server
+	/// chosen (the balancer did not answer) there is nothing to reconnect to: the game starts over
+	/// to ask the balancer again.
+	/// </summary>
 	private void OnConnection(bool success)
 	{
 		EventManager.Instance.callEvent(success ? InGameEvent.SFS_CONNECTION_SUCCESS : InGameEvent.SFS_CONNECTION_ERROR);
 		if (success)
 			Login();
+		else
+			StartCoroutine(OfferReconnect());
+	}
+
+	private IEnumerator OfferReconnect()
+	{
+		yield return null;
+		if (_host == null)
+			SceneManager.LoadScene("ReinitScene");
+		else if (SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>() == null)
+			ReconnectDialog.Show();
+	}
+
+	/// <summary>The game's connection goes with it, as a reload destroys it.</summary>
+	private void OnDestroy()
+	{
+		Disconnect();
 	}
 
 	/// <summary>The device logs in by its own id, which it keeps.</summary>

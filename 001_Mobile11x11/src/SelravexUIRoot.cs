@@ -41,9 +41,18 @@ public class SelravexUIRoot : MonoBehaviour
 		get { return Screen.width; }
 	}
 
+	/// <summary>
+	/// The root persists; a new session's scene root takes over from one kept through a reload,
+	/// whose screens and preloader go with it.
+	/// </summary>
 	protected virtual void Awake()
 	{
+		if (_instance != null && _instance != this)
+		{
+			Destroy(_instance.gameObject);
+		}
 		_instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void Mount(string name)

@@ -20,8 +20,13 @@ public class Singleton<T> where T : class, new()
 		}
 	}
 
+	/// <summary>Drops the instance; what it and the objects it holds listened to goes with it.</summary>
 	public static void Delete()
 	{
+		if (_instance != null && !(_instance is EventManager))
+		{
+			EventManager.Instance.removeListenersOf(_instance);
+		}
 		_instance = null;
 	}
 

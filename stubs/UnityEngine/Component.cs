@@ -91,6 +91,7 @@ namespace UnityEngine
         internal readonly System.Collections.Generic.Stack<IEnumerator> Stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal object Waiting;
         internal float ResumeAt;
+        internal int YieldFrame;
         internal bool Done;
     }
 

@@ -290,7 +290,8 @@ namespace UnityEngine
         {
             foreach (Coroutine c in coroutines.ToArray())
             {
-                if (c.Done) continue;
+                // What yielded during this frame's Update waits for the next frame, as in Unity.
+                if (c.Done || !endOfFrame && c.YieldFrame == FrameCount) continue;
                 bool ready = endOfFrame ? c.Waiting is WaitForEndOfFrame
                     : c.Waiting == null || (c.Waiting is WaitForSeconds && c.ResumeAt <= Time)
                       || (c.Waiting is Coroutine && ((Coroutine)c.Waiting).Done)
@@ -318,6 +319,7 @@ namespace UnityEngine
                 if (y is Coroutine && ((Coroutine)y).Done) continue;
                 // Anything else yielded (a number, say) waits for the next frame, as in Unity.
                 c.Waiting = y is YieldInstruction || y is Coroutine ? y : null;
+                c.YieldFrame = FrameCount;
                 if (y is WaitForSeconds) c.ResumeAt = Time + ((WaitForSeconds)y).Seconds - FrameTime / 2;
                 return;
             }

@@ -136,6 +136,14 @@ namespace Mobile11x11.Tests
             }
             TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>() != null);
             TopMenu lost = TopMenu.Instance;
+            LeagueManager oldLeague = Globals.Instance.State.LeagueManager;
+            System.Collections.Generic.List<selrizo.PvPLeagueMember> oldMembers = oldLeague.CurrentLeagueMembers;
+
+            // With no server the retry fails and the reconnect dialog is offered again.
+            ReconnectDialog first = SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>();
+            UICamera.Click(first.GetComponentInChildren<DialogButton>().Button.gameObject);
+            TestGame.RunUntil(() => first == null && SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>() != null);
+            Assert.Empty(EngineHost.Exceptions);
 
             using (GameServer server = new GameServer(port, 8931))
             {
@@ -143,6 +151,14 @@ namespace Mobile11x11.Tests
                 UICamera.Click(SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>().GetComponentInChildren<DialogButton>().Button.gameObject);
                 TestGame.RunUntil(() => SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null && TopMenu.Instance != lost);
                 Assert.Equal(eGameState.E_MAIN_SCREEN, GameManager.Instance.CurrentState.state);
+                TestGame.RunUntil(() => Globals.Instance.State.LeagueManager.CurrentLeagueID != 0);
+
+                // Nothing of the last session is left: one UI root, no preloader, and the last
+                // session's league no longer hears the server.
+                Assert.Single(Object.FindObjectsOfType<SelravexUIRoot>());
+                Assert.False(Preloader.Instance.gameObject.activeSelf);
+                Assert.Null(SelravexUIRoot.Instance.GetModuleComponent<ReconnectDialog>());
+                Assert.Same(oldMembers, oldLeague.CurrentLeagueMembers);
             }
         }
 

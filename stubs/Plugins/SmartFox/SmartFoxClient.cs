@@ -37,8 +37,9 @@ namespace SmartFoxClientAPI
                 new Thread(() => Read(tcp)) { IsBackground = true }.Start();
                 Enqueue(() => OnConnection?.Invoke(true));
             }
-            catch (SocketException)
+            catch (Exception)
             {
+                // Any connection that cannot be made (no server, no address) is a failed one.
                 _tcp = null;
                 Enqueue(() => OnConnection?.Invoke(false));
             }
