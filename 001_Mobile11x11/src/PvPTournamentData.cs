@@ -143,9 +143,9 @@ public class PVPTournamentData
 		IsFinished = schedule.Playoff.state == MatchState.FINISHED;
 		foreach (PvPTournamentMatch match in schedule.Matches)
 		{
-			// The stage in play is the latest one with a match not finished; stages run from
+			// The stage in play is the widest one with a match not finished; stages run from
 			// the widest (the highest number) to the final (1).
-			if (match.state != MatchState.FINISHED && (CurrentStage == Stage.UNDEFINED || match.stage < CurrentStage))
+			if (match.state != MatchState.FINISHED && (CurrentStage == Stage.UNDEFINED || match.stage > CurrentStage))
 				CurrentStage = match.stage;
 
 			bool userPlays = (match.team1 != null && match.team1.profile_id == userId) || (match.team2 != null && match.team2.profile_id == userId);

@@ -152,6 +152,8 @@ public class SFSllxll : MonoBehaviourSingleton<SFSllxll>
 		On("WaitingPvPTournament.Leave", leave => Globals.Instance.State.PvPTournamentManager.OnLeaveTournament());
 		On<PvPTournamentSchedule>(schedule => Globals.Instance.State.PvPTournamentManager.UpdateTournamentScheduleData(schedule));
 		On("PvPTournamentSchedule.Start", schedule => Globals.Instance.State.PvPTournamentManager.OnTournamentStart((PvPTournamentSchedule)schedule));
+		// The player's tournaments as the server keeps them (state, cooldowns, wins), as at login.
+		On<PvPTournaments>(tournaments => Globals.Instance.State.PvPTournamentManager.InitFromProfile(new DetailedProfile { pvp_tournaments = tournaments }));
 		On<PvPTimeOrder>(order =>
 		{
 			// A league match the search found; a tournament's comes through its manager.

@@ -76,6 +76,18 @@ namespace Server
             };
         }
 
+        // What is told unasked once its time (server milliseconds) has come.
+        private readonly List<KeyValuePair<long, KeyValuePair<string, object>>> _later = new List<KeyValuePair<long, KeyValuePair<string, object>>>();
+
+        /// <summary>The messages whose time has come, taken from those waiting.</summary>
+        public List<KeyValuePair<string, object>> Due()
+        {
+            long now = Now;
+            List<KeyValuePair<string, object>> due = _later.FindAll(l => l.Key <= now).ConvertAll(l => l.Value);
+            _later.RemoveAll(l => l.Key <= now);
+            return due;
+        }
+
         /// <summary>The answers to a request; a request the server does not know gets none.</summary>
         public List<KeyValuePair<string, object>> Handle(string command, byte[] body)
         {
@@ -472,6 +484,7 @@ namespace Server
         private const long LineUpMs = 60 * 1000;
         private const int HalfSeconds = 45 * 60;
         private PvPTimeOrder _match;
+        private int _matches;
 
         /// <summary>The last match played, with the sides as they played it.</summary>
         public PvPTimeOrder LastMatch { get; private set; }
@@ -493,7 +506,7 @@ namespace Server
                 strategy = new Strategy(), manager_level = rival.manager_level, vip_level = rival.vip_level };
             for (int i = 0; i < 16; i++)
                 (i < Positions ? second.main_kickers : second.reserve_kickers).Add(Kicker(i));
-            _match = new PvPTimeOrder { match_id = (_match != null ? _match.match_id : 0) + 1, state = PvPState.LINE_UP, timeout_end = timeoutEnd, first = team, second = second };
+            _match = new PvPTimeOrder { match_id = ++_matches, state = PvPState.LINE_UP, timeout_end = timeoutEnd, first = team, second = second };
             return _match;
         }
 
@@ -531,6 +544,7 @@ namespace Server
             Console.WriteLine("Match {0}: {1} (power {2}; penalties {3}; corners {4}; free kicks {5}) against {6} (power {7})", _match.match_id, _match.first.name, first,
                 string.Join(",", roles.penalty_kicker_ids), string.Join(",", roles.corner_kicker_ids), string.Join(",", roles.free_kick_kicker_ids), _match.second.name, second);
             Earn(Math.Sign(first - second), _match.second);
+            int scored = first >= second ? 2 : 0, conceded = second >= first ? 2 : 0;
             List<KeyValuePair<string, object>> replies = Reply("PvPTimeView", new PvPTimeView { match_id = _match.match_id, state = PvPState.FIRST_TIME, time_length_sec = HalfSeconds });
             foreach (PvPState half in new[] { PvPState.FIRST_TIME, PvPState.SECOND_TIME })
                 replies.AddRange(Reply("PvPTimeResult", new PvPTimeResult
@@ -542,6 +556,8 @@ namespace Server
                 }));
             LastMatch = _match;
             _match = null;
+            if (_tournamentMatch != null)
+                replies.AddRange(TournamentResult(scored, conceded));
             return replies;
         }
 
@@ -600,23 +616,22 @@ namespace Server
             return Reply();
         }
 
-        /// <summary>The PvP tournaments by id, with the manager levels they take, as the parameters give them.</summary>
-        private static readonly Dictionary<int, KeyValuePair<int, int>> Tournaments = new Dictionary<int, KeyValuePair<int, int>>
-        {
-            { 1, new KeyValuePair<int, int>(4, 10) },
-            { 2, new KeyValuePair<int, int>(10, 20) },
-        };
         private const int TournamentSize = 8;
-        // The first match starts two seconds after the tournament's 30 seconds in the builder.
+        // A match starts two seconds after the tournament's 30 seconds in the builder.
         private const long TournamentMatchDelayMs = 32 * 1000;
-        private const long LeavePenaltyMs = 600 * 1000;
+        /// <summary>How long after a tournament match the next round's is ordered: once its result is seen.</summary>
+        public long NextRoundDelayMs = 15 * 1000;
         private PvPTournamentSchedule _schedule;
+        // The player's match of the tournament, while one is ordered.
+        private PvPTournamentMatch _tournamentMatch;
 
         private WaitingPvPTournaments TournamentList()
         {
             WaitingPvPTournaments list = new WaitingPvPTournaments();
-            foreach (int id in Tournaments.Keys)
-                list.tournaments.Add(new WaitingPvPTournament { id = id, participants_cnt = _schedule != null && Profile.pvp_tournaments.tournament_id == id ? TournamentSize : 0 });
+            PvPTournaments tournaments = Profile.pvp_tournaments;
+            foreach (Parameters.Tournament tournament in Parameters.Tournaments)
+                list.tournaments.Add(new WaitingPvPTournament { id = tournament.Id,
+                    participants_cnt = tournaments.state != PvPTournaments.PvPTournamentState.NONE && tournaments.tournament_id == tournament.Id ? TournamentSize : 0 });
             return list;
         }
 
@@ -627,11 +642,11 @@ namespace Server
         /// </summary>
         private List<KeyValuePair<string, object>> JoinTournament(int id)
         {
-            KeyValuePair<int, int> levels;
+            Parameters.Tournament tournament = Parameters.Tournaments.Find(t => t.Id == id);
             int level = Profile.club_info.manager_level;
             long now = Now;
             PvPTournaments tournaments = Profile.pvp_tournaments;
-            if (!Tournaments.TryGetValue(id, out levels) || level < levels.Key || level > levels.Value || tournaments.state != PvPTournaments.PvPTournamentState.NONE
+            if (tournament == null || level < tournament.LevelMin || level > tournament.LevelMax || tournaments.state != PvPTournaments.PvPTournamentState.NONE
                 || tournaments.cooldowns.Exists(c => c.id == id && c.end_time > now))
                 return Reply("WaitingPvPTournament.Join", new WaitingPvPTournament { id = -1 });
             tournaments.tournament_id = id;
@@ -645,6 +660,7 @@ namespace Server
                 if (i % 2 == 1)
                     round.Add(new PvPTournamentMatch { stage = Stage.QUARTER, state = MatchState.NOT_STARTED, team1 = new TeamScore { profile_id = League.members[i - 1].profile_id }, team2 = new TeamScore { profile_id = member.profile_id } });
             }
+            _tournamentMatch = round[0];
             while (round.Count > 1)
             {
                 List<PvPTournamentMatch> next = new List<PvPTournamentMatch>();
@@ -657,7 +673,10 @@ namespace Server
                 "PvPTournamentSchedule.Start", _schedule, "PvPTimeOrder", NewMatch(AccountTeam(null), League.members[1], Now + TournamentMatchDelayMs));
         }
 
-        /// <summary>The player leaves his tournament, and may not join it again for the leave penalty's time.</summary>
+        /// <summary>
+        /// The player leaves his tournament, and may not join it again for the leave penalty's
+        /// time; he is told his tournaments with that cooldown.
+        /// </summary>
         private List<KeyValuePair<string, object>> LeaveTournament()
         {
             PvPTournaments tournaments = Profile.pvp_tournaments;
@@ -666,9 +685,125 @@ namespace Server
             int id = tournaments.tournament_id;
             tournaments.state = PvPTournaments.PvPTournamentState.NONE;
             _schedule = null;
-            tournaments.cooldowns.RemoveAll(c => c.id == id);
-            tournaments.cooldowns.Add(new Cooldown { id = id, end_time = Now + LeavePenaltyMs });
-            return Reply("WaitingPvPTournaments", TournamentList(), "WaitingPvPTournament.Leave", new WaitingPvPTournament { id = id });
+            _tournamentMatch = null;
+            _match = null;
+            _later.Clear();
+            CoolDown(id, Parameters.LeavePenaltyTime);
+            return Reply("WaitingPvPTournaments", TournamentList(), "PvPTournaments", tournaments, "WaitingPvPTournament.Leave", new WaitingPvPTournament { id = id });
+        }
+
+        private void CoolDown(int id, long seconds)
+        {
+            List<Cooldown> cooldowns = Profile.pvp_tournaments.cooldowns;
+            cooldowns.RemoveAll(c => c.id == id);
+            cooldowns.Add(new Cooldown { id = id, end_time = Now + seconds * 1000 });
+        }
+
+        private List<PvPTournamentMatch> TournamentMatches()
+        {
+            List<PvPTournamentMatch> matches = new List<PvPTournamentMatch> { _schedule.playoff };
+            for (int i = 0; i < matches.Count; i++)
+                foreach (PvPTournamentMatch previous in new[] { matches[i].first_prev, matches[i].second_prev })
+                    if (previous != null)
+                        matches.Add(previous);
+            return matches;
+        }
+
+        private static long Winner(PvPTournamentMatch match)
+        {
+            return match.team1.score + match.team1.penalty > match.team2.score + match.team2.penalty ? match.team1.profile_id : match.team2.profile_id;
+        }
+
+        /// <summary>
+        /// A tournament match's result: a draw goes to penalties, won 5:4 by the side with more
+        /// league points; the winner takes his place in the match it leads to.
+        /// </summary>
+        private void Settle(PvPTournamentMatch match, int score1, int score2)
+        {
+            match.team1.score = score1;
+            match.team2.score = score2;
+            if (score1 == score2)
+            {
+                long points1 = League.members.Find(m => m.profile_id == match.team1.profile_id).league_points;
+                long points2 = League.members.Find(m => m.profile_id == match.team2.profile_id).league_points;
+                bool first = points1 != points2 ? points1 > points2 : match.team1.profile_id < match.team2.profile_id;
+                match.team1.penalty = first ? 5 : 4;
+                match.team2.penalty = first ? 4 : 5;
+            }
+            match.state = MatchState.FINISHED;
+            PvPTournamentMatch next = TournamentMatches().Find(m => m.first_prev == match || m.second_prev == match);
+            if (next == null)
+                return;
+            TeamScore winner = new TeamScore { profile_id = Winner(match) };
+            if (next.first_prev == match)
+                next.team1 = winner;
+            else
+                next.team2 = winner;
+        }
+
+        /// <summary>The stage's pairs of rivals are played as a match is: a goal a half to the stronger eleven, one each when equal.</summary>
+        private void PlayStage(Stage stage)
+        {
+            foreach (PvPTournamentMatch match in TournamentMatches())
+            {
+                if (match.stage != stage || match.state == MatchState.FINISHED || match.team1 == null || match.team2 == null)
+                    continue;
+                int power1 = Power(RivalEleven(match.team1.profile_id)), power2 = Power(RivalEleven(match.team2.profile_id));
+                Settle(match, power1 >= power2 ? 2 : 0, power2 >= power1 ? 2 : 0);
+            }
+        }
+
+        /// <summary>A rival's side: his eleven.</summary>
+        private static Team RivalEleven(long id)
+        {
+            Team team = new Team { profile_id = id };
+            for (int i = 0; i < Positions; i++)
+                team.main_kickers.Add(Kicker(i));
+            return team;
+        }
+
+        /// <summary>
+        /// The player's tournament match played: its result goes into the schedule, the stage's
+        /// other pairs are played, and the winners meet in the next stage. Still in, the player has
+        /// his next match ordered; out, or the final won, the tournament is played to its end and
+        /// he is paid the prizes of the stages he won, a won tournament counting among his wins,
+        /// and it cools down for him.
+        /// </summary>
+        private List<KeyValuePair<string, object>> TournamentResult(int scored, int conceded)
+        {
+            PvPTournamentMatch played = _tournamentMatch;
+            _tournamentMatch = null;
+            bool first = played.team1.profile_id == ProfileId;
+            Settle(played, first ? scored : conceded, first ? conceded : scored);
+            PlayStage(played.stage);
+            PvPTournamentMatch next = TournamentMatches().Find(m => m.state != MatchState.FINISHED && (m.team1 != null && m.team1.profile_id == ProfileId || m.team2 != null && m.team2.profile_id == ProfileId));
+            if (next != null)
+            {
+                _tournamentMatch = next;
+                long rival = next.team1.profile_id == ProfileId ? next.team2.profile_id : next.team1.profile_id;
+                _later.Add(new KeyValuePair<long, KeyValuePair<string, object>>(Now + NextRoundDelayMs,
+                    new KeyValuePair<string, object>("PvPTimeOrder", NewMatch(AccountTeam(null), League.members.Find(m => m.profile_id == rival), Now + NextRoundDelayMs + TournamentMatchDelayMs))));
+                return Reply("PvPTournamentSchedule", _schedule);
+            }
+            for (Stage stage = played.stage - 1; stage >= Stage.FINAL; stage--)
+                PlayStage(stage);
+            PvPTournaments tournaments = Profile.pvp_tournaments;
+            Parameters.Tournament tournament = Parameters.Tournaments.Find(t => t.Id == tournaments.tournament_id);
+            int prize = 0;
+            foreach (PvPTournamentMatch match in TournamentMatches())
+                if ((match.team1.profile_id == ProfileId || match.team2.profile_id == ProfileId) && Winner(match) == ProfileId)
+                    prize += tournament.StagePrizes[tournament.StagePrizes.Count - (int)match.stage];
+            Profile.club_info.boosters += prize;
+            if (Winner(_schedule.playoff) == ProfileId)
+            {
+                WonTournament won = tournaments.won_tournaments.Find(w => w.id == tournament.Id);
+                if (won == null)
+                    tournaments.won_tournaments.Add(won = new WonTournament { id = tournament.Id });
+                won.cnt++;
+            }
+            tournaments.state = PvPTournaments.PvPTournamentState.NONE;
+            CoolDown(tournament.Id, tournament.CooldownMinutes * 60);
+            return Reply("PvPTournamentSchedule", _schedule, "BoostersChange", Boosters(prize), "PvPTournaments", tournaments);
         }
 
         /// <summary>The store's packs the server credits, by pack id: its product and its boosters with their bonus.</summary>

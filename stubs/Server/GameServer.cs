@@ -48,6 +48,21 @@ namespace Server
             _http.Start();
             new Thread(AcceptClients) { IsBackground = true }.Start();
             new Thread(AnswerHttp) { IsBackground = true }.Start();
+            new Thread(PushWhenDue) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Each second, what the account has to tell at that time.</summary>
+        private void PushWhenDue()
+        {
+            while (true)
+            {
+                Thread.Sleep(1000);
+                List<KeyValuePair<string, object>> due;
+                lock (_account)
+                    due = _account.Due();
+                if (due.Count > 0)
+                    Push(due);
+            }
         }
 
         private static int FreePort()

@@ -114,6 +114,25 @@ namespace Server
             return VipLevels.Find(v => v.Level == level) ?? new VipLevel { Level = level };
         }
 
+        /// <summary>A PvP tournament: the manager levels it takes, its cooldown once played, and the prize of each stage won, the widest first.</summary>
+        public class Tournament
+        {
+            public int Id, LevelMin, LevelMax, CooldownMinutes;
+            public List<int> StagePrizes;
+        }
+
+        public static readonly List<Tournament> Tournaments = Rows(Node(Root, "PvPTournaments"), "Items").Select(item => new Tournament
+        {
+            Id = Int(item, "Id"),
+            LevelMin = Int(item, "ManagerLevelMin"),
+            LevelMax = Int(item, "ManagerLevelStrictMax"),
+            CooldownMinutes = Int(item, "CooldownMinutes"),
+            StagePrizes = ((YamlSequenceNode)Node(item, "StagePrizes")).Select(prize => int.Parse(((YamlScalarNode)prize).Value)).ToList(),
+        }).ToList();
+
+        /// <summary>The seconds a tournament left cools down for the player.</summary>
+        public static readonly int LeavePenaltyTime = Int(Node(Root, "PvPTournaments"), "LeavePenaltyTime");
+
         /// <summary>The division a season's points reach: the one with the highest minimum not above them.</summary>
         public static Division DivisionFor(long points)
         {

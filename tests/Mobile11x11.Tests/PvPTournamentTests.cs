@@ -55,12 +55,11 @@ namespace Mobile11x11.Tests
                 UICamera.Click(Row(list, "leave").Button.gameObject);
                 TestGame.RunUntil(() => !manager.IsInTournament);
 
-                // The cooldown comes with the next login.
-                SFSllxll.Instance.Disconnect();
-                SFSllxll.Instance.Connect();
-                TestGame.RunUntil(() => manager.GetCooldownById(1) > 0);
+                // The cooldown shows at once.
+                EngineHost.Frame();
                 int penalty = Globals.Instance.Parms.PvPTournamentParams.LeavePenaltyTime;
                 Assert.InRange(manager.GetCooldownById(1), penalty - 10, penalty + 1);
+                Assert.False(Row(list, "pvp_tournament_1").ButtonEnabled);
             }
         }
 
@@ -79,6 +78,51 @@ namespace Mobile11x11.Tests
                 Assert.Equal(eMatchType.PVP_TOURNAMENT, Globals.Instance.State.CurrentMatch.Type);
                 TestGame.Click("_readyButton");
                 TestGame.RunUntil(() => GameManager.Instance.CurrentState.state == eGameState.E_MATCH_VIEW);
+            }
+        }
+
+        /// <summary>Joins the first tournament and plays the first match as the builder forced on him.</summary>
+        private static PVPTournamentManager PlayFirstMatch(GameServer server)
+        {
+            PvPToursListDialog list = OpenList(server);
+            UICamera.Click(Row(list, "pvp_tournament_1").Button.gameObject);
+            TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>() != null);
+            EngineHost.RunFrames(2);
+            TestGame.Click("_readyButton");
+            PVPTournamentManager manager = Globals.Instance.State.PvPTournamentManager;
+            TestGame.RunUntil(() => manager.TournamentData.Schedule.Matches.Count(m => m.state == selrizo.MatchState.FINISHED) >= 4);
+            return manager;
+        }
+
+        [Fact]
+        public void TheQuarterWonOnPenaltiesIsScoredAndTheNextRoundsMatchIsForcedOnThePlayer()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.NextRoundDelayMs = 0;
+                PVPTournamentManager manager = PlayFirstMatch(server);
+                // Equal elevens draw 2:2; the player's 80 league points win the penalties against Club 1's 20.
+                selrizo.PvPTournamentMatch quarter = manager.TournamentData.Schedule.Matches.First(m => m.stage == selrizo.Stage.QUARTER && m.team1.profile_id == GameAccount.ProfileId);
+                Assert.Equal(new[] { 2, 5, 2, 4 }, new[] { quarter.team1.score, quarter.team1.penalty, quarter.team2.score, quarter.team2.penalty });
+                Assert.Equal(selrizo.Stage.SEMI, manager.TournamentData.UserCurrentState.userStage);
+
+                TestGame.RunUntil(() => Globals.Instance.State.CurrentMatch.Opponent != null && Globals.Instance.State.CurrentMatch.Opponent.UIName == "Club 3");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>() != null);
+            }
+        }
+
+        [Fact]
+        public void OutInTheQuarterTheTournamentIsPlayedToItsEndAndCoolsDownWithNoPrize()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.League.members[1].league_points = 200;
+                PVPTournamentManager manager = PlayFirstMatch(server);
+                TestGame.RunUntil(() => manager.TournamentData.IsFinished && !manager.IsInTournament);
+                Assert.True(manager.TournamentData.UserFinishedState.isUserLose);
+                Assert.Equal(120, Globals.Instance.State.Resources.GetResourceCount(eCurrency.E_BOOST));
+                Assert.True(manager.GetCooldownById(1) > 0);
+                Assert.Equal(2, server.Account.Profile.pvp_tournaments.won_tournaments.Single(w => w.id == 1).cnt);
             }
         }
     }
