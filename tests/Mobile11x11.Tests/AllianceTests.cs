@@ -81,6 +81,15 @@ namespace Mobile11x11.Tests
             }
         }
 
+        /// <summary>Boots an account that is in no alliance.</summary>
+        private static void BootWithoutAlliance(GameServer server)
+        {
+            server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
+            server.Account.Profile.club_info.profile_alliance = null;
+            server.Start();
+            TestGame.Boot();
+        }
+
         private static string[] Ratings(AllianceDialog alliance)
         {
             return alliance.GetComponentsInChildren<AllianceProfileUserCell>().Select(c => c.transform.Find("_rating").GetComponent<UILabel>().text).ToArray();
@@ -112,10 +121,7 @@ namespace Mobile11x11.Tests
         {
             using (GameServer server = new GameServer(0, 8931))
             {
-                server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
-                server.Account.Profile.club_info.profile_alliance = null;
-                server.Start();
-                TestGame.Boot();
+                BootWithoutAlliance(server);
                 LeagueDialog.Show();
                 EngineHost.Frame();
                 TestGame.Click("Tab_menu_guild");
@@ -144,10 +150,7 @@ namespace Mobile11x11.Tests
         {
             using (GameServer server = new GameServer(0, 8931))
             {
-                server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
-                server.Account.Profile.club_info.profile_alliance = null;
-                server.Start();
-                TestGame.Boot();
+                BootWithoutAlliance(server);
                 AllianceProfileDialog profile = AllianceProfileDialog.Show(1);
                 TestGame.RunUntil(() => Globals.Instance.State.Alliance.Remote.IsInited);
                 EngineHost.Frame();
