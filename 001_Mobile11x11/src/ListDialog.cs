@@ -61,4 +61,26 @@ public class ListDialog : MainDialog
 		_rows.ForEach(r => Destroy(r.gameObject));
 		_rows.Clear();
 	}
+
+	private InGameEvent[] _redrawOn = new InGameEvent[0];
+
+	/// <summary>The dialog fills its rows again on each of the events, until it closes.</summary>
+	protected void RedrawOn(params InGameEvent[] events)
+	{
+		_redrawOn = events;
+		EventManager.Instance.addEventListener(events, Redraw);
+	}
+
+	private void Redraw(ExtentionBehaviour.CallEventArgs args)
+	{
+		ClearRows();
+		Fill();
+	}
+
+	protected override void OnDestroy()
+	{
+		foreach (InGameEvent gameEvent in _redrawOn)
+			EventManager.Instance.removeEventListener(gameEvent, Redraw);
+		base.OnDestroy();
+	}
 }

@@ -16,7 +16,7 @@ public class PvPTournamentScheduleDialog : ListDialog
 	protected override void Awake()
 	{
 		base.Awake();
-		EventManager.Instance.addEventListener(InGameEvent.SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE, OnSchedule);
+		RedrawOn(InGameEvent.SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE);
 		Globals.Instance.State.PvPTournamentManager.UpdateTournamentSchedule();
 	}
 
@@ -39,16 +39,5 @@ public class PvPTournamentScheduleDialog : ListDialog
 			item.SetData(data.Schedule.GetPair(match), match.state == MatchState.FINISHED);
 		}
 		_grid.Reposition();
-	}
-
-	private void OnSchedule(ExtentionBehaviour.CallEventArgs args)
-	{
-		Fill();
-	}
-
-	protected override void OnDestroy()
-	{
-		EventManager.Instance.removeEventListener(InGameEvent.SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE, OnSchedule);
-		base.OnDestroy();
 	}
 }

@@ -23,7 +23,7 @@ public class PvPToursListDialog : ListDialog
 	protected override void Awake()
 	{
 		base.Awake();
-		EventManager.Instance.addEventListener(Updates, Refill);
+		RedrawOn(Updates);
 		Globals.Instance.State.PvPTournamentManager.UpdateTournamentList();
 	}
 
@@ -55,18 +55,5 @@ public class PvPToursListDialog : ListDialog
 			Utils.ShowProblemDialog(problems);
 		else
 			Globals.Instance.State.PvPTournamentManager.JoinTournament(tour.id);
-	}
-
-	private void Refill(ExtentionBehaviour.CallEventArgs args)
-	{
-		ClearRows();
-		Fill();
-	}
-
-	protected override void OnDestroy()
-	{
-		foreach (InGameEvent update in Updates)
-			EventManager.Instance.removeEventListener(update, Refill);
-		base.OnDestroy();
 	}
 }

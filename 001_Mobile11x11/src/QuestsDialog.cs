@@ -15,19 +15,7 @@ public class QuestsDialog : ListDialog
 	protected override void Awake()
 	{
 		base.Awake();
-		EventManager.Instance.addEventListener(InGameEvent.QUEST_UPDATE, OnQuestUpdate);
-	}
-
-	protected override void OnDestroy()
-	{
-		base.OnDestroy();
-		EventManager.Instance.removeEventListener(InGameEvent.QUEST_UPDATE, OnQuestUpdate);
-	}
-
-	private void OnQuestUpdate(ExtentionBehaviour.CallEventArgs args)
-	{
-		ClearRows();
-		Fill();
+		RedrawOn(InGameEvent.QUEST_UPDATE);
 	}
 
 	protected override void Fill()
