@@ -29,8 +29,9 @@ public class ChampionshipDialog : ListDialog
 			AddRow(string.Format("{0}  {1}  {2}/{3}/{4}", participant.id, participant.score, participant.wins, participant.draws, participant.loses), null);
 	}
 
-	private void OnDestroy()
+	protected override void OnDestroy()
 	{
 		EventManager.Instance.removeEventListener(InGameEvent.SFS_CHAMPIONSHIP_DIVISION_SCHEDULED, OnDivision);
+		base.OnDestroy();
 	}
 }
