@@ -502,10 +502,13 @@ namespace Server
         private PvPTimeOrder NewMatch(Team team, PvPLeagueMember rival, long timeoutEnd)
         {
             team.profile_id = ProfileId;
-            Team second = new Team { profile_id = rival.profile_id, name = rival.team_name, country_id = Profile.club_info.country_id, tshirt = rival.tshirt,
-                strategy = new Strategy(), manager_level = rival.manager_level, vip_level = rival.vip_level };
-            for (int i = 0; i < 16; i++)
-                (i < Positions ? second.main_kickers : second.reserve_kickers).Add(Kicker(i));
+            Team second = RivalTeam(rival.profile_id);
+            second.name = rival.team_name;
+            second.country_id = Profile.club_info.country_id;
+            second.tshirt = rival.tshirt;
+            second.strategy = new Strategy();
+            second.manager_level = rival.manager_level;
+            second.vip_level = rival.vip_level;
             _match = new PvPTimeOrder { match_id = ++_matches, state = PvPState.LINE_UP, timeout_end = timeoutEnd, first = team, second = second };
             return _match;
         }
@@ -748,17 +751,17 @@ namespace Server
             {
                 if (match.stage != stage || match.state == MatchState.FINISHED || match.team1 == null || match.team2 == null)
                     continue;
-                int power1 = Power(RivalEleven(match.team1.profile_id)), power2 = Power(RivalEleven(match.team2.profile_id));
+                int power1 = Power(RivalTeam(match.team1.profile_id)), power2 = Power(RivalTeam(match.team2.profile_id));
                 Settle(match, power1 >= power2 ? 2 : 0, power2 >= power1 ? 2 : 0);
             }
         }
 
-        /// <summary>A rival's side: his eleven.</summary>
-        private static Team RivalEleven(long id)
+        /// <summary>A rival's side: his eleven and his bench.</summary>
+        private static Team RivalTeam(long id)
         {
             Team team = new Team { profile_id = id };
-            for (int i = 0; i < Positions; i++)
-                team.main_kickers.Add(Kicker(i));
+            for (int i = 0; i < 16; i++)
+                (i < Positions ? team.main_kickers : team.reserve_kickers).Add(Kicker(i));
             return team;
         }
 
