@@ -42,9 +42,12 @@ namespace Mobile11x11.Tests
             using (GameServer server = new GameServer(0, 8931))
             {
                 AllianceDialog alliance = OpenAlliance(server);
+                // The save sets the title at once; the server's answer brings the alliance back.
+                bool answered = false;
+                EventManager.Instance.addEventListener(InGameEvent.UI_ALLIANCE_UPDATED, args => answered = true);
                 Save(alliance, "Lions");
-                TestGame.RunUntil(() => server.Account.Alliance.alliance.alliance_short.title == "Lions");
-                EngineHost.RunFrames(3);
+                TestGame.RunUntil(() => answered);
+                Assert.Equal("Lions", server.Account.Alliance.alliance.alliance_short.title);
                 Assert.Equal("Lions", Globals.Instance.State.Alliance.Local.Title);
                 Assert.Equal("Lions", alliance.GetComponentInChildren<AllianceSettingsContent>().transform.Find("_titleLbl").GetComponent<UIInput>().value);
 
@@ -123,7 +126,8 @@ namespace Mobile11x11.Tests
             {
                 BootWithoutAlliance(server);
                 LeagueDialog.Show();
-                EngineHost.Frame();
+                // The rating tab shows the rating the league asked for once it is in.
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.LastListAlliances.Count == 3);
                 TestGame.Click("Tab_menu_guild");
                 TestGame.RunUntil(() => global::Player.Program.Find("Alliance 3") != null);
 

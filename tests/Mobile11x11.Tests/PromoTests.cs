@@ -27,7 +27,7 @@ namespace Mobile11x11.Tests
             {
                 server.Start();
                 TestGame.Boot();
-                EngineHost.RunFrames(3);
+                TestGame.RunUntil(() => Promo() != null);
                 Promo().DestroyDialog();
                 EngineHost.RunFrames(3);
                 Assert.Null(Promo());

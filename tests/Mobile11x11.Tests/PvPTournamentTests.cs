@@ -45,7 +45,7 @@ namespace Mobile11x11.Tests
                 PvPToursListDialog list = OpenList(server);
                 PVPTournamentManager manager = Globals.Instance.State.PvPTournamentManager;
                 manager.JoinTournament(1);
-                TestGame.RunUntil(() => manager.IsInTournament);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PvPTournamentScheduleDialog>() != null);
                 Utils.DestroyAllDialogs(true);
                 EngineHost.Frame();
 
