@@ -50,7 +50,13 @@ public class GameManager : Singleton<GameManager>
 		Register(eGameState.E_PVP_LEAGUE, s => BuilderDialog.Show(eGameState.E_PVP_LEAGUE));
 		Register(eGameState.E_PVP_TOURNMENT, s => BuilderDialog.Show(eGameState.E_PVP_TOURNMENT));
 		Register(eGameState.E_MATCH_VIEW, s => SceneManager.LoadScene(ViewerScene));
-		Register(eGameState.E_REPLAY_VIEW, s => SceneManager.LoadScene(ViewerScene));
+		// A replay is watched with no dialog over it, as a match's builder leaves none.
+		Register(eGameState.E_REPLAY_VIEW, s =>
+		{
+			foreach (BaseDialog dialog in SelravexUIRoot.Instance.GetModulesComponent<BaseDialog>())
+				dialog.DestroyDialogNow(true);
+			SceneManager.LoadScene(ViewerScene);
+		});
 		// The match centre lists the replays, with the league over them when asked for.
 		Register(eGameState.E_MATCH_CENTRE, s =>
 		{
@@ -114,8 +120,10 @@ public class GameManager : Singleton<GameManager>
 
 	public void SetState(eGameState state, object data, bool manualState)
 	{
-		// Boot states are passed through, not returned to.
-		Enter(new GameStateData { state = state, data = data, manualState = manualState, push = !_bootDone.ContainsKey(state) });
+		// Boot states are passed through, not returned to. The match centre is a dialog of the
+		// main screen, as the tournament's chain builds it, so the way back to it leads there.
+		Enter(new GameStateData { state = state, data = data, manualState = manualState, push = !_bootDone.ContainsKey(state),
+			type = state == eGameState.E_MATCH_CENTRE ? eStateType.E_MAIN_DIALOG : eStateType.E_DEFAULT });
 	}
 
 	/// <summary>

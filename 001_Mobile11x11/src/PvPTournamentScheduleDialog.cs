@@ -17,7 +17,9 @@ public class PvPTournamentScheduleDialog : ListDialog
 	{
 		base.Awake();
 		RedrawOn(InGameEvent.SFS_PVP_TOURNAMENTS_SCHEDULE_UPDATE);
-		Globals.Instance.State.PvPTournamentManager.UpdateTournamentSchedule();
+		// A tournament that has ended is shown as the manager took it at its end.
+		if (Globals.Instance.State.PvPTournamentManager.IsInTournament)
+			Globals.Instance.State.PvPTournamentManager.UpdateTournamentSchedule();
 	}
 
 	protected override void Fill()

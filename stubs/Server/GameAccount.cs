@@ -806,7 +806,10 @@ namespace Server
             }
             tournaments.state = PvPTournaments.PvPTournamentState.NONE;
             CoolDown(tournament.Id, tournament.CooldownMinutes * 60);
-            return Reply("PvPTournamentSchedule", _schedule, "BoostersChange", Boosters(prize), "PvPTournaments", tournaments);
+            // Ended, the schedule is sent this once: the player no longer has one to ask for.
+            PvPTournamentSchedule schedule = _schedule;
+            _schedule = null;
+            return Reply("PvPTournamentSchedule", schedule, "BoostersChange", Boosters(prize), "PvPTournaments", tournaments);
         }
 
         /// <summary>The store's packs the server credits, by pack id: its product and its boosters with their bonus.</summary>

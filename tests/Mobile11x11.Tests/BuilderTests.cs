@@ -206,6 +206,11 @@ namespace Mobile11x11.Tests
                 EngineHost.Frame();
                 Assert.Equal(eGameState.E_REPLAY_VIEW, GameManager.Instance.CurrentState.state);
                 Assert.Contains("_scoreLbl \"2:2\"", global::Player.Program.Tree());
+
+                // Continue leads back to the main screen with the match centre open once.
+                TestGame.Click("continue");
+                TestGame.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == GameManager.MainScene && TopMenu.Instance != null);
+                Assert.Single(SelravexUIRoot.Instance.GetModulesComponent<ReplaysDialog>());
             }
         }
     }

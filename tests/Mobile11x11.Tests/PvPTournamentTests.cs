@@ -112,6 +112,40 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
+        public void AWonFinalShowsItsScoreOnContinueCountsOnceAndCoolsDown()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.NextRoundDelayMs = 0;
+                // The player's league points win each draw on penalties.
+                server.Account.Profile.pvp_league.points = 1000;
+                server.Account.League.members[0].league_points = 1000;
+                PVPTournamentManager manager = PlayFirstMatch(server);
+                foreach (selrizo.Stage stage in new[] { selrizo.Stage.SEMI, selrizo.Stage.FINAL })
+                {
+                    TestGame.RunUntil(() => manager.TournamentData.UserCurrentState.userStage == stage && SelravexUIRoot.Instance.GetModuleComponent<BuilderDialog>() != null);
+                    EngineHost.RunFrames(2);
+                    TestGame.Click("_readyButton");
+                }
+                TestGame.RunUntil(() => !manager.IsInTournament && SelravexUIRoot.Instance.GetModuleComponent<MatchStatisticDialog>() != null);
+                TestGame.Click("continue");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PvPTournamentScheduleDialog>() != null);
+                // Time for a schedule the server might still send.
+                System.Threading.Thread.Sleep(300);
+                EngineHost.RunFrames(2);
+
+                TournamentPairItem final = SelravexUIRoot.Instance.GetModuleComponent<PvPTournamentScheduleDialog>().GetComponentsInChildren<TournamentPairItem>().Last();
+                string[] texts = final.GetComponentsInChildren<UILabel>().Select(l => l.text).ToArray();
+                Assert.Contains("Stand-in FC", texts);
+                Assert.Contains("2(5)", texts);
+                Assert.Empty(EngineHost.Exceptions);
+                Assert.Equal(3, Globals.Instance.Parms.PvPTournamentParams.GetItemByID(1).WinCount);
+                Assert.True(manager.GetCooldownById(1) > 0);
+                Assert.Equal(0, manager.GetCooldownById(-1));
+            }
+        }
+
+        [Fact]
         public void OutInTheQuarterTheTournamentIsPlayedToItsEndAndCoolsDownWithNoPrize()
         {
             using (GameServer server = new GameServer(0, 8931))
