@@ -225,7 +225,10 @@ public class AllianceManager
 		}
 	}
 
-	/// <summary>The player's place in an alliance as the login tells it; a member's alliance is then asked for.</summary>
+	/// <summary>
+	/// The player's place in an alliance as the login tells it; his alliance, or the one whose
+	/// approval he waits for, is then asked for.
+	/// </summary>
 	public void InitFromProfile(selrizo.ProfileAlliance alliance)
 	{
 		Local = new AllianceInfo();
@@ -236,8 +239,7 @@ public class AllianceManager
 		Local.ID = alliance.alliance_id;
 		Local.WaitingForApprove = alliance.wait_for_approval;
 		Role = ToClientRole(alliance.role);
-		if (!alliance.wait_for_approval)
-			RequestLocalAllianceInfo();
+		RequestLocalAllianceInfo();
 	}
 
 	/// <summary>
@@ -273,10 +275,14 @@ public class AllianceManager
 				EventManager.Instance.callEvent(removed, user);
 	}
 
-	/// <summary>Joined at once: the alliance is the player's, as a member.</summary>
+	/// <summary>
+	/// Joined at once: the alliance is the player's, as a member. The one looked at, when it is
+	/// that alliance, becomes his, so what shows it tells the player among its members.
+	/// </summary>
 	public void OnJoined(selrizo.FullAllianceInfo info)
 	{
-		Local = new AllianceInfo();
+		Local = Remote.ID == info.alliance.aliance_id ? Remote : new AllianceInfo();
+		Remote = new AllianceInfo();
 		Role = eAllianceRoles.E_MEMBER;
 		IsInfoRequested = true;
 		OnLocalInfo(info);

@@ -84,11 +84,11 @@ namespace Mobile11x11.Tests
             }
         }
 
-        /// <summary>Boots an account that is in no alliance.</summary>
-        private static void BootWithoutAlliance(GameServer server)
+        /// <summary>Boots an account that is in no alliance, waiting for approval to join one or not.</summary>
+        private static void BootWithoutAlliance(GameServer server, selrizo.ProfileAlliance waiting = null)
         {
             server.Account.Alliance.members.RemoveAll(m => m.player_id == GameAccount.ProfileId);
-            server.Account.Profile.club_info.profile_alliance = null;
+            server.Account.Profile.club_info.profile_alliance = waiting;
             server.Start();
             TestGame.Boot();
         }
@@ -150,6 +150,27 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
+        public void ARequestWaitingForApprovalAtLoginShowsInTheGuildHouseAndIsTakenBackThere()
+        {
+            using (GameServer server = new GameServer(0, 8931))
+            {
+                server.Account.Alliances[2].anticipants.Add(new selrizo.AllianceAnticipantInfo { player_id = GameAccount.ProfileId });
+                BootWithoutAlliance(server, new selrizo.ProfileAlliance { alliance_id = 3, wait_for_approval = true });
+                TestGame.RunUntil(() => Globals.Instance.State.Alliance.Local.IsInited);
+                TestGame.Click("Building_GUILD_HOUSE");
+                TestGame.Click("Button_MyGuild");
+                EngineHost.Frame();
+                string screen = global::Player.Program.Tree();
+                Assert.Contains("_title \"Alliance 3\"", screen);
+                Assert.Contains("\"cancel_approve\"", screen);
+
+                global::Player.Program.Run("click _JoinButtonAction");
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<AllianceProfileDialog>() == null);
+                Assert.Empty(server.Account.Alliances[2].anticipants);
+            }
+        }
+
+        [Fact]
         public void APlayerWithoutAnAllianceJoinsOneThatNeedsNoApproval()
         {
             using (GameServer server = new GameServer(0, 8931))
@@ -163,6 +184,8 @@ namespace Mobile11x11.Tests
                 Assert.Contains(Globals.Instance.State.Alliance.Local.Members, m => m.PlayerId == GameAccount.ProfileId);
                 Assert.Equal(eAllianceRoles.E_MEMBER, Globals.Instance.State.Alliance.Role);
                 Assert.Equal("join_message", SelravexUIRoot.Instance.GetModulesComponent<MessageDialog>().Last().Label.Alias);
+                // The profile open at the join counts the player among its members.
+                Assert.Contains("_teamName \"Stand-in FC\"", global::Player.Program.Tree());
             }
         }
     }
