@@ -548,10 +548,11 @@ public class PVPTournamentManager {
 	
 	public void UpdateMatchCountdown(ExtentionBehaviour.CallEventArgs callEventArgs)
 	{
-		// The listener is removed, but this tick still runs to the end.
+		// The listener is removed, and this tick ends here.
 		if (!IsInTournament) {
 			GlobalTimer.Instance.removeEventListener(0, UpdateMatchCountdown);
 			Debug.Log ("UpdateMatchCountdown: Not in Tournament!");
+			return;
 		}
 
 		matchCountDown = (int)(pvpStartTime - GlobalTimer.Instance.UnixTimeS);

@@ -60,6 +60,10 @@ namespace Mobile11x11.Tests
                 int penalty = Globals.Instance.Parms.PvPTournamentParams.LeavePenaltyTime;
                 Assert.InRange(manager.GetCooldownById(1), penalty - 10, penalty + 1);
                 Assert.False(Row(list, "pvp_tournament_1").ButtonEnabled);
+
+                // The match countdown's next tick ends the countdown quietly.
+                EngineHost.RunSeconds(1.1f);
+                Assert.Empty(EngineHost.Exceptions);
             }
         }
 
