@@ -57,8 +57,23 @@ public class BottomLeftMenu : Module11x11
 		GameManager.Instance.SetState(eGameState.E_PLAYER_LIST);
 	}
 	
+	/// <summary>
+	/// Opens the chat, placing it at the first unread line before the flag checks what is in view,
+	/// or closes it when it is open.
+	/// </summary>
 	public void ShowMessages()
 	{
+		MonoBehaviourSingleton<SoundManager>.Instance.PlayFX(GlobalVars.SoundButtonClick);
+		ChatLayout chat = ChatLayout.Instance;
+		if(chat.IsChatOpen)
+		{
+			chat.IsChatOpen = false;
+		}
+		else
+		{
+			chat.OnChatStartOpen();
+			chat.IsChatOpen = true;
+		}
 	}
 	
 	void ShowPromoPlayers()

@@ -30,9 +30,19 @@ namespace Player
                 BottomLeftMenu bottom = new GameObject("BottomLeftMenu").AddComponent<BottomLeftMenu>();
                 Button(bottom, "TeamButton", "ShowPlayersList");
                 Button(bottom, "ChatButton", "ShowMessages");
+                // The chat's lines, five in view: a table growing upward inside a vertical scroll
+                // view, whose drag area covers its clip.
                 GameObject chatView = new GameObject("ChatLayout");
-                Child(chatView, "_scrollViewMover").AddComponent<UIWidget>();
+                Child(chatView, "_scrollViewMover").AddComponent<UIWidget>().height = 500;
+                chatView.SetActive(false);
                 ChatLayout chat = chatView.AddComponent<ChatLayout>();
+                Transform scroll = chatView.transform.Find("_scrollView");
+                scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+                scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 300, 500);
+                Transform table = chatView.transform.Find("_messagesTable");
+                table.GetComponent<UITable>().direction = UITable.Direction.Up;
+                table.SetParent(scroll, false);
+                chatView.SetActive(true);
                 Button(chat, "GlobalButton", "OnClickGlobalButton");
                 Button(chat, "AllianceButton", "OnClickClanButton");
                 Button(chat, "SendButton", "OnClickSendButton");
@@ -75,6 +85,8 @@ namespace Player
                 Child(prefab, "PlayButton");
                 Taps(prefab, "_action", "OnTopButtonClick", "_JoinButtonAction", "OnTopButtonClick", "_LeaveButton", "LeaveFromAlliance", "PlayButton", "OnPlayButton");
             });
+            // A badge's number sits on its back, hidden with it.
+            EngineHost.RegisterPrefab("NotificationCntr", prefab => prefab.transform.Find("Label").SetParent(prefab.transform.Find("Back"), false));
             EngineHost.RegisterPrefab("PaymentItem", prefab => Taps(prefab, "_btnCreator", "OnItemClick"));
             EngineHost.RegisterPrefab("PaymentsContent", prefab => Taps(prefab, "_bonusesButtonCreator", "OnBonusesClick", "_freeBoostersButtonCreator", "OnFreeBoostersClick"));
             EngineHost.RegisterPrefab("PromoEuro2016Content", prefab => Taps(prefab, "_transferBtnCreator", "OnTransferClick"));

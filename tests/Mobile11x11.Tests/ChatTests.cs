@@ -37,6 +37,49 @@ namespace Mobile11x11.Tests
         }
 
         [Fact]
+        public void TheChatButtonOpensTheChatWhichReadsItsLinesAndClosesItAgain()
+        {
+            using (GameServer server = new GameServer())
+            {
+                server.Start();
+                TestGame.New();
+                TestGame.LogIn(server);
+                TestGame.OpenMainScreen();
+                UIInput input = ChatLayout.Instance.GetComponentInChildren<UIInput>();
+                GameObject badge = ChatLayout.Instance.transform.Find("_notificationGO/NotificationCntr/Back").gameObject;
+                TestGame.Click("GlobalButton");
+                System.Action<string> say = text =>
+                {
+                    int count = ChatController.Instance.MessageEvents.Count;
+                    input.value = text;
+                    TestGame.Click("SendButton");
+                    TestGame.RunUntil(() => ChatController.Instance.MessageEvents.Count > count);
+                };
+
+                say("Hello room");
+                say("Second line");
+                Assert.Equal(2, ChatController.Instance.TotalMsgCount);
+                Assert.True(badge.activeSelf);
+
+                TestGame.Click("ChatButton");
+                Assert.False(badge.activeSelf);
+                for (int i = 0; i < 4; i++)
+                    say("While open " + i);
+                Assert.Equal(0, ChatController.Instance.TotalMsgCount);
+                Assert.False(badge.activeSelf);
+
+                TestGame.Click("ChatButton");
+                say("Closed again");
+                Assert.Equal(1, ChatController.Instance.TotalMsgCount);
+                Assert.True(badge.activeSelf);
+
+                // Reopened with more lines than it shows, the chat shows the newest.
+                TestGame.Click("ChatButton");
+                Assert.False(badge.activeSelf);
+            }
+        }
+
+        [Fact]
         public void AllianceTabSendsAPlayerWithoutAnAllianceToFindOne()
         {
             TestGame.New();

@@ -18,6 +18,7 @@ namespace Mobile11x11.Tests
             LocalNotificationController.Delete();
             Singleton<Globals>.Delete();
             HealPlayersManager.Delete();
+            ChatController.Delete();
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             PermissionsManager.Current.Reset();
             if (loadParameters)

@@ -111,12 +111,16 @@ public class UIScrollView : MonoBehaviour
 
     private Vector3 ContentSize() { return bounds.size; }
 
-    /// <summary>Back to the top left of the content.</summary>
+    /// <summary>Back to the top left of the content: the clip's corner on the content's, along the axes the view moves on.</summary>
     public void ResetPosition()
     {
         UIPanel p = panel;
-        if (p == null) return;
-        MoveRelative(-new Vector3(p.clipOffset.x, p.clipOffset.y, 0f));
+        Bounds b = bounds;
+        if (p == null || b.size.x == 0f || b.size.y == 0f) return;
+        Vector4 c = p.finalClipRegion;
+        bool horizontal = movement == Movement.Horizontal || movement == Movement.Unrestricted;
+        bool vertical = movement == Movement.Vertical || movement == Movement.Unrestricted;
+        MoveRelative(new Vector3(horizontal ? c.x - (b.min.x + c.z / 2f) : 0f, vertical ? c.y - (b.max.y - c.w / 2f) : 0f, 0f));
     }
 
     public void UpdatePosition() { }
