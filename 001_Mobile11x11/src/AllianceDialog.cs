@@ -101,6 +101,10 @@ public class AllianceDialog : MainTabsDialog
             _allianceRequestsContent.Init(); 
             AddCounter();
         }
+        else
+        {
+            _allianceProfileContent.Init(true);
+        }
         HideContentPreloader();
         dlgScript.ContentPanel.alpha = 1;
     }
