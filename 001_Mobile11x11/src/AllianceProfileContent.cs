@@ -375,6 +375,7 @@ public class AllianceProfileContent : MonoBehaviour
             else
             {
                 _UnionPointsConteiner.SetActive(true);
+                _LeaveButton.SetActive(true);
                 EnabelFullInfo(true);
                 // Disabled while the player is in a PvP tournament.
                 _actionButton.ButtonEnabled = !Globals.Instance.State.PvPTournamentManager.IsInTournament;
