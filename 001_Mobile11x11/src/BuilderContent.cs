@@ -574,9 +574,9 @@ public class BuilderContent : ExtentionBehaviour
         PvPOpponent opponent = new PvPOpponent(_restoreMatch.GetLineUpOrder);
 		Singleton<Globals>.Instance.State.CurrentMatch.Opponent = opponent;
 
-        // timeout_end is divided by 1000 to turn milliseconds into seconds, and it is passed as
-        // is. The new-match path passes a remaining duration instead.
-        Singleton<Globals>.Instance.TimeInfo.SetPvPStartTime(_restoreMatch.GetLineUpOrder.timeout_end / 1000);
+        // The time left to line up is the server's timeout end converted from milliseconds,
+        // minus the current Unix time in seconds, as on the new-match path.
+        Singleton<Globals>.Instance.TimeInfo.SetPvPStartTime((int)(Utils.ConvertServerTimeFromMs(_restoreMatch.GetLineUpOrder.timeout_end) - GlobalTimer.Instance.UnixTimeS));
 
         _opponentFound = true;
 		_field.ShowTop11Info();
@@ -681,8 +681,8 @@ public class BuilderContent : ExtentionBehaviour
 	
 	public void OnStartPVE()
 	{
-		// _onReadyClick is set only in OnReady, so it blocks repeats after a normal ready. The
-		// pseudo-arrangement path never sets it.
+		// _onReadyClick is set in OnReady and OnPseudoArrangementReady, so it blocks repeats after
+		// either ready path.
 		if (_onReadyClick)
             return;
 		OnReady();
@@ -750,6 +750,7 @@ public class BuilderContent : ExtentionBehaviour
 
     protected void OnPseudoArrangementReady()
     {
+        _onReadyClick = true;
         RolesContent.CheckRoles();
         SetActiveBackCloseButtons(false);
         OnReadyCommon();
