@@ -209,7 +209,8 @@ public class BuilderRolesContent : MonoBehaviour
 
     private static bool CheckRole(Player player)
     {
-        return player != null && player.CurrentPositionOnField != Positions.NONE_POSITION && player.CanBeOnField();
+        return player != null && player.CurrentPositionOnField != Positions.NONE_POSITION &&
+               player.CurrentPositionOnField != Positions.BASE_POSITION && player.CanBeOnField();
     }
 
     private void OnPlayerClick(GameObject go)
