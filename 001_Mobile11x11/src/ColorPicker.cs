@@ -165,5 +165,6 @@ public class ColorPicker : MonoBehaviour {
     void OnDestroy() {
         // Clears the singleton so the next Instance access creates a new picker.
         _instance = null;
+        UICamera.onPress -= OnAnyPress;
     }
 }
