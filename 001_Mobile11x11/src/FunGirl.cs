@@ -25,8 +25,8 @@ public class FunGirl : MonoBehaviour
         if (kitInfo.Type >= GlobalVars.FirstVipShirtID)
         {
             _decor2.gameObject.SetActive(true);
-            _decor.mainTexture = GlobalLoad.Get<Texture2D>(GlobalVars.TutorialTexturesPath + _decor.mainTexture.name + "_2.png");
-            _decor.color = kitInfo.ThirdColor;
+            _decor2.mainTexture = GlobalLoad.Get<Texture2D>(GlobalVars.TutorialTexturesPath + _decor.mainTexture.name + "_2.png");
+            _decor2.color = kitInfo.ThirdColor;
         }
     }
 }
