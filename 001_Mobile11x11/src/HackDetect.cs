@@ -6,7 +6,7 @@ public class HackDetect
 {   
 	/// <summary>
 	/// A name containing a dot is treated as a file path and its parent folder is created. Without
-	/// a dot, the name itself is created as a folder.
+	/// a dot, the name is likewise written as a file and its parent folder is created.
 	/// </summary>
 	public static void Save(string data, string name)
     {
@@ -22,7 +22,11 @@ public class HackDetect
         } 
         else
         {
-            Directory.CreateDirectory(name);
+            string parentName = Path.GetDirectoryName(name);
+            if (!string.IsNullOrEmpty(parentName))
+            {
+                Directory.CreateDirectory(parentName);
+            }
         }
                 
 		// CreateText overwrites any existing file.
