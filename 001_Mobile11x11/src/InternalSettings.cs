@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using UnityEngine;
@@ -70,9 +71,9 @@ public class InternalSettings : Singleton<InternalSettings> {
       {
           if (_stamina != null && _stamina.SelectSingleNode("Endurance") != null && _stamina.SelectSingleNode("Endurance").Attributes["Value"] != null)
           {
-              // float.Parse uses the current culture, so a value like "3.5" can fail to parse
-              // where the decimal separator is a comma.
-              return float.Parse(_stamina.SelectSingleNode("Endurance").Attributes["Value"].Value);
+              // float.Parse uses the invariant culture, so a value like "3.5" parses the same
+              // whatever the device's decimal separator is.
+              return float.Parse(_stamina.SelectSingleNode("Endurance").Attributes["Value"].Value, CultureInfo.InvariantCulture);
           }
           return 6;
       }
@@ -84,7 +85,7 @@ public class InternalSettings : Singleton<InternalSettings> {
       {
           if (_stamina != null && _stamina.SelectSingleNode("Tactic") != null && _stamina.SelectSingleNode("Tactic").Attributes["Value"] != null)
           {
-            return float.Parse(_stamina.SelectSingleNode("Tactic").Attributes["Value"].Value);
+            return float.Parse(_stamina.SelectSingleNode("Tactic").Attributes["Value"].Value, CultureInfo.InvariantCulture);
           }
           return 3.5f;
       }
@@ -96,7 +97,7 @@ public class InternalSettings : Singleton<InternalSettings> {
       {
           if (_stamina != null && _stamina.SelectSingleNode("Time") != null && _stamina.SelectSingleNode("Time").Attributes["Value"] != null)
           {
-              return float.Parse(_stamina.SelectSingleNode("Time").Attributes["Value"].Value);
+              return float.Parse(_stamina.SelectSingleNode("Time").Attributes["Value"].Value, CultureInfo.InvariantCulture);
           }
           return 90;
       }
