@@ -1,3 +1,4 @@
+using System.Globalization;
 using Selravex.Yaml;
 
 namespace Mobile11x11
@@ -10,8 +11,8 @@ namespace Mobile11x11
 			// duplicates every injury entry in all three lists.
 			YamlDocumentSelravex document = YamlDocumentSelravex.FromYamlContent(text);
 			Mapping stage = document.GetRoot(0).GetMapping("Injury");
-			_injuryThreshold = int.Parse(stage.GetNode("InjuryThreshold").value.ToString());
-			_priceMultiplier = float.Parse(stage.GetNode("PriceMultiplier").value.ToString());			
+			_injuryThreshold = int.Parse(stage.GetNode("InjuryThreshold").value.ToString(), CultureInfo.InvariantCulture);
+			_priceMultiplier = float.Parse(stage.GetNode("PriceMultiplier").value.ToString(), CultureInfo.InvariantCulture);			
 			
 			// Each light entry is added to both its own list and the combined list, so
 			// AllInjuryParms holds light entries first, then heavy ones.
