@@ -53,7 +53,7 @@ namespace Mobile11x11
 		public int   Position         {
 			get
 			{
-				if(CurrentLeagueID == 0) {
+				if(CurrentLeagueID == 0 || _leagueMembers == null) {
 					Debug.LogError("Position is not available");
 					return -1;
 				}
