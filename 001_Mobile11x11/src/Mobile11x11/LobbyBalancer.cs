@@ -95,7 +95,7 @@ namespace Mobile11x11
 				// JsonUtility fills the private serialized fields, so JSON keys must match the
 				// field names exactly.
 				var chooser = JsonUtility.FromJson<BalancerChooser>(responseText);
-				var balancer = chooser.MinLoad;
+				var balancer = chooser?.MinLoad;
 				if (balancer != null)
 				{
 					Debug.Log($"Balancer: {balancer.GetUrl()} {balancer.GetPort()} {balancer.GetLoad()}");
