@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Selravex.Yaml;
 using UnityEngine;
 
@@ -27,13 +28,13 @@ namespace Mobile11x11
         /// </summary>
         public MasterClassTrainingParm(Mapping parm, string timeKey = "")
         {
-            _priceCoeff = float.Parse(parm.GetText("PriceCoeff").text);
-            SkipMultipler = float.Parse(parm.GetText("SkipMultiplier").text);
+            _priceCoeff = float.Parse(parm.GetText("PriceCoeff").text, CultureInfo.InvariantCulture);
+            SkipMultipler = float.Parse(parm.GetText("SkipMultiplier").text, CultureInfo.InvariantCulture);
 
             var priceMult = parm.GetText("PriceMultiplierUpgrade");
             if (priceMult != null)
             {
-                PriceMultiplierUpgrade = float.Parse(priceMult.text);
+                PriceMultiplierUpgrade = float.Parse(priceMult.text, CultureInfo.InvariantCulture);
             }
 
             TrainTime = new Dictionary<int, MCTimeStruct>();
@@ -60,7 +61,7 @@ namespace Mobile11x11
                     var time = int.Parse(row.GetText(timeKey).text);
                     var price = 1f;
                     if (row.GetText("Price") != null)
-                        price = float.Parse(row.GetText("Price").text);
+                        price = float.Parse(row.GetText("Price").text, CultureInfo.InvariantCulture);
                     var ts = new MCTimeStruct(hours, price);
                     // Add throws if two rows share the same timeKey value.
                     TrainTime.Add(time, ts);
