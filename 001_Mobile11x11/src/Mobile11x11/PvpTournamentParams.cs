@@ -16,13 +16,13 @@ namespace Mobile11x11
         /// <summary>
         /// Seconds into the current tournament cycle, counted from StartDelayFromZero after local
         /// midnight. With delay 3600, period 7200 and time 05:00, val is 14400 and the result is 0.
-        /// Before the delay has passed, val is negative and C# remainder keeps the sign, so the
-        /// result is negative too. PeriodBetweenTournaments must not be 0.
+        /// Before the delay has passed, val is negative and the result wraps into the previous
+        /// cycle, so it stays between 0 and the period. PeriodBetweenTournaments must not be 0.
         /// </summary>
         public int GetFullTime()
         {
             var val = (int)GlobalTimer.Instance.Now.TimeOfDay.TotalSeconds - StartDelayFromZero;
-            return val - (val / PeriodBetweenTournaments) * PeriodBetweenTournaments;
+            return ((val % PeriodBetweenTournaments) + PeriodBetweenTournaments) % PeriodBetweenTournaments;
         }
 
         public int GetOpenTime()
