@@ -236,12 +236,17 @@ public class PaymentsContent : MonoBehaviour
 					// is checked again on the next update.
 					boosterSaleId = newBoosterSaleId;		
 				} else if (boosterSaleItem != null) {
+					pitemList.Remove(boosterSaleItem);
 					NGUITools.Destroy(boosterSaleItem.gameObject);                   
 					changed = true;
 				}
-			} else if (boosterSaleItem != null) {
-				NGUITools.Destroy(boosterSaleItem.gameObject);            
-				changed = true;
+			} else {
+				boosterSaleId = -1;
+				if (boosterSaleItem != null) {
+					pitemList.Remove(boosterSaleItem);
+					NGUITools.Destroy(boosterSaleItem.gameObject);            
+					changed = true;
+				}
 			}
 
 			if (changed) {
