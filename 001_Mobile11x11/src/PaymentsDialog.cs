@@ -65,7 +65,7 @@ public class PaymentsDialog : MainDialog
     {
         // A rebuild mounts a new dialog and destroys this one, because the promo layout is only
         // applied in Init and Start.
-        SelravexUIRoot.Instance.Mount<PromoDialog>("payments_dialog");
+        SelravexUIRoot.Instance.Mount<PaymentsDialog>("payments_dialog");
         DestroyDialogNow();
     }
     protected override void OnRefresh()
