@@ -30,8 +30,8 @@ public class PlayerActionCell : BaseCell
 			PlayerActionCell.ActionType actionType = this.type;
 			Player player = (Player)value;
 			
-			// Training or injury both map to Finish, checked before stamina.
-			if (player.Process == ePlayerProcessType.E_TRAINING || player.HasInjury)
+			// Training maps to Finish and injury to Heal, both checked before stamina.
+			if (player.Process == ePlayerProcessType.E_TRAINING)
 			{
 				this.type = PlayerActionCell.ActionType.Finish;
 			}
