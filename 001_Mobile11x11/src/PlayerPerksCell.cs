@@ -15,8 +15,14 @@ public class PlayerPerksCell : BaseCell
 			base.Data = value;
             // The depth is taken from the parent so the icons draw above nearby widgets.
             int depth = NGUITools.CalculateNextDepth(base.transform.parent.gameObject);
-            // Icons from an earlier assignment are not removed here, so each new assignment adds
-            // more.
+            // Icons from an earlier assignment are removed first, so each assignment shows only
+            // the current perks.
+            for (int i = Grid.transform.childCount - 1; i >= 0; i--)
+            {
+                UnityEngine.Transform child = Grid.transform.GetChild(i);
+                if (child.GetComponent<PerkIcon>() != null)
+                    NGUITools.Destroy(child.gameObject);
+            }
             foreach (Pair<Perk, int> current in (Data as Player).Perks)
 			{
 				PerkIcon perkIcon = Selravex.SelravexUtils.AddChild<PerkIcon>(base.gameObject, GlobalVars.PerkIconBigPath);
