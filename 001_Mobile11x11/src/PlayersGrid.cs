@@ -26,6 +26,7 @@ public class PlayersGrid : UIWidget {
 	}
 	
 	private Coroutine _handleClick;
+	private PlayersGridCell _pendingCell;
 	
 	private int _oldWidth;
 	private int _oldHeight;
@@ -389,15 +390,16 @@ public class PlayersGrid : UIWidget {
 	
 	/// <summary>
 	/// A second tap within the delay cancels the pending open; the collider is re-enabled on the
-	/// tapped cell, which may differ from the first.
+	/// cell whose open was pending, which may differ from the tapped one.
 	/// </summary>
 	void OnCellClick(PlayersGridCell cell) {
 		if (_handleClick != null) {
 			StopCoroutine(_handleClick);
 			_handleClick = null;
-			cell.Button.GetComponent<Collider>().enabled = true;
+			if (_pendingCell != null) _pendingCell.Button.GetComponent<Collider>().enabled = true;
 		} else {
 			cell.Button.GetComponent<Collider>().enabled = false;
+			_pendingCell = cell;
 			_handleClick = StartCoroutine(HandleClick(cell));
 		}
 	}
