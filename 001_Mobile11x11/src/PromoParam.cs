@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Selravex.Yaml;
 
 /// <summary>
@@ -30,7 +31,7 @@ public class DoubleBoostersPromoParam : PromoParam
 	{
 		base.Parse(node);
 		Mapping root = node as Mapping;
-		BoosterMultiplier = float.Parse(root.GetText("BoosterMultiplier").text);
+		BoosterMultiplier = float.Parse(root.GetText("BoosterMultiplier").text, CultureInfo.InvariantCulture);
 	}
 }
 
@@ -102,8 +103,8 @@ public class ThreeKickersPromoParam : PromoParam
 		{
 			PromoItem item = new PromoItem();
 			item.PackID = int.Parse(mpItem.GetText("PackID").text);
-			item.Price = float.Parse(mpItem.GetText("Price").text);
-			item.FakePrice = float.Parse(mpItem.GetText("FakePrice").text);
+			item.Price = float.Parse(mpItem.GetText("Price").text, CultureInfo.InvariantCulture);
+			item.FakePrice = float.Parse(mpItem.GetText("FakePrice").text, CultureInfo.InvariantCulture);
 			item.BtnSprite = mpItem.GetText("ButtonBg").text;
 			item.TitleAlias = mpItem.GetText("TitleAlias").text;
 			item.TitleSprite = mpItem.GetText("TitleSprite").text;
@@ -174,8 +175,8 @@ public class MiniPackPromoParam : PromoParam
 		{
 			PromoItem item = new PromoItem();
 			item.PackID = int.Parse(mpItem.GetText("PackID").text);
-			item.Price = float.Parse(mpItem.GetText("Price").text);
-			item.FakePrice = float.Parse(mpItem.GetText("FakePrice").text);
+			item.Price = float.Parse(mpItem.GetText("Price").text, CultureInfo.InvariantCulture);
+			item.FakePrice = float.Parse(mpItem.GetText("FakePrice").text, CultureInfo.InvariantCulture);
 
 			Mapping mpPrize = mpItem.GetMapping("Prize");
 			Mapping mpResource = mpPrize.GetMapping("Resources");
