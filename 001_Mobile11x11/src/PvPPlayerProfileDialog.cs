@@ -91,6 +91,15 @@ public class PvPPlayerProfileDialog : MainTabsDialog
 	}
 
 	/// <summary>
+	/// A dialog destroyed before its reply came hears no more replies.
+	/// </summary>
+	protected override void OnDestroy()
+	{
+		EventManager.Instance.removeEventListener(InGameEvent.SFS_PVP_PLAYER_PROFILE_RECEIVED, new Action<ExtentionBehaviour.CallEventArgs>(this.onProfileReceived));
+		base.OnDestroy();
+	}
+
+	/// <summary>
 	/// Runs when the squad grid has loaded. It enables the tabs again and turns off colliders on
 	/// the grid cells so the squad view is read-only.
 	/// </summary>
