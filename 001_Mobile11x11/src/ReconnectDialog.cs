@@ -95,6 +95,11 @@ using Debug = UnityEngine.Debug;
       // mounted.
       var dialog = SelravexUIRoot.Instance.Mount<ReconnectDialog>("reconnect_dialog");
       UIRoot11x11.MountingInProcess = false;
+      if (dialog == null)
+      {
+        _isShowing = false;
+        return null;
+      }
       dialog.Init(reason);
       return dialog;
     }
