@@ -67,8 +67,10 @@ public class ReplaysDialogContent : MonoBehaviour
 
   void UpdateReplays(ExtentionBehaviour.CallEventArgs arg)
   {
-    // Rows come from the controller's list in its own order, unlike Init, which reverses a copy.
-    _replaysTable.SetRows(Globals.Instance.State.ReplayController.Replays);
+    // Rows come from a reversed copy of the controller's list, as in Init.
+    var replaysList = new List<ReplayData>(Globals.Instance.State.ReplayController.Replays);
+    replaysList.Reverse();
+    _replaysTable.SetRows(replaysList);
     UpdateButton();
     _replaysTable.SelectFirst();
   }
