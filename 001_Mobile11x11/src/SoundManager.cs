@@ -276,20 +276,22 @@ public class SoundManager : MonoBehaviourSingleton<SoundManager>
 	public void Stop (AudioClip clip)
 	{
 		AudioSource asrc = _music.Find( asrc => asrc.clip==clip);
-		asrc.Stop();
+		if (asrc != null)
+			asrc.Stop();
 	}
 
 	public void Resume (AudioClip clip)
 	{
 		AudioSource asrc = _music.Find( asrc => asrc.clip==clip);
-		if (!asrc.isPlaying)
+		if (asrc != null && !asrc.isPlaying)
 			asrc.Play();
 	}
 
 	public void Pause (AudioClip clip)
 	{
 		AudioSource asrc = _music.Find( asrc => asrc.clip==clip);
-		asrc.Pause();
+		if (asrc != null)
+			asrc.Pause();
 	}
 	
 	
