@@ -19,6 +19,8 @@ public class TopPlayersRatingContent : MonoBehaviour
   {
     // Repositioning on enable lays out rows added while the object was inactive, then the scroll
     // view resets to the top.
+    if (_grid == null)
+      _grid = GetComponentInChildren<UIGrid>().gameObject;
     _grid.GetComponent<UIGrid>().Reposition();
     _grid.GetComponentInParent<UIScrollView>().ResetPosition();
   }
