@@ -1,6 +1,7 @@
 using Selravex.Yaml;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Mobile11x11
@@ -53,11 +54,11 @@ namespace Mobile11x11
 			MaxSubstCount = Int(rules, "MaxSubstCount");
 			MaxTeamSize = Int(rules, "MaxTeamSize");
 			TransferUpdateSeconds = Int(rules, "TransferUpdateSeconds");
-			TimeToStopSearchPvPOpponent = float.Parse(rules.GetText("TimeToStopSearchPvPOpponent").text);
+			TimeToStopSearchPvPOpponent = float.Parse(rules.GetText("TimeToStopSearchPvPOpponent").text, CultureInfo.InvariantCulture);
 			PlayerBoostSeconds = Int(rules, "PlayerBoostSeconds");
 			BuildingBoostSeconds = Int(rules, "BuildingBoostSeconds");
 			TrainBaseCost = Int(rules, "TrainBaseCost");
-			TrainTalentStep = float.Parse(rules.GetText("TrainTalentStep").text);
+			TrainTalentStep = float.Parse(rules.GetText("TrainTalentStep").text, CultureInfo.InvariantCulture);
 			SubscriptionDays = Int(rules, "SubscriptionDays");
 			NewsUrl = rules.GetText("NewsUrl");
 
@@ -99,7 +100,7 @@ namespace Mobile11x11
 			foreach (Mapping row in root.GetSequence("TrainingThresholds"))
 				PlayerThresholds.Add(new TrainingThreshold { Level = Int(row, "Level"), Experience = long.Parse(row.GetText("Experience").text) });
 			foreach (Mapping row in root.GetSequence("ExchangePrice"))
-				ExchangePrice.Ratios[(eCurrency)Enum.Parse(typeof(eCurrency), row.GetText("Currency").text)] = float.Parse(row.GetText("Ratio").text);
+				ExchangePrice.Ratios[(eCurrency)Enum.Parse(typeof(eCurrency), row.GetText("Currency").text)] = float.Parse(row.GetText("Ratio").text, CultureInfo.InvariantCulture);
 			foreach (PromoType type in Enum.GetValues(typeof(PromoType)))
 			{
 				Node promo = root.GetMapping("Promos").GetNode(type.ToString());
@@ -221,8 +222,8 @@ namespace Mobile11x11
 			Level = GlobalParms.Int(row, "Level");
 			Boosters = GlobalParms.Int(row, "Boosters");
 			MoneyBonus = GlobalParms.Int(row, "MoneyBonus");
-			ExpBonusFactor = float.Parse(row.GetText("ExpBonusFactor").text);
-			PvPBonusFactor = float.Parse(row.GetText("PvPBonusFactor").text);
+			ExpBonusFactor = float.Parse(row.GetText("ExpBonusFactor").text, CultureInfo.InvariantCulture);
+			PvPBonusFactor = float.Parse(row.GetText("PvPBonusFactor").text, CultureInfo.InvariantCulture);
 		}
 	}
 
@@ -259,7 +260,7 @@ namespace Mobile11x11
 			ID = GlobalParms.Int(row, "Id");
 			ProductID = row.GetText("ProductId").text;
 			Name = row.GetText("Name").text;
-			Price = float.Parse(row.GetText("Price").text);
+			Price = float.Parse(row.GetText("Price").text, CultureInfo.InvariantCulture);
 			CurrencyCode = row.GetText("CurrencyCode").text;
 			Amount = GlobalParms.Int(row, "Amount");
 			BonusAmount = GlobalParms.Int(row, "BonusAmount");
