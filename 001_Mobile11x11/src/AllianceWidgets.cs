@@ -179,6 +179,11 @@ public class AllianceLogosList : MonoBehaviour
 		if (state && go != null && !_ownTags.Contains(go.tag) && !go.transform.IsChildOf(transform))
 			Hide();
 	}
+
+	private void OnDestroy()
+	{
+		UICamera.onPress -= OnPressAnywhere;
+	}
 }
 
 /// <summary>
