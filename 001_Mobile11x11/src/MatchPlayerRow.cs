@@ -20,6 +20,15 @@ public class MatchPlayerRow : BaseRow
 
     #endregion
 
+    private bool _defaultsSaved;
+    private string _defaultBackgroundSprite;
+    private Color _defaultBackgroundColor;
+    private Color _defaultLinesColor;
+    private Color _defaultBorderColor;
+    private Color _defaultNameColor;
+    private bool _defaultLinesActive;
+    private bool _defaultBorderActive;
+
     public override object Data
     {
         get
@@ -47,8 +56,9 @@ public class MatchPlayerRow : BaseRow
         // Value must be a Player; any other type throws on the cast.
         PlayerRarity rarity = Globals.Instance.Parms.RarityParams.GetPlayerRarityById(player.RarityId);
 
-        // White rarity leaves the row untouched, so a reused row keeps whatever tint, lines and
-        // border a previous player set.
+        // The row is first restored to its initial look, so a reused row drops what a previous
+        // player set; white rarity keeps that initial look.
+        RestoreDefaults();
         if (rarity.Rarity != eRarity.WHITE)
         {
             switch (rarity.Rarity)
@@ -80,6 +90,36 @@ public class MatchPlayerRow : BaseRow
             _lines.gameObject.SetActive(true);
             _border.gameObject.SetActive(true);
             _border.color = rarity.BorderColor;
+        }
+    }
+
+    private void RestoreDefaults()
+    {
+        PlayerNameCell nameCell = GetComponentInChildren<PlayerNameCell>();
+        if (!_defaultsSaved)
+        {
+            _defaultBackgroundSprite = _background.spriteName;
+            _defaultBackgroundColor = _background.color;
+            _defaultLinesColor = _lines.color;
+            _defaultBorderColor = _border.color;
+            _defaultLinesActive = _lines.gameObject.activeSelf;
+            _defaultBorderActive = _border.gameObject.activeSelf;
+            if (nameCell != null)
+            {
+                _defaultNameColor = nameCell.Name.color;
+            }
+            _defaultsSaved = true;
+        }
+
+        _background.spriteName = _defaultBackgroundSprite;
+        _background.color = _defaultBackgroundColor;
+        _lines.color = _defaultLinesColor;
+        _border.color = _defaultBorderColor;
+        _lines.gameObject.SetActive(_defaultLinesActive);
+        _border.gameObject.SetActive(_defaultBorderActive);
+        if (nameCell != null)
+        {
+            nameCell.Name.color = _defaultNameColor;
         }
     }
 
