@@ -215,6 +215,9 @@ public class PlayersGrid : UIWidget {
 			PlayersGridCell cell = AddPlayer(playerList[i], false);
 			cell.gameObject.name = i.ToString("000");
 			yield return new WaitForEndOfFrame();
+			// A grid destroyed while it loads, with the dialog that holds it, loads no further.
+			if (this == null)
+				yield break;
 		}
 		
 		if (_type == eGameState.E_PLAYER_LIST) {
