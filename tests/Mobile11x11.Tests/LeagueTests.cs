@@ -94,8 +94,13 @@ namespace Mobile11x11.Tests
             {
                 LeagueDialog league = OpenLeague(server);
 
-                // The first row: Club 7, on 140 points.
-                UICamera.Click(league.GetComponentsInChildren<MyLeagueUserCell>()[0].gameObject);
+                // The first row, Club 7 on 140 points, tapped twice before his profile came and
+                // once more while his squad was loading.
+                GameObject club7 = league.GetComponentsInChildren<MyLeagueUserCell>()[0].gameObject;
+                UICamera.Click(club7);
+                UICamera.Click(club7);
+                TestGame.RunUntil(() => SelravexUIRoot.Instance.GetModuleComponent<PvPPlayerProfileDialog>().GetComponentInChildren<PlayersGridCell>(true) != null);
+                UICamera.Click(club7);
                 PvPPlayerProfileDialog profile = SelravexUIRoot.Instance.GetModuleComponent<PvPPlayerProfileDialog>();
                 PvPUserTeamListContent squad = profile.GetComponentInChildren<PvPUserTeamListContent>(true);
                 TestGame.RunUntil(() => squad.playerGrid.Cells != null && squad.playerGrid.Cells.Count == 16);

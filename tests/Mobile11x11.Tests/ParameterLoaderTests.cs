@@ -1,3 +1,4 @@
+using System.Globalization;
 using Mobile11x11;
 using selrizo;
 using Xunit;
@@ -39,6 +40,28 @@ namespace Mobile11x11.Tests
             Assert.Equal(30, InternalSettings.Instance.PvPTimeout);
             Assert.Equal(3.5f, InternalSettings.Instance.Tactic);
             Assert.Equal(200, InternalSettings.Instance.ConstPrizeMoney);
+        }
+
+        [Fact]
+        public void DecimalsReadTheSameWhereTheDecimalSeparatorIsAComma()
+        {
+            CultureInfo device = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                InjuryParametersReadTheirYaml();
+                InternalSettingsReadTheShippedFile();
+                TestGame.New();
+                Assert.Equal(0.1f, Globals.Instance.Parms.TrainTalentStep);
+                Assert.Equal(1.05f, Globals.Instance.Parms.VipLevels[0].ExpBonusFactor);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = device;
+            }
         }
     }
 }
