@@ -9,9 +9,8 @@ using SeasonStatus = Mobile11x11.SeasonStatus;
 
 namespace Mobile11x11.Tests
 {
-    // The game's logic jobs, fed with what the server would send: the league and season (J2),
-    // quests (J16), PvP tournaments (J17), match rewards (J19), promo activation (J8) and the
-    // hack report's file (J26).
+    // The game's logic jobs, fed with what the server would send: the league and season, quests,
+    // PvP tournaments, match rewards, promo activation and the hack report's file.
     public class GameLogicTests
     {
         private const long UserId = 7;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Mobile11x11.Tests
 {
-    // J24: what GameApp does with the local notifications when the app goes to the background.
+    // What GameApp does with the local notifications when the app goes to the background.
     public class LocalNotificationTests
     {
         private sealed class Reminder : INotifiableInterface

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Mobile11x11.Tests
 {
-    // J20: the parameter loaders, on the data they are given.
+    // The parameter loaders, on the data they are given.
     public class ParameterLoaderTests
     {
         [Fact]
