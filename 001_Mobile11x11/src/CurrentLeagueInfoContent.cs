@@ -64,17 +64,17 @@ public class CurrentLeagueInfoContent : MonoBehaviour
 		PvPLeagueRecord record = leagueManager.Record;
 		// A lower total position counts as better, so a new record means the current standing is
 		// ahead of the stored record.
-		bool flag = LeagueManager.CalcTotalPosition(leagueManager) < LeagueManager.CalcTotalPosition(record);
+		bool newRecord = LeagueManager.CalcTotalPosition(leagueManager) < LeagueManager.CalcTotalPosition(record);
 		InitCup(leagues, divisions);
 		InitLeague(leagues, divisions, position);
-		// Both branches make the same call; the flag alone decides what is shown.
-		if (flag)
+		// Both branches make the same call; newRecord alone decides what is shown.
+		if (newRecord)
 		{
-			InitRecord(flag, record);
+			InitRecord(newRecord, record);
 		}
 		else
 		{
-			InitRecord(flag, record);
+			InitRecord(newRecord, record);
 		}
 		InitDailyReward(daily.ManagerXp, daily.Money, daily.XP);
 		GlobalTimer.Instance.addEventListener(0, OnTimerTick);

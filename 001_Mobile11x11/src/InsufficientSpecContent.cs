@@ -43,7 +43,7 @@ public class InsufficientSpecContent : MonoBehaviour
 	{
 		// Values stay zero or empty if _type matches no case below, which leaves the aliases empty
 		// and the count at "0".
-		int num = 0;
+		int specCount = 0;
 		string empty = string.Empty;
 		string empty2 = string.Empty;
 		string empty3 = string.Empty;
@@ -51,42 +51,42 @@ public class InsufficientSpecContent : MonoBehaviour
 		switch (_type)
 		{
 		case SpecialistType.BUILDER:
-			num = Globals.Instance.State.Staff.Builders.Level;
+			specCount = Globals.Instance.State.Staff.Builders.Level;
 			empty2 = "builder";
 			empty = "builder_description";
 			empty3 = "builders_count";
 			empty4 = "builder";
 			break;
 		case SpecialistType.COACH:
-			num = Globals.Instance.State.Staff.Coaches.Level;
+			specCount = Globals.Instance.State.Staff.Coaches.Level;
 			empty2 = "coach";
 			empty = "coach_description";
 			empty3 = "coaches_count";
 			empty4 = "coach";
 			break;
 		case SpecialistType.SCOUT:
-			num = Globals.Instance.State.Staff.Scouts.Level;
+			specCount = Globals.Instance.State.Staff.Scouts.Level;
 			empty2 = "scout";
 			empty = "scout_description";
 			empty3 = "scouts_count";
 			empty4 = "scout";
 			break;
 		case SpecialistType.VETERAN:
-			num = Globals.Instance.State.Staff.Veterans.Level;
+			specCount = Globals.Instance.State.Staff.Veterans.Level;
 			empty2 = "veteran";
 			empty = "veteran_description";
 			empty3 = "veterans_count";
 			empty4 = "veteran";
 			break;
 		case SpecialistType.DOCTOR:
-			num = Globals.Instance.State.Staff.Doctors.Level;
+			specCount = Globals.Instance.State.Staff.Doctors.Level;
 			empty2 = "doctor";
 			empty = "doctor_description";
 			empty3 = "doctors_count";
 			empty4 = "doctor";
 			break;
 		case SpecialistType.SURGEON:
-			num = Globals.Instance.State.Staff.Surgeons.Level;
+			specCount = Globals.Instance.State.Staff.Surgeons.Level;
 			empty2 = "surgeon";
 			empty = "surgeon_description";
 			empty3 = "surgeons_count";
@@ -97,7 +97,7 @@ public class InsufficientSpecContent : MonoBehaviour
 		_specDescription.Alias = empty;
 		_specCountLabel.Alias = empty3;
 		// The shown count is the staff group's Level value, not a count of busy specialists.
-		_specCount.text = num.ToString();
+		_specCount.text = specCount.ToString();
 		// Repositions after the count text changes so the label and number stay laid out side by
 		// side.
 		_countLabelsTable.Reposition();

@@ -131,20 +131,20 @@ public class InsufficientSpecDialog : MainDialog
 	/// </summary>
 	private int GetFreePrice(out int timeLeft)
 	{
-		int num = int.MaxValue;
+		int lowestCost = int.MaxValue;
 		timeLeft = 0;
 		switch (_type)
 		{
 		case SpecialistType.BUILDER:
 			foreach (Building building in Globals.Instance.State.Buildings)
 			{
-				int num2 = int.MaxValue;
+				int buildingCost = int.MaxValue;
 				if (building.Process == eBuildProcessType.E_UPGRADING)
 				{
-					num2 = Globals.Instance.GetBuildingBoostCost(building.TimeLeft);
-					if (num2 < num)
+					buildingCost = Globals.Instance.GetBuildingBoostCost(building.TimeLeft);
+					if (buildingCost < lowestCost)
 					{
-						num = num2;
+						lowestCost = buildingCost;
 						// Target fields are not cleared between calls, so an earlier pick can
 						// linger.
 						_buildingToSkip = building;
@@ -154,10 +154,10 @@ public class InsufficientSpecDialog : MainDialog
 			}
 			foreach (StadiumUpgrade upgrade in Globals.Instance.State.StadiumUpgrades.UpgradesUnderConstruction)
 			{
-				int num3 = Globals.Instance.GetBuildingBoostCost(upgrade.TimeLeft);
-				if (num3 < num)
+				int upgradeCost = Globals.Instance.GetBuildingBoostCost(upgrade.TimeLeft);
+				if (upgradeCost < lowestCost)
 				{
-					num = num3;
+					lowestCost = upgradeCost;
 					_stadiumUpgradeToSkip = upgrade;
 					timeLeft = Mathf.CeilToInt(upgrade.TimeLeft);
 					// A cheaper stadium upgrade replaces any building pick, so FreeSpec, which
@@ -171,10 +171,10 @@ public class InsufficientSpecDialog : MainDialog
 			{
 				if (player.Process == ePlayerProcessType.E_TRAINING)
 				{
-					int num4 = Globals.Instance.GetPlayerBoostCost(player.ProcessTime);
-					if (num4 < num)
+					int trainingCost = Globals.Instance.GetPlayerBoostCost(player.ProcessTime);
+					if (trainingCost < lowestCost)
 					{
-						num = num4;
+						lowestCost = trainingCost;
 						_playerToSkip = player;
 						timeLeft = Mathf.CeilToInt(player.ProcessTime);
 					}
@@ -187,9 +187,9 @@ public class InsufficientSpecDialog : MainDialog
 				if (player2.MasterClassTrainTime > 0f)
 				{
 					int finishMasterClassTrainCost = player2.FinishMasterClassTrainCost;
-					if (finishMasterClassTrainCost < num)
+					if (finishMasterClassTrainCost < lowestCost)
 					{
-						num = finishMasterClassTrainCost;
+						lowestCost = finishMasterClassTrainCost;
 						_playerToSkip = player2;
 						timeLeft = Mathf.CeilToInt(player2.MasterClassTrainTime);
 					}
@@ -198,12 +198,12 @@ public class InsufficientSpecDialog : MainDialog
 			break;
 		case SpecialistType.DOCTOR:
 		case SpecialistType.SURGEON:
-			num = _playerToSkip.FinishHealingCost;
+			lowestCost = _playerToSkip.FinishHealingCost;
 			timeLeft = Mathf.CeilToInt(_playerToSkip.InjuryTimeLeft);
 			break;
 		}
 		// int.MaxValue means no candidate was found, and is reported as 0.
-		return (num < int.MaxValue) ? num : 0;
+		return (lowestCost < int.MaxValue) ? lowestCost : 0;
 	}
 
 	public void GoToSpec()
@@ -286,24 +286,24 @@ public class InsufficientSpecDialog : MainDialog
 	private void SkipPlayer()
 	{
 		eShopProblems problem = eShopProblems.E_NONE;
-		bool flag = false;
+		bool available = false;
 		switch (_type)
 		{
 		case SpecialistType.COACH:
-			flag = Globals.Instance.CkTrainAvailabilityByBoost(_playerToSkip, out problem);
+			available = Globals.Instance.CkTrainAvailabilityByBoost(_playerToSkip, out problem);
 			break;
 		case SpecialistType.VETERAN:
-			flag = Globals.Instance.CkMasterClassSkipAvailability(_playerToSkip, out problem);
+			available = Globals.Instance.CkMasterClassSkipAvailability(_playerToSkip, out problem);
 			break;
 		case SpecialistType.DOCTOR:
 		case SpecialistType.SURGEON:
 		{
-			int num;
-			flag = Globals.Instance.CkPlayerHealAvailabilityByCost(_playerToSkip, out problem, out num);
+			int healCost;
+			available = Globals.Instance.CkPlayerHealAvailabilityByCost(_playerToSkip, out problem, out healCost);
 			break;
 		}
 		}
-		if (flag)
+		if (available)
 		{
 			switch (_type)
 			{

@@ -48,20 +48,20 @@ public class PlayerActionCell : BaseCell
 			
 			else
 			{
-				eShopProblems eShopProblems;
-				bool flag = Globals.Instance.CkTrainAvailability(player, out eShopProblems);
+				eShopProblems problems;
+				bool trainAvailable = Globals.Instance.CkTrainAvailability(player, out problems);
 				
 				// When training is unavailable for any reason other than the coach, manager level
 				// or XP, the previous type is kept.
-				if (!flag)
+				if (!trainAvailable)
 				{
-					if ((eShopProblems & eShopProblems.E_NOT_ENOUGH_COACH) != 0)
+					if ((problems & eShopProblems.E_NOT_ENOUGH_COACH) != 0)
 					{
 						this.type = PlayerActionCell.ActionType.InsufficientCoach;
 					}
 					
-					else if ((eShopProblems & eShopProblems.E_NOT_ENOUGH_RESOURCES_XP) != 0 || 
-						(eShopProblems & eShopProblems.E_NOT_ENOUGH_MANAGER_LEVEL) != 0)
+					else if ((problems & eShopProblems.E_NOT_ENOUGH_RESOURCES_XP) != 0 || 
+						(problems & eShopProblems.E_NOT_ENOUGH_MANAGER_LEVEL) != 0)
 					{
 						this.type = PlayerActionCell.ActionType.Train;
 					}

@@ -55,17 +55,17 @@ public class PlayerActionInfoCell : BaseCell
 				}
 				else
 				{
-					eShopProblems eShopProblems;
-					bool flag = Globals.Instance.CkTrainAvailability(player, out eShopProblems);
-					if (!flag)
+					eShopProblems problems;
+					bool trainAvailable = Globals.Instance.CkTrainAvailability(player, out problems);
+					if (!trainAvailable)
 					{
 						// With too few coaches or too low a manager level, nothing is shown. A
 						// lack of XP alone still shows the XP cost.
-						if ((eShopProblems & eShopProblems.E_NOT_ENOUGH_COACH) != 0 || (eShopProblems & eShopProblems.E_NOT_ENOUGH_MANAGER_LEVEL) != 0)
+						if ((problems & eShopProblems.E_NOT_ENOUGH_COACH) != 0 || (problems & eShopProblems.E_NOT_ENOUGH_MANAGER_LEVEL) != 0)
 						{
 							this.type = PlayerActionInfoCell.InfoType.None;
 						}
-						else if ((eShopProblems & eShopProblems.E_NOT_ENOUGH_RESOURCES_XP) != 0)
+						else if ((problems & eShopProblems.E_NOT_ENOUGH_RESOURCES_XP) != 0)
 						{
 							this.type = PlayerActionInfoCell.InfoType.Xp;
 						}

@@ -92,28 +92,28 @@ public class TechIssueContent : MonoBehaviour
 		Utils.ClampTextWithEllipsis(_opponentName, Singleton<Globals>.Instance.State.CurrentMatch.Opponent.UIName, NameMaxWidth);
 		_homeShirt.KitInfo = Singleton<Globals>.Instance.State.Team.Kit;
 		_opponentShirt.KitInfo = Singleton<Globals>.Instance.State.CurrentMatch.Opponent.Kit;
-		int num = 0;
-		int num2 = 0;
+		int homeScore = 0;
+		int opponentScore = 0;
 		switch (type)
 		{
 		case TechIssueDialog.TechIssueType.InvalidTeam:
 			_timeNumberLbl.Alias = "end_game_technical_lose_2";
-			num = 0;
-			num2 = 3;
+			homeScore = 0;
+			opponentScore = 3;
 			break;
 		case TechIssueDialog.TechIssueType.TechLoss:
 			_timeNumberLbl.Alias = "end_game_technical_lose";
-			num = 0;
-			num2 = 3;
+			homeScore = 0;
+			opponentScore = 3;
 			break;
 		case TechIssueDialog.TechIssueType.TechWin:
 			_timeNumberLbl.Alias = "end_game_technical_win";
-			num = 3;
-			num2 = 0;
+			homeScore = 3;
+			opponentScore = 0;
 			break;
 		}
 		// A technical result is always shown as 3:0 for a win and 0:3 for either kind of loss.
-		_scoreLbl.text = string.Format("{0}:{1}", num, num2);
+		_scoreLbl.text = string.Format("{0}:{1}", homeScore, opponentScore);
 		// The fixed height gives room for the longer technical result text, which is taller than a
 		// time number.
 		_timeNumberLbl.height = TechnicalWinLabelHeight;

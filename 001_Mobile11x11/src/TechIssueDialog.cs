@@ -110,11 +110,11 @@ public class TechIssueDialog : MainDialog
 
 	private void UpdateTimer(ExtentionBehaviour.CallEventArgs args)
 	{
-		long num = Singleton<Globals>.Instance.TimeInfo.PvPStartTime - GlobalTimer.Instance.UnixTimeS;
-		btnContinue.Label.Format(num);
+		long secondsLeft = Singleton<Globals>.Instance.TimeInfo.PvPStartTime - GlobalTimer.Instance.UnixTimeS;
+		btnContinue.Label.Format(secondsLeft);
 		// When the countdown reaches zero the listener is removed first so ContinueClick runs only
 		// once from the timer.
-		if (num <= 0)
+		if (secondsLeft <= 0)
 		{
 			btnContinue.Label.Format(string.Empty);
 			GlobalTimer.Instance.removeEventListener(GlobalTimer.UPDATE_DELTA_S_EVENT, UpdateTimer);
