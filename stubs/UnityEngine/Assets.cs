@@ -82,7 +82,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The folder Resources.Load reads; the copy of 001_Mobile11x11/Resources beside the program.</summary>
+        /// <summary>The folder Resources.Load reads; the copy of Mobile11x11/Resources beside the program.</summary>
         public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
