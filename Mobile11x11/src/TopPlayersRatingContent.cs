@@ -9,12 +9,6 @@ public class TopPlayersRatingContent : MonoBehaviour
   [SerializeField]
   private GameObject RatingRow;
 
-  void Start ()
-  {
-    if (_grid == null)
-      _grid = GetComponentInChildren<UIGrid>().gameObject;
-  }
-
   void OnEnable ()
   {
     // Repositioning on enable lays out rows added while the object was inactive, then the scroll
