@@ -54,11 +54,11 @@ namespace Mobile11x11
 			MaxSubstCount = Int(rules, "MaxSubstCount");
 			MaxTeamSize = Int(rules, "MaxTeamSize");
 			TransferUpdateSeconds = Int(rules, "TransferUpdateSeconds");
-			TimeToStopSearchPvPOpponent = float.Parse(rules.GetText("TimeToStopSearchPvPOpponent").text, CultureInfo.InvariantCulture);
+			TimeToStopSearchPvPOpponent = Float(rules, "TimeToStopSearchPvPOpponent");
 			PlayerBoostSeconds = Int(rules, "PlayerBoostSeconds");
 			BuildingBoostSeconds = Int(rules, "BuildingBoostSeconds");
 			TrainBaseCost = Int(rules, "TrainBaseCost");
-			TrainTalentStep = float.Parse(rules.GetText("TrainTalentStep").text, CultureInfo.InvariantCulture);
+			TrainTalentStep = Float(rules, "TrainTalentStep");
 			SubscriptionDays = Int(rules, "SubscriptionDays");
 			NewsUrl = rules.GetText("NewsUrl");
 
@@ -100,7 +100,7 @@ namespace Mobile11x11
 			foreach (Mapping row in root.GetSequence("TrainingThresholds"))
 				PlayerThresholds.Add(new TrainingThreshold { Level = Int(row, "Level"), Experience = long.Parse(row.GetText("Experience").text) });
 			foreach (Mapping row in root.GetSequence("ExchangePrice"))
-				ExchangePrice.Ratios[(eCurrency)Enum.Parse(typeof(eCurrency), row.GetText("Currency").text)] = float.Parse(row.GetText("Ratio").text, CultureInfo.InvariantCulture);
+				ExchangePrice.Ratios[(eCurrency)Enum.Parse(typeof(eCurrency), row.GetText("Currency").text)] = Float(row, "Ratio");
 			foreach (PromoType type in Enum.GetValues(typeof(PromoType)))
 			{
 				Node promo = root.GetMapping("Promos").GetNode(type.ToString());
@@ -190,6 +190,12 @@ namespace Mobile11x11
 			return int.Parse(row.GetText(key).text);
 		}
 
+		/// <summary>The file's decimals are written with a dot, whatever the device's culture.</summary>
+		public static float Float(Mapping row, string key)
+		{
+			return float.Parse(row.GetText(key).text, CultureInfo.InvariantCulture);
+		}
+
 		private static bool Bool(Mapping row, string key)
 		{
 			return bool.Parse(row.GetText(key).text);
@@ -222,8 +228,8 @@ namespace Mobile11x11
 			Level = GlobalParms.Int(row, "Level");
 			Boosters = GlobalParms.Int(row, "Boosters");
 			MoneyBonus = GlobalParms.Int(row, "MoneyBonus");
-			ExpBonusFactor = float.Parse(row.GetText("ExpBonusFactor").text, CultureInfo.InvariantCulture);
-			PvPBonusFactor = float.Parse(row.GetText("PvPBonusFactor").text, CultureInfo.InvariantCulture);
+			ExpBonusFactor = GlobalParms.Float(row, "ExpBonusFactor");
+			PvPBonusFactor = GlobalParms.Float(row, "PvPBonusFactor");
 		}
 	}
 
@@ -260,7 +266,7 @@ namespace Mobile11x11
 			ID = GlobalParms.Int(row, "Id");
 			ProductID = row.GetText("ProductId").text;
 			Name = row.GetText("Name").text;
-			Price = float.Parse(row.GetText("Price").text, CultureInfo.InvariantCulture);
+			Price = GlobalParms.Float(row, "Price");
 			CurrencyCode = row.GetText("CurrencyCode").text;
 			Amount = GlobalParms.Int(row, "Amount");
 			BonusAmount = GlobalParms.Int(row, "BonusAmount");
