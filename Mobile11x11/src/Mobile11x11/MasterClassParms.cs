@@ -228,11 +228,11 @@ namespace Mobile11x11
 				case selrizo.MasterClassType.POSITION_TRAINING:
                     // Position training uses the base price directly, with no per-level
                     // coefficient.
-                    priceCoeff = priceBase;
+                    priceCoeff = 1;
 					break;
 				case selrizo.MasterClassType.PERK_TRAINING:
-                    // Example: Price 2, multiplier 1.5 and talent 3 give 2 * 1.5^2 = 4.5 before
-                    // the discount.
+                    // Example: Price 2, multiplier 1.5 and talent 3 give 2 * 1.5^2 = 4.5 times the
+                    // base price before the discount.
                     priceCoeff = _trainingParms[trainType].TrainTime[player.SummaryPerksLevel].Price * Mathf.Pow(_trainingParms[trainType].PriceMultiplierUpgrade, (int)player.Talent - 1);
                     break;
 				case selrizo.MasterClassType.TALENT_TRAINING:
@@ -243,7 +243,7 @@ namespace Mobile11x11
 			priceCoeff *= Globals.Instance.State.Staff.Veterans.GetCurrentDiscountMultiplier(); //discount
 			// Floored first and then rounded to three leading digits, e.g. 12345.7 becomes 12345
 			// before rounding.
-			return Utils.RoundDownToFirstDigits(Mathf.Floor(priceCoeff), 3);
+			return Utils.RoundDownToFirstDigits(Mathf.Floor(priceBase * priceCoeff * _trainingParms[trainType].PriceCoeff), 3);
 		}
 	}
 }
