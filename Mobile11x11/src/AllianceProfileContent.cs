@@ -230,8 +230,8 @@ public class AllianceProfileContent : MonoBehaviour
                 playerCell = cell.GetComponent<UISprite>();
             }
 
-            // Copies the rating for the chosen period into Rating, so the cell shows it; this also
-            // changes the shared member object.
+            // Copies the rating for the chosen period into Rating, so the cell shows it; the cell's
+            // Data is its own copy, so the member object keeps its ratings.
             switch (_currentFilter)
             {
                 case Filters.All:
