@@ -226,8 +226,8 @@ namespace Mobile11x11
 			switch (trainType)
 			{
 				case selrizo.MasterClassType.POSITION_TRAINING:
-                    // Position training uses the base price directly, with no per-level
-                    // coefficient.
+                    // Position training has no per-level coefficient: the base price times the
+                    // training's PriceCoeff.
                     priceCoeff = 1;
 					break;
 				case selrizo.MasterClassType.PERK_TRAINING:
